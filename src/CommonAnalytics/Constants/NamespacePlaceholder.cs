@@ -1,0 +1,9 @@
+namespace DorneRix.Akin.CommonAnalytics.Constants
+{
+    /// <summary>
+    ///   Placeholder: the program imports this namespace but uses nothing from it.
+    /// </summary>
+    internal static class NamespacePlaceholder
+    {
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace DorneRix.Akin.CommonOperationsAndControls
+{
+    public interface IClipboardHandlerForm
+    {
+        double Opacity { get; set; }
+
+        Rectangle Bounds { set; }
+    }
+}

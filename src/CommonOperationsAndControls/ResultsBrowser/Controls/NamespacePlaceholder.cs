@@ -1,0 +1,9 @@
+namespace DorneRix.Akin.CommonOperationsAndControls.ResultsBrowser.Controls
+{
+    /// <summary>
+    ///   Placeholder: the program imports this namespace but uses nothing from it.
+    /// </summary>
+    internal static class NamespacePlaceholder
+    {
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace DorneRix.Akin.CommonOperationsAndControls
+{
+    public class WebEmulationSetter
+    {
+        public WebEmulationSetter(string exeName)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace DorneRix.Akin.CommonTypes.Settings
+{
+    public class ContentScanSetting : ScanSettingBase
+    {
+        public bool EnableContentScan { get; set; }
+
+        public int IndexTopNTerms { get; set; }
+    }
+}

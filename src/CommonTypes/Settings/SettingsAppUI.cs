@@ -1,0 +1,17 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace DorneRix.Akin.CommonTypes.Settings
+{
+    public class SettingsAppUI
+    {
+        public SettingsAppUI(List<bool> values, Action save)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace DorneRix.Akin.Engine.ProductManagement
+{
+    public enum UpdateStatusResultTypes
+    {
+        UpToDate,
+        UpdateRequested
+    }
+}

@@ -1,0 +1,282 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Threading;
+using System.Windows.Forms;
+using DorneRix.Akin.CommonOperationsAndControls;
+using DorneRix.Akin.CommonTypes;
+using DorneRix.Akin.Engine;
+using DorneRix.Akin.Engine.AutomatedScan;
+using DorneRix.Akin.WCFSharedContracts;
+
+namespace DorneRix.Akin.Forms
+{
+    /// <summary>
+    /// The main window: its constructor, start-up and closing, and the state the other parts share.
+    /// </summary>
+    public partial class frmMain : AkinFormBase
+    {
+        private const string FindTopicLabel = "Search topics and items";
+        private const string FullNameSearchLabel = "Full name";
+        private const string FirstNameSearchLabel = "First name";
+        private const string LastNameSearchLabel = "Last name";
+        private const string EmailAddressSearchLabel = "E-mail address";
+        private const string AddressLinesSearchLabel = "Address";
+        private const string CitySearchLabel = "City";
+        private const string PostalSearchLabel = "Postal code";
+        private const string PhoneSearchLabel = "Phone";
+        private const string NewDatabaseLabel = "New database name";
+
+        private delegate void SearchTypeDelegate(string searchText, SearchFilterRelevanceParsed parsed, bool searchItemsOnly, bool searchTopics, SearchFilter origExcludeFilter, SearchFilter origIncludeFilter, bool isLast);
+
+        private TopicsItemsSplitPanelControl nameSearchResultsControl;
+        private TopicsItemsSplitPanelControl contentSearchResultsControl;
+        private TopicsItemsSplitPanelControl emailToFromSearchResultsControl;
+        private TopicsItemsSplitPanelControl keyWordSearchResultsControl;
+        private TopicsItemsSplitPanelControl searchResultControlToMakeVisible;
+        private readonly List<TopicsItemsSplitPanelControl> resultPaneControls = new List<TopicsItemsSplitPanelControl>();
+        private readonly List<Label> tabResults = new List<Label>();
+        private Label selectedLabel;
+        private Label labelToSelect;
+        private Label focusFilterRecentTimerShowLabel;
+
+        private SuggestHoverForm suggestHover;
+        private SuggestHoverForm additionalSuggestHover1;
+        private SuggestHoverForm additionalSuggestHover2;
+        private int suggestHoverSeparation = 4;
+        private volatile bool interruptHoverSuggest;
+
+        private readonly List<SearchTypeDelegate> searchTypeMethodsList = new List<SearchTypeDelegate>();
+        private int searchCompletedCount;
+        private bool searching;
+
+        private bool appIsClosing;
+        private bool shuttingDown;
+        private bool noPromptOnShutdown;
+        private string appStatusText;
+        private string prevAppStatusText;
+        private ProgressBar progressBar1;
+        private BusyWithOperationForm busyWithOperationFrm;
+        private bool cancelBusyOperationForm;
+
+        private System.Windows.Forms.Timer MenuCloseTimer;
+        private System.Windows.Forms.Timer focusFilterRecentOpenMenuTimer;
+        private System.Windows.Forms.Timer menuTempSelectTimer;
+        private System.Windows.Forms.Timer menuCommitSelectTimer;
+        private System.Timers.Timer scanUnPauseTimer;
+
+        private Point currMousePos;
+        private Point focusFilterRecentMouseEnterPos;
+        private long lastMouseMoveTicks;
+        private Rectangle previousBounds;
+
+        private ScanItemsForm manualScanForm;
+        private FiltersForm filtersForm;
+        private RecentForm recentItemsForm;
+        private Color recentItemsNonSelBackColor = Color.FromArgb(106, 166, 247);
+        private System.Threading.Tasks.Task scanTask;
+        private bool activateRun;
+        private bool populatingMenuControls;
+        private bool reloadingForm;
+        private bool loading;
+
+        private ItemsListControl unscheduledTodoItemsQuickControl;
+        private ItemsListControl unscheduledTodoItemsCalendarControl;
+        private ItemsListControl todayToDoItemsControl;
+        private ItemsListControl specificDayToDoItemsControl;
+        private ItemsListControl thisWeekToDoItemsControl;
+        private ItemsListControl nextWeekToDoItemsControl;
+        private ItemsListControl overdueToDoItemsQuickControl;
+        private ItemsListControl overdueToDoItemsCalendarControl;
+
+        private readonly string startingSearchTopic;
+
+        /// <summary>
+        /// Builds the main window with its four result panes; a starting search, when given, runs
+        /// once the window is shown.
+        /// </summary>
+        public frmMain(string startingSearchTopic, Point mainFormLocation)
+        {
+            loading = true;
+            MainForm = this;
+            this.startingSearchTopic = startingSearchTopic;
+
+            InitializeComponent();
+
+            if (mainFormLocation != Point.Empty)
+            {
+                StartPosition = FormStartPosition.Manual;
+                Location = mainFormLocation;
+            }
+
+            MenuCloseTimer = new System.Windows.Forms.Timer(components) { Interval = 200 };
+            MenuCloseTimer.Tick += MenuCloseTimer_Tick;
+            focusFilterRecentOpenMenuTimer = new System.Windows.Forms.Timer(components) { Interval = 600 };
+            focusFilterRecentOpenMenuTimer.Tick += focusFilterRecentMenuTimer_Tick;
+            menuTempSelectTimer = new System.Windows.Forms.Timer(components) { Interval = 300 };
+            menuCommitSelectTimer = new System.Windows.Forms.Timer(components) { Interval = 800 };
+            scanUnPauseTimer = new System.Timers.Timer(5000);
+            scanUnPauseTimer.Elapsed += scanUnPauseTimer_Elapsed;
+
+            progressBar1 = new ProgressBar();
+            progressBar1.Bounds = new Rectangle(pictureBoxAppStatus.Right + 4, pictureBoxAppStatus.Top, 150, pictureBoxAppStatus.Height);
+            progressBar1.Visible = false;
+            pictureBoxAppStatus.Parent.Controls.Add(progressBar1);
+
+            searchTypeMethodsList.Add(SearchNames);
+            searchTypeMethodsList.Add(SearchContent);
+            searchTypeMethodsList.Add(SearchEmailToFrom);
+            searchTypeMethodsList.Add(SearchKeywordTags);
+
+            LoadCustomControls();
+            SubscribeGlobalMouseHandler();
+
+            EngineManager.Instance.MethodToTellHostToTempBlockOperations = StartAppBusyWithOperationBlocking;
+            EngineManager.Instance.MethodToTellHostToStopBlockingOperations = StopAppBusyWithOperationBlocking;
+
+            txtFindTopics.Text = FindTopicLabel;
+            previousBounds = Bounds;
+        }
+
+        /// <summary>
+        /// True when the window must really close instead of hiding.
+        /// </summary>
+        public bool AppIsClosing
+        {
+            get { return appIsClosing; }
+            set { appIsClosing = value; }
+        }
+
+        /// <summary>
+        /// The status text painted in the status strip.
+        /// </summary>
+        public string AppStatusText
+        {
+            get { return appStatusText; }
+            set { appStatusText = value; }
+        }
+
+        public ProgressBar ProgressBar1
+        {
+            get { return progressBar1; }
+        }
+
+        /// <summary>
+        /// True while the web clipboard window is open.
+        /// </summary>
+        public bool WebClipboardListenerClicked { get; set; }
+
+        private void frmMain_Load(object sender, EventArgs e)
+        {
+            ScanManager.Instance.ScanProgress.UpdateScanProgressCallBack += UpdateScanProgressHandler;
+            ScanManager.Instance.ScanCompletedCallBack += ScanCompletedHandler;
+
+            testModeToolStripMenuItem.Checked = DataManager.Instance.GetFirstDatabaseSettingsForKey("IsInTestMode").Value.ToUpperInvariant() == "TRUE";
+            loading = false;
+
+            if (GlobalsAkin.AppFirstTimeRun)
+            {
+                BeginInvoke(new MethodInvoker(() => OpenScanSettings(true, false, false)));
+            }
+
+            if (!string.IsNullOrEmpty(startingSearchTopic))
+            {
+                BeginInvoke(new MethodInvoker(() => SearchMain(startingSearchTopic, true, false)));
+            }
+        }
+
+        /// <summary>
+        /// Closing the window hides it to the tray area; only a shutdown, or an exit that is
+        /// allowed, really closes it.
+        /// </summary>
+        private void frmMain_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (!appIsClosing && !GlobalsAkin.ExitAllowed && e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+                Hide();
+            }
+        }
+
+        public void StopAppBusyWithOperationBlocking()
+        {
+            cancelBusyOperationForm = true;
+            if (IsHandleCreated)
+            {
+                Invoke(new MethodInvoker(() =>
+                {
+                    panelBusyWithOperation.Visible = false;
+                    panelFormBody.Enabled = true;
+                    cancelBusyOperationForm = false;
+                }));
+            }
+        }
+
+        private void pictureBoxMenu_Paint(object sender, PaintEventArgs e)
+        {
+            if (!string.IsNullOrEmpty(appStatusText))
+            {
+                e.Graphics.DrawString(appStatusText, pictureBoxAppStatus.Font, Brushes.White, 2, 2);
+            }
+        }
+
+        /// <summary>
+        /// Pauses scanning while the user works in the results, and resumes it when the timer ends.
+        /// </summary>
+        private bool PauseScanAndStartTimer()
+        {
+            bool paused = ScanManager.Instance.PauseProcessing();
+            if (paused)
+            {
+                scanUnPauseTimer.Stop();
+                scanUnPauseTimer.Start();
+            }
+            return paused;
+        }
+
+        private void ResetInterface()
+        {
+            ClearTopicItemControls();
+        }
+
+        private void MouseDown_Handler(object sender, MouseEventArgs e)
+        {
+            throw new NotImplementedException();
+        }
+
+        private void SendClick(Point screenPoint)
+        {
+            throw new NotImplementedException();
+        }
+
+        private void btnSearch_Click(object sender, EventArgs e)
+        {
+            throw new NotImplementedException();
+        }
+
+        private void txtFindTopics_KeyDown(object sender, KeyEventArgs e)
+        {
+            throw new NotImplementedException();
+        }
+
+        private void HandleHoverSuggest(object sender, TextBox box, Point screenPoint)
+        {
+            throw new NotImplementedException();
+        }
+
+        private void ShowAdditionalHoverSuggestForFirstName(TextBox box, Point screenPoint)
+        {
+            throw new NotImplementedException();
+        }
+
+        private void ShowAdditionalHoverSuggestForLastName(TextBox box, Point screenPoint)
+        {
+            throw new NotImplementedException();
+        }
+
+        private void CloseAdditionalSuggestHovers()
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

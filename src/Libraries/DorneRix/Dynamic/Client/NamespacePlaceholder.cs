@@ -1,0 +1,9 @@
+namespace DorneRix.Dynamic.Client
+{
+    /// <summary>
+    ///   Placeholder: the program imports this namespace but uses nothing from it.
+    /// </summary>
+    internal static class NamespacePlaceholder
+    {
+    }
+}

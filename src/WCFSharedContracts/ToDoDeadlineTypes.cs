@@ -1,0 +1,19 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace DorneRix.Akin.WCFSharedContracts
+{
+    public enum ToDoDeadlineTypes
+    {
+        UnscheduledTodo,
+        Today,
+        ThisWeek,
+        NextWeek,
+        Overdue,
+        SpecificDate
+    }
+}
