@@ -1,31 +1,95 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
-using System.Threading;
 using System.Windows.Forms;
+using DorneRix.Akin.CommonTypes;
+using DorneRix.Akin.Engine.Data;
+using DorneRix.Akin.Forms;
 
 namespace DorneRix.Akin
 {
-    public class AkinApplication : System.Windows.Forms.ApplicationContext
+    /// <summary>
+    ///   The application context: builds the main window, loads the data layer and keeps the
+    ///   start-up error log that the next start reads.
+    /// </summary>
+    public class AkinApplication : ApplicationContext
     {
+        private const string StartupErrorLogFileName = "StartupErrors.akn";
+        private const string RebuildAtNextStartItem = "RebuildAtNextStart=TRUE;";
+        private readonly bool dev;
+
+        /// <summary>
+        ///   Creates the one main window, at mainFormLocation unless that is (0,0); a starting
+        ///   search, when given, runs once the window shows.
+        /// </summary>
         public AkinApplication(string startingSearchTopic, Point mainFormLocation, bool dev)
         {
-            throw new NotImplementedException();
+            this.dev = dev;
+            MainForm = new frmMain(startingSearchTopic, mainFormLocation);
         }
 
+        /// <summary>
+        ///   True when the data could not be loaded and Main must return without running.
+        /// </summary>
+        public bool ShutdownAppEarly { get; private set; }
+
+        public bool KeywordsHaveChanged
+        {
+            get { throw new NotImplementedException(); }
+        }
+
+        private static string StartupErrorLogPath
+        {
+            get { return Path.Combine(GlobalsAkin.AkinDataDirectoryPath, StartupErrorLogFileName); }
+        }
+
+        /// <summary>
+        ///   Reads the start-up error log of the previous start, then loads the data layer. passArg
+        ///   "NOSCAN" leaves scanning off.
+        /// </summary>
         public void InitializeData(string passArg)
         {
-            throw new NotImplementedException();
+            ReadStartupErrorLog();
+
+            DataManager.Instance.LoadDatabase();
+            if (!DataManager.Instance.DataSuccessfullyLoadedIntoMemory)
+            {
+                WriteStartupErrorLogFileItem(RebuildAtNextStartItem);
+                ShutdownAppEarly = true;
+            }
         }
 
-        public bool ShutdownAppEarly { get { throw new NotImplementedException(); } }
-
+        /// <summary>
+        ///   Appends an item such as "RebuildAtNextStart=TRUE;" to the log read at the next start.
+        /// </summary>
         public void WriteStartupErrorLogFileItem(string item)
         {
-            throw new NotImplementedException();
+            try
+            {
+                File.AppendAllText(StartupErrorLogPath, item + Environment.NewLine);
+            }
+            catch (Exception ex)
+            {
+                FileOperationsCommon.TraceException(ex, "AkinApplication.WriteStartupErrorLogFileItem", item, true, GlobalsAkin.ProductVersion);
+            }
         }
 
-        public bool KeywordsHaveChanged { get { throw new NotImplementedException(); } }
+        /// <summary>
+        ///   A previous start that failed before its data loaded asks for a rebuild; the log is
+        ///   removed once read.
+        /// </summary>
+        private static void ReadStartupErrorLog()
+        {
+            if (!File.Exists(StartupErrorLogPath))
+            {
+                return;
+            }
+
+            if (File.ReadAllText(StartupErrorLogPath).Contains(RebuildAtNextStartItem))
+            {
+                GlobalsAkin.RebuildRequired = true;
+            }
+            File.Delete(StartupErrorLogPath);
+        }
     }
 }

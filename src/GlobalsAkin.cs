@@ -1,19 +1,29 @@
 using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Threading;
-using System.Windows.Forms;
+using System.Diagnostics;
 using DorneRix.Akin.SearchMatch;
 using DorneRix.Akin.WCFSharedContracts;
 
 namespace DorneRix.Akin
 {
+    /// <summary>
+    ///   Process-wide settings, paths, start switches and the information-type constants.
+    /// </summary>
     public static class GlobalsAkin
     {
+        /// <summary>
+        ///   Sets the defaults: the extra text-file extensions and the information-type map.
+        /// </summary>
         public static void Initialize()
         {
-            throw new NotImplementedException();
+            OtherTextFileExtensions = ",";
+            InfoTypesMap = new InfoTypesMap();
+            Person = InfoTypesMap.Add("Person");
+            Organization = InfoTypesMap.Add("Organization");
+            Email = InfoTypesMap.Add("Email");
+            CalendarItem = InfoTypesMap.Add("CalendarItem");
+            Event = InfoTypesMap.Add("Event");
+            Item = InfoTypesMap.Add("Item");
+            TopicOnly = InfoTypesMap.Add("TopicOnly");
         }
 
         public static string ProductVersion { get; set; }
@@ -22,7 +32,10 @@ namespace DorneRix.Akin
 
         public static string AkinConfigDirectoryPath { get; set; }
 
-        public static string PreviewCacheDataFolderName { get { throw new NotImplementedException(); } }
+        public static string PreviewCacheDataFolderName
+        {
+            get { return "PreviewCache"; }
+        }
 
         public static string PreviewCacheDataFolderPath { get; set; }
 
@@ -30,10 +43,19 @@ namespace DorneRix.Akin
 
         public static string SystemUsersDirName { get; set; }
 
-        public static string UserSpecifiedDirectoriesFileName { get { throw new NotImplementedException(); } }
+        /// <summary>
+        ///   File in the data folder listing the folders the user chose to scan.
+        /// </summary>
+        public static string UserSpecifiedDirectoriesFileName
+        {
+            get { return "UserDirectories.akn"; }
+        }
 
         public static LanguageReferenceGeneric LangRefUser { get; set; }
 
+        /// <summary>
+        ///   Extra text-file extensions, written ",EXT1,EXT2,".
+        /// </summary>
         public static string OtherTextFileExtensions { get; set; }
 
         public static bool Debug { get; set; }
@@ -54,37 +76,64 @@ namespace DorneRix.Akin
 
         public static bool IsIdle { get; set; }
 
-        public static bool IsWindows8 { get { throw new NotImplementedException(); } }
+        /// <summary>
+        ///   True on Windows 8 (6.2) and later, where the office preview notice applies.
+        /// </summary>
+        public static bool IsWindows8
+        {
+            get
+            {
+                OperatingSystem os = Environment.OSVersion;
+                return os.Platform == PlatformID.Win32NT && os.Version >= new Version(6, 2);
+            }
+        }
 
-        public static string DefaultUserDatabaseName { get { throw new NotImplementedException(); } }
+        public static string DefaultUserDatabaseName
+        {
+            get { return "AkinDefault"; }
+        }
 
-        public static bool SuspendEncapsulation { get { throw new NotImplementedException(); } }
+        /// <summary>
+        ///   Paid edition active; set only by a successful activation.
+        /// </summary>
+        public static bool SuspendEncapsulation { get; private set; }
 
-        public static bool GrabProxy { get { throw new NotImplementedException(); } }
+        /// <summary>
+        ///   Upgrade active; set only by a successful activation.
+        /// </summary>
+        public static bool GrabProxy { get; private set; }
 
-        public static bool OutlookInstallIsGood { get { throw new NotImplementedException(); } }
+        public static bool OutlookInstallIsGood { get; private set; }
 
-        public static InfoTypesMap InfoTypesMap { get { throw new NotImplementedException(); } }
+        public static InfoTypesMap InfoTypesMap { get; private set; }
 
-        public static InformationType Person { get { throw new NotImplementedException(); } }
+        public static InformationType Person { get; private set; }
 
-        public static InformationType Organization { get { throw new NotImplementedException(); } }
+        public static InformationType Organization { get; private set; }
 
-        public static InformationType Email { get { throw new NotImplementedException(); } }
+        public static InformationType Email { get; private set; }
 
-        public static InformationType CalendarItem { get { throw new NotImplementedException(); } }
+        public static InformationType CalendarItem { get; private set; }
 
-        public static InformationType Item { get { throw new NotImplementedException(); } }
+        public static InformationType Event { get; private set; }
 
-        public static InformationType TopicOnly { get { throw new NotImplementedException(); } }
+        public static InformationType Item { get; private set; }
 
-        public static bool ProximityContentSearch { get { throw new NotImplementedException(); } }
+        public static InformationType TopicOnly { get; private set; }
+
+        public static bool ProximityContentSearch { get; set; }
 
         public static long MemoryStarting { get; set; }
 
+        /// <summary>
+        ///   Working set of this process, in bytes.
+        /// </summary>
         public static long GetCurrentMemoryUsed()
         {
-            throw new NotImplementedException();
+            using (Process process = Process.GetCurrentProcess())
+            {
+                return process.WorkingSet64;
+            }
         }
     }
 }

@@ -7,20 +7,47 @@ using System.Windows.Forms;
 
 namespace DorneRix.Akin.CommonOperationsAndControls
 {
+    /// <summary>
+    ///   Keeps the sticky surfaces pinned beside the main window and the sources items are flung from.
+    /// </summary>
     public static class FlingControlManager
     {
-        public static List<StickySurfaceForm> PinnedStickySurfaces { get { throw new NotImplementedException(); } }
+        private static readonly List<StickySurfaceForm> pinnedStickySurfaces = new List<StickySurfaceForm>();
+        private static readonly List<IFlingControlSource> flingControlSources = new List<IFlingControlSource>();
 
+        public static List<StickySurfaceForm> PinnedStickySurfaces
+        {
+            get { return pinnedStickySurfaces; }
+        }
+
+        public static IEnumerable<IFlingControlSource> FlingControlSources
+        {
+            get { return flingControlSources; }
+        }
+
+        /// <summary>
+        ///   Hides the pinned surfaces while the main window is minimised.
+        /// </summary>
         public static void HidePinnedStickySurfaces()
         {
-            throw new NotImplementedException();
+            foreach (StickySurfaceForm surface in pinnedStickySurfaces)
+            {
+                if (!surface.IsDisposed)
+                {
+                    surface.Hide();
+                }
+            }
         }
 
         public static void UnhidePinnedStickySurfaces()
         {
-            throw new NotImplementedException();
+            foreach (StickySurfaceForm surface in pinnedStickySurfaces)
+            {
+                if (!surface.IsDisposed)
+                {
+                    surface.Show();
+                }
+            }
         }
-
-        public static IEnumerable<IFlingControlSource> FlingControlSources { get { throw new NotImplementedException(); } }
     }
 }

@@ -15,9 +15,12 @@ namespace DorneRix.Akin.CommonOperationsAndControls
 
         public static SearchFilter IncludeFilter { get; set; }
 
+        /// <summary>
+        ///   True when the screen point lies inside the rectangle.
+        /// </summary>
         public static bool PointIsWithinBounds(Point p, Rectangle r)
         {
-            throw new NotImplementedException();
+            return r.Contains(p);
         }
 
         public static void LoadTopicItemSearchResultsIntoControls(ICollection<SearchResultGeneric> responses, TopicControl topics, ItemsListControl items, object arg4, IDataAccess dataAccess, string searchText, ICollection<string> relevantKeyWords, string emailSpecifier, bool searchItemsOnly, InformationTypesSpecification typesToExclude, int maxItems)
@@ -40,9 +43,12 @@ namespace DorneRix.Akin.CommonOperationsAndControls
             throw new NotImplementedException();
         }
 
-        public static Form ActivePreviewHoverForm { get { throw new NotImplementedException(); } }
+        /// <summary>
+        ///   The file preview pop-up that is open, if any, and the control that opened it.
+        /// </summary>
+        public static Form ActivePreviewHoverForm { get; set; }
 
-        public static object ActivePreviewHoverOwner { get { throw new NotImplementedException(); } }
+        public static object ActivePreviewHoverOwner { get; set; }
 
         public static Color TextBoxFieldEnterColor { get { throw new NotImplementedException(); } }
     }

@@ -9,7 +9,15 @@ namespace DorneRix.Akin.CommonOperationsAndControls
 {
     public class GlobalMouseHandler
     {
-        public static GlobalMouseHandler Instance { get { throw new NotImplementedException(); } }
+        private static readonly GlobalMouseHandler instance = new GlobalMouseHandler();
+
+        /// <summary>
+        ///   The last mouse position the main window saw, shared by its pop-ups.
+        /// </summary>
+        public static GlobalMouseHandler Instance
+        {
+            get { return instance; }
+        }
 
         public Point MousePosition { get; set; }
 

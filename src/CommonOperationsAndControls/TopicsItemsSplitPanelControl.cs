@@ -1,30 +1,204 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
-using System.IO;
-using System.Threading;
 using System.Windows.Forms;
 
 namespace DorneRix.Akin.CommonOperationsAndControls
 {
-    public class TopicsItemsSplitPanelControl : System.Windows.Forms.UserControl
+    /// <summary>
+    /// One result pane: the topic tree on the left of a splitter and the items list on the right,
+    /// each under its caption. Above the list sit the back button, the sort choice and the
+    /// subtopics check box.
+    /// </summary>
+    public class TopicsItemsSplitPanelControl : UserControl
     {
-        public ItemsListControl ItemsControl { get { throw new NotImplementedException(); } }
+        private readonly SplitContainer splitContainer;
+        private readonly Label lblTopics;
+        private readonly Label lblItems;
+        private readonly Panel panelItemsHeader;
+        private readonly FlowLayoutPanel panelItemsOptions;
+        private readonly TopicControl topicControl;
+        private readonly ItemsListControl itemsControl;
 
-        public TopicControl TopicControl { get { throw new NotImplementedException(); } }
-
-        public event Action<string, bool, bool> RunSearchHandler;
-
+        /// <summary>
+        /// Shows the items of the selected topic's subtopics in the list as well.
+        /// </summary>
         public CheckBox chkShowSubtopicsInList;
 
+        /// <summary>
+        /// Sorts the results by similarity to the search.
+        /// </summary>
         public RadioButton radioSortBySimilarity;
 
+        /// <summary>
+        /// Sorts the results by date.
+        /// </summary>
         public RadioButton radioSortByDate;
 
+        /// <summary>
+        /// Back button above the list.
+        /// </summary>
         public Panel panelBackButton;
 
-        public Label LblItems { get { throw new NotImplementedException(); } }
+        /// <summary>
+        /// Raised to run a search: (search text, put the text in the search box, search items only).
+        /// The pane raises it when a suggested search text in the list is activated.
+        /// </summary>
+        public event Action<string, bool, bool> RunSearchHandler;
 
-        public Label LblTopics { get { throw new NotImplementedException(); } }
+        /// <summary>
+        /// Creates the pane at the bounds given.
+        /// </summary>
+        /// <param name="bounds">bounds of the pane in its parent</param>
+        /// <param name="splitterDistance">width of the topic side, kept within the pane</param>
+        /// <param name="topicSelected">called when a topic is selected in the tree; may be null</param>
+        /// <param name="itemSelected">called when an item is selected in the list; may be null</param>
+        /// <param name="showTopicNames">true when the tree shows topics like the search, false when it shows the context of an item</param>
+        /// <param name="itemsCaption">caption above the list</param>
+        public TopicsItemsSplitPanelControl(Rectangle bounds, int splitterDistance, SetSelectedAkinObjectDelegate topicSelected,
+                                            SetSelectedAkinObjectDelegate itemSelected, bool showTopicNames, string itemsCaption)
+        {
+            this.splitContainer = new SplitContainer();
+            this.lblTopics = new Label();
+            this.lblItems = new Label();
+            this.panelItemsHeader = new Panel();
+            this.panelItemsOptions = new FlowLayoutPanel();
+            this.panelBackButton = new Panel();
+            this.chkShowSubtopicsInList = new CheckBox();
+            this.radioSortBySimilarity = new RadioButton();
+            this.radioSortByDate = new RadioButton();
+            this.topicControl = new TopicControl(topicSelected);
+            this.itemsControl = new ItemsListControl(itemSelected);
+            Label lblBack = new Label();
+            this.splitContainer.Panel1.SuspendLayout();
+            this.splitContainer.Panel2.SuspendLayout();
+            this.splitContainer.SuspendLayout();
+            this.panelItemsHeader.SuspendLayout();
+            this.SuspendLayout();
+
+            this.lblTopics.AutoEllipsis = true;
+            this.lblTopics.Dock = DockStyle.Top;
+            this.lblTopics.Height = 24;
+            this.lblTopics.Name = "lblTopics";
+            this.lblTopics.Text = showTopicNames ? "Topics" : "Item context";
+            this.lblTopics.TextAlign = ContentAlignment.MiddleLeft;
+
+            this.topicControl.Dock = DockStyle.Fill;
+            this.topicControl.Name = "topicControl";
+
+            lblBack.Dock = DockStyle.Fill;
+            lblBack.Text = "< Back";
+            lblBack.TextAlign = ContentAlignment.MiddleCenter;
+
+            this.panelBackButton.Controls.Add(lblBack);
+            this.panelBackButton.Dock = DockStyle.Left;
+            this.panelBackButton.Name = "panelBackButton";
+            this.panelBackButton.Visible = false;
+            this.panelBackButton.Width = 60;
+
+            this.lblItems.AutoEllipsis = true;
+            this.lblItems.Dock = DockStyle.Fill;
+            this.lblItems.Name = "lblItems";
+            this.lblItems.Text = itemsCaption;
+            this.lblItems.TextAlign = ContentAlignment.MiddleLeft;
+
+            this.chkShowSubtopicsInList.AutoSize = true;
+            this.chkShowSubtopicsInList.Name = "chkShowSubtopicsInList";
+            this.chkShowSubtopicsInList.Text = "Show subtopics";
+            this.chkShowSubtopicsInList.Visible = false;
+
+            this.radioSortBySimilarity.AutoSize = true;
+            this.radioSortBySimilarity.Checked = true;
+            this.radioSortBySimilarity.Name = "radioSortBySimilarity";
+            this.radioSortBySimilarity.Text = "Similarity";
+
+            this.radioSortByDate.AutoSize = true;
+            this.radioSortByDate.Name = "radioSortByDate";
+            this.radioSortByDate.Text = "Date";
+
+            this.panelItemsOptions.AutoSize = true;
+            this.panelItemsOptions.Controls.Add(this.chkShowSubtopicsInList);
+            this.panelItemsOptions.Controls.Add(this.radioSortBySimilarity);
+            this.panelItemsOptions.Controls.Add(this.radioSortByDate);
+            this.panelItemsOptions.Dock = DockStyle.Right;
+            this.panelItemsOptions.Name = "panelItemsOptions";
+            this.panelItemsOptions.WrapContents = false;
+
+            this.panelItemsHeader.Controls.Add(this.lblItems);
+            this.panelItemsHeader.Controls.Add(this.panelItemsOptions);
+            this.panelItemsHeader.Controls.Add(this.panelBackButton);
+            this.panelItemsHeader.Dock = DockStyle.Top;
+            this.panelItemsHeader.Height = 24;
+            this.panelItemsHeader.Name = "panelItemsHeader";
+
+            this.itemsControl.Dock = DockStyle.Fill;
+            this.itemsControl.Name = "itemsControl";
+            this.itemsControl.lstItems.ItemActivate += lstItems_ItemActivate;
+
+            // The filling control goes first: docking runs from the last child to the first.
+            this.splitContainer.Panel1.Controls.Add(this.topicControl);
+            this.splitContainer.Panel1.Controls.Add(this.lblTopics);
+            this.splitContainer.Panel2.Controls.Add(this.itemsControl);
+            this.splitContainer.Panel2.Controls.Add(this.panelItemsHeader);
+            this.splitContainer.Name = "splitContainer";
+            this.splitContainer.Size = bounds.Size;
+            this.splitContainer.Dock = DockStyle.Fill;
+
+            int maxDistance = bounds.Width - this.splitContainer.SplitterWidth - this.splitContainer.Panel2MinSize;
+            if (maxDistance > this.splitContainer.Panel1MinSize)
+            {
+                this.splitContainer.SplitterDistance = Math.Max(this.splitContainer.Panel1MinSize, Math.Min(splitterDistance, maxDistance));
+            }
+
+            this.Bounds = bounds;
+            this.Controls.Add(this.splitContainer);
+
+            this.panelItemsHeader.ResumeLayout();
+            this.splitContainer.Panel1.ResumeLayout();
+            this.splitContainer.Panel2.ResumeLayout();
+            this.splitContainer.ResumeLayout();
+            this.ResumeLayout();
+        }
+
+        /// <summary>
+        /// The items list of the pane.
+        /// </summary>
+        public ItemsListControl ItemsControl
+        {
+            get { return itemsControl; }
+        }
+
+        /// <summary>
+        /// The topic tree of the pane.
+        /// </summary>
+        public TopicControl TopicControl
+        {
+            get { return topicControl; }
+        }
+
+        /// <summary>
+        /// Caption above the items list.
+        /// </summary>
+        public Label LblItems
+        {
+            get { return lblItems; }
+        }
+
+        /// <summary>
+        /// Caption above the topic tree.
+        /// </summary>
+        public Label LblTopics
+        {
+            get { return lblTopics; }
+        }
+
+        private void lstItems_ItemActivate(object sender, EventArgs e)
+        {
+            ListView list = itemsControl.lstItems;
+            string suggestion = list.SelectedItems.Count == 1 ? list.SelectedItems[0].Tag as string : null;
+            if (suggestion != null && RunSearchHandler != null)
+            {
+                RunSearchHandler(suggestion, true, false);
+            }
+        }
     }
 }

@@ -1,15 +1,18 @@
 using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Threading;
-using System.Windows.Forms;
 
 namespace DorneRix.Akin.Engine
 {
+    /// <summary>
+    ///   Lets the engine ask the window that hosts it to block and unblock the user interface.
+    /// </summary>
     public class EngineManager
     {
-        public static EngineManager Instance { get { throw new NotImplementedException(); } }
+        private static readonly EngineManager instance = new EngineManager();
+
+        public static EngineManager Instance
+        {
+            get { return instance; }
+        }
 
         public Action<string, string> MethodToTellHostToTempBlockOperations { get; set; }
 

@@ -7,6 +7,7 @@ using DorneRix.Akin.CommonOperationsAndControls;
 using DorneRix.Akin.CommonTypes;
 using DorneRix.Akin.Engine;
 using DorneRix.Akin.Engine.AutomatedScan;
+using DorneRix.Akin.Engine.Data;
 using DorneRix.Akin.WCFSharedContracts;
 
 namespace DorneRix.Akin.Forms
@@ -101,6 +102,9 @@ namespace DorneRix.Akin.Forms
             MainForm = this;
             this.startingSearchTopic = startingSearchTopic;
 
+            // The designer keeps the form's size as it is, so the size its body was laid out for
+            // (1185 x 810 inside the header and borders) is set first.
+            ClientSize = new Size(1191, 841);
             InitializeComponent();
 
             if (mainFormLocation != Point.Empty)

@@ -1,17 +1,20 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Threading;
-using System.Windows.Forms;
+using System.Diagnostics;
 
 namespace DorneRix.Akin.ProcessManagement
 {
     public static class ProcessStarter
     {
+        /// <summary>
+        ///   True when a process of that name runs, this one included.
+        /// </summary>
         public static bool IsProcessRunning(string processName)
         {
-            throw new NotImplementedException();
+            Process[] processes = Process.GetProcessesByName(processName);
+            foreach (Process process in processes)
+            {
+                process.Dispose();
+            }
+            return processes.Length > 0;
         }
     }
 }

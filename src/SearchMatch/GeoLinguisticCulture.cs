@@ -1,17 +1,17 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Threading;
-using System.Windows.Forms;
+using System.Globalization;
 
 namespace DorneRix.Akin.SearchMatch
 {
+    /// <summary>
+    ///   The language and region a reference set belongs to: the user's current culture.
+    /// </summary>
     public class GeoLinguisticCulture
     {
         public GeoLinguisticCulture()
         {
-            throw new NotImplementedException();
+            Name = CultureInfo.CurrentCulture.Name;
         }
+
+        public string Name { get; set; }
     }
 }

@@ -1,39 +1,112 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Threading;
-using System.Windows.Forms;
+using System.Globalization;
+using DorneRix.Akin.Engine.Data;
 
 namespace DorneRix.Akin.CommonTypes.Settings
 {
+    /// <summary>
+    /// Mail-client scan settings; the selections and the communication limits are rows of the
+    /// settings database (OutlookContactsScanSelected, ..., OutlookCommTimeout, OutlookCommAttempts).
+    /// </summary>
     public class SettingsOutlook
     {
+        private readonly List<bool> values;
+
+        private readonly Action save;
+
+        /// <summary>
+        /// Keeps the positional values ([0] Top, [1] Bottom, [2] External) and the save callback.
+        /// </summary>
         public SettingsOutlook(List<bool> values, Action save)
         {
-            throw new NotImplementedException();
+            this.values = values;
+            this.save = save;
         }
 
+        /// <summary>
+        /// Writes the settings database and calls the save callback.
+        /// </summary>
         public void Save()
         {
-            throw new NotImplementedException();
+            DataManager.Instance.SaveDatabaseSettings();
+            if (this.save != null)
+            {
+                this.save();
+            }
         }
 
-        public bool OutlookContactsScanSelected { get; set; }
+        /// <summary>
+        /// Whether contacts are scanned.
+        /// </summary>
+        public bool OutlookContactsScanSelected
+        {
+            get { return ReadFlag("OutlookContactsScanSelected"); }
+            set { WriteFlag("OutlookContactsScanSelected", value); }
+        }
 
-        public bool OutlookCalendarScanSelected { get; set; }
+        /// <summary>
+        /// Whether the calendar is scanned.
+        /// </summary>
+        public bool OutlookCalendarScanSelected
+        {
+            get { return ReadFlag("OutlookCalendarScanSelected"); }
+            set { WriteFlag("OutlookCalendarScanSelected", value); }
+        }
 
-        public bool OutlookEmailScanSelected { get; set; }
+        /// <summary>
+        /// Whether e-mail is scanned.
+        /// </summary>
+        public bool OutlookEmailScanSelected
+        {
+            get { return ReadFlag("OutlookEmailScanSelected"); }
+            set { WriteFlag("OutlookEmailScanSelected", value); }
+        }
 
-        public bool OutlookGALScanSelected { get; set; }
+        /// <summary>
+        /// Whether the global address list is scanned.
+        /// </summary>
+        public bool OutlookGALScanSelected
+        {
+            get { return ReadFlag("OutlookGALScanSelected"); }
+            set { WriteFlag("OutlookGALScanSelected", value); }
+        }
 
-        public bool OutlookTasksScanSelected { get; set; }
+        /// <summary>
+        /// Whether tasks are scanned.
+        /// </summary>
+        public bool OutlookTasksScanSelected
+        {
+            get { return ReadFlag("OutlookTasksScanSelected"); }
+            set { WriteFlag("OutlookTasksScanSelected", value); }
+        }
 
-        public bool OutlookNotesScanSelected { get; set; }
+        /// <summary>
+        /// Whether notes are scanned.
+        /// </summary>
+        public bool OutlookNotesScanSelected
+        {
+            get { return ReadFlag("OutlookNotesScanSelected"); }
+            set { WriteFlag("OutlookNotesScanSelected", value); }
+        }
 
-        public int OutlookCommTimeout { get; set; }
+        /// <summary>
+        /// Seconds to wait for the mail client (5, 7, 9, 12, 15 or 20).
+        /// </summary>
+        public int OutlookCommTimeout
+        {
+            get { return ReadNumber("OutlookCommTimeout"); }
+            set { DataManager.Instance.WriteDatabaseSettingValueToKey("OutlookCommTimeout", value.ToString(CultureInfo.InvariantCulture)); }
+        }
 
-        public int OutlookCommAttempts { get; set; }
+        /// <summary>
+        /// Attempts to reach the mail client (5, 7, 10, 12 or 15).
+        /// </summary>
+        public int OutlookCommAttempts
+        {
+            get { return ReadNumber("OutlookCommAttempts"); }
+            set { DataManager.Instance.WriteDatabaseSettingValueToKey("OutlookCommAttempts", value.ToString(CultureInfo.InvariantCulture)); }
+        }
 
         public ContentScanSettingOutlookEmail FuzzyContentEmail { get { throw new NotImplementedException(); } }
 
@@ -42,5 +115,21 @@ namespace DorneRix.Akin.CommonTypes.Settings
         public ContentScanSettingOutlook FuzzyContentCalendar { get { throw new NotImplementedException(); } }
 
         public ContentScanSettingOutlook FuzzyContentTasks { get { throw new NotImplementedException(); } }
+
+        private static bool ReadFlag(string key)
+        {
+            DatabaseSetting setting = DataManager.Instance.GetFirstDatabaseSettingsForKey(key);
+            return setting != null && string.Equals(setting.Value, "TRUE", StringComparison.OrdinalIgnoreCase);
+        }
+
+        private static void WriteFlag(string key, bool value)
+        {
+            DataManager.Instance.WriteDatabaseSettingValueToKey(key, value ? "TRUE" : "FALSE");
+        }
+
+        private static int ReadNumber(string key)
+        {
+            return int.Parse(DataManager.Instance.GetFirstDatabaseSettingsForKey(key).Value, CultureInfo.InvariantCulture);
+        }
     }
 }

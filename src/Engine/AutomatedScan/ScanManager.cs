@@ -11,7 +11,13 @@ namespace DorneRix.Akin.Engine.AutomatedScan
 {
     public class ScanManager
     {
-        public static ScanManager Instance { get { throw new NotImplementedException(); } }
+        private static readonly ScanManager instance = new ScanManager();
+        private readonly ProgressOfProcess scanProgress = new ProgressOfProcess();
+
+        public static ScanManager Instance
+        {
+            get { return instance; }
+        }
 
         public static bool IsDoingFullIndexRebuild { get; set; }
 
@@ -51,7 +57,13 @@ namespace DorneRix.Akin.Engine.AutomatedScan
 
         public ScanStatus ScanStatus { get { throw new NotImplementedException(); } }
 
-        public ProgressOfProcess ScanProgress { get { throw new NotImplementedException(); } }
+        /// <summary>
+        ///   Progress of the running scan, updated in place; its callback reports each step.
+        /// </summary>
+        public ProgressOfProcess ScanProgress
+        {
+            get { return scanProgress; }
+        }
 
         public ScanCompletedDelegate ScanCompletedCallBack;
 

@@ -12,7 +12,12 @@ namespace DorneRix.Akin.Engine.Data
 {
     public class DataAccess : IDataAccess
     {
-        public static DataAccess Instance { get { throw new NotImplementedException(); } }
+        private static readonly DataAccess instance = new DataAccess();
+
+        public static DataAccess Instance
+        {
+            get { return instance; }
+        }
 
         public ICollection<SearchResultGeneric> SearchTopicsAndItems(string searchText, bool keywordSearch, SearchFilter exclude, SearchFilter include, bool b5, bool searchTopics, bool b7, AkinFuzzyRelevanceType relevance = null)
         {
