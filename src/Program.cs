@@ -109,7 +109,7 @@ namespace DorneRix.Akin
                 if (!Directory.Exists(GlobalsAkin.AkinDataDirectoryPath))
                 {
                     Directory.CreateDirectory(GlobalsAkin.AkinDataDirectoryPath);
-                    File.Create(GlobalsAkin.AkinDataDirectoryPath + @"\" + "X1Z1TX" + ".akn");
+                    File.Create(GlobalsAkin.AkinDataDirectoryPath + @"\" + "X1Z1TX" + ".akn").Close();
                 }
             }
             catch
@@ -198,7 +198,7 @@ namespace DorneRix.Akin
             {
                 // A new file is created empty, leaving OtherTextFileExtensions at whatever
                 // GlobalsAkin.Initialize set.
-                File.Create(txtFileAddSourcePath);
+                File.Create(txtFileAddSourcePath).Close();
             }
             else
             {

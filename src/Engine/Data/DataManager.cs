@@ -56,7 +56,7 @@ namespace DorneRix.Akin.Engine.Data
 
         private static string DefaultSettingsFilePath
         {
-            get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Engine", "Data", "DefaultSettings.txt"); }
+            get { return Path.Combine(Path.GetDirectoryName(typeof(DataManager).Assembly.Location), "Engine", "Data", "DefaultSettings.txt"); }
         }
 
         private static string SettingsFilePath
@@ -70,6 +70,7 @@ namespace DorneRix.Akin.Engine.Data
         /// </summary>
         public void LoadDatabase()
         {
+            this.dataSuccessfullyLoadedIntoMemory = false;
             List<DatabaseSetting> loaded = new List<DatabaseSetting>();
             if (File.Exists(SettingsFilePath))
             {

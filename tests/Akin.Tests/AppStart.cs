@@ -1,0 +1,99 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DorneRix.Akin.Forms;
+
+namespace DorneRix.Akin.Tests
+{
+    /// <summary>
+    ///   Starts the program through Program.Main on a UI thread, as the executable does, and ends it.
+    /// </summary>
+    internal static class AppStart
+    {
+        public static string DataFolder
+        {
+            get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "AkinData"); }
+        }
+
+        public static void DeleteDataFolder()
+        {
+            if (Directory.Exists(DataFolder))
+            {
+                Directory.Delete(DataFolder, true);
+            }
+        }
+
+        /// <summary>
+        ///   Runs Main with the arguments; once the main window shows, runs check on the UI thread
+        ///   and exits the application. With no check, Main is expected to return by itself.
+        /// </summary>
+        public static void Run(Action<frmMain> check, params string[] args)
+        {
+            frmMain.MainForm = null;
+            Exception failure = null;
+            MethodInfo main = typeof(GlobalsAkin).Assembly.GetType("DorneRix.Akin.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
+            Thread ui = new Thread(() =>
+            {
+                try
+                {
+                    main.Invoke(null, new object[] { args });
+                }
+                catch (TargetInvocationException ex)
+                {
+                    failure = ex.InnerException;
+                }
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+
+            if (check != null)
+            {
+                frmMain form = WaitForShownMainForm(ui);
+                form.Invoke(new MethodInvoker(() =>
+                {
+                    try
+                    {
+                        check(form);
+                    }
+                    catch (Exception ex)
+                    {
+                        failure = ex;
+                    }
+                    GlobalsAkin.ExitAllowed = true;
+                    Application.Exit();
+                }));
+            }
+
+            Assert(ui.Join(TimeSpan.FromSeconds(60)), "Main did not return");
+            if (failure != null)
+            {
+                throw new Exception("Check failed: " + failure.Message, failure);
+            }
+        }
+
+        private static frmMain WaitForShownMainForm(Thread ui)
+        {
+            DateTime end = DateTime.Now.AddSeconds(60);
+            while (DateTime.Now < end && ui.IsAlive)
+            {
+                frmMain form = frmMain.MainForm;
+                if (form != null && form.IsHandleCreated && (bool)form.Invoke(new Func<bool>(() => form.Visible)))
+                {
+                    return form;
+                }
+                Thread.Sleep(200);
+            }
+            throw new TimeoutException("The main window did not show.");
+        }
+
+        private static void Assert(bool condition, string message)
+        {
+            if (!condition)
+            {
+                throw new TimeoutException(message);
+            }
+        }
+    }
+}
