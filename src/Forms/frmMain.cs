@@ -661,6 +661,11 @@ namespace DorneRix.Akin.Forms
                 noPromptOnShutdown = true;
                 ShutDownAkin();
             }
+            else if (NativeMethods.WM_SHOWME != 0 && m.Msg == NativeMethods.WM_SHOWME)
+            {
+                // A second start asks the running copy to come forward.
+                ShowMe();
+            }
 
             base.WndProc(ref m);
         }
