@@ -35,7 +35,7 @@ namespace DorneRix.Akin
 
         public bool KeywordsHaveChanged
         {
-            get { throw new NotImplementedException(); }
+            get { return DataManager.Instance.KeywordsHaveChanged; }
         }
 
         private static string StartupErrorLogPath
@@ -44,8 +44,8 @@ namespace DorneRix.Akin
         }
 
         /// <summary>
-        ///   Reads the start-up error log of the previous start, then loads the data layer. passArg
-        ///   "NOSCAN" leaves scanning off.
+        ///   Reads the start-up error log of the previous start, loads the data layer, then starts the
+        ///   service for satellite clients (stopped at exit). passArg "NOSCAN" leaves scanning off.
         /// </summary>
         public void InitializeData(string passArg)
         {
@@ -56,7 +56,11 @@ namespace DorneRix.Akin
             {
                 WriteStartupErrorLogFileItem(RebuildAtNextStartItem);
                 ShutdownAppEarly = true;
+                return;
             }
+
+            AkinWCFService.StartService(GlobalsAkin.TracingEnabled);
+            Application.ApplicationExit += ApplicationExit;
         }
 
         /// <summary>
@@ -72,6 +76,17 @@ namespace DorneRix.Akin
             {
                 FileOperationsCommon.TraceException(ex, "AkinApplication.WriteStartupErrorLogFileItem", item, true, GlobalsAkin.ProductVersion);
             }
+        }
+
+        /// <summary>
+        ///   Closes the service's host and drops the service (its exit handler runs), so the next start
+        ///   in this process opens the same endpoint anew.
+        /// </summary>
+        private void ApplicationExit(object sender, EventArgs e)
+        {
+            Application.ApplicationExit -= ApplicationExit;
+            AkinWCFService.StopService();
+            AkinWCFService.Host = null;
         }
 
         /// <summary>

@@ -403,17 +403,17 @@ namespace DorneRix.Akin
 
         private static void SaveOutlookSettings()
         {
-
+            DataManager.Instance.SaveDatabaseSettings();
         }
 
         private static void SaveAppUISettings()
         {
-
+            DataManager.Instance.SaveDatabaseSettings();
         }
 
         private static void SaveWebBrowserSettings()
         {
-
+            DataManager.Instance.SaveDatabaseSettings();
         }
 
         /// <summary>

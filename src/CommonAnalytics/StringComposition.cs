@@ -1,17 +1,18 @@
-using System;
 using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Threading;
-using System.Windows.Forms;
 
 namespace DorneRix.Akin.CommonAnalytics
 {
+    /// <summary>
+    ///   Builds strings out of parts.
+    /// </summary>
     public static class StringComposition
     {
+        /// <summary>
+        ///   Joins the non-empty tokens into one search string, separated by single spaces.
+        /// </summary>
         public static string ComposeStringFromTokens(List<string> tokens)
         {
-            throw new NotImplementedException();
+            return string.Join(" ", tokens.FindAll(t => !string.IsNullOrWhiteSpace(t)).ConvertAll(t => t.Trim()));
         }
     }
 }

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 using DorneRix.Akin.CommonOperationsAndControls;
+using DorneRix.Akin.CommonOperationsAndControls.MouseKeyboard;
 using DorneRix.Akin.CommonTypes;
 using DorneRix.Akin.Engine;
 using DorneRix.Akin.Engine.AutomatedScan;
@@ -65,6 +66,7 @@ namespace DorneRix.Akin.Forms
         private System.Windows.Forms.Timer menuTempSelectTimer;
         private System.Windows.Forms.Timer menuCommitSelectTimer;
         private System.Timers.Timer scanUnPauseTimer;
+        private MouseMoveMessageFilter mouseMoveMessageFilter;
 
         private Point currMousePos;
         private Point focusFilterRecentMouseEnterPos;
@@ -118,7 +120,13 @@ namespace DorneRix.Akin.Forms
             focusFilterRecentOpenMenuTimer = new System.Windows.Forms.Timer(components) { Interval = 600 };
             focusFilterRecentOpenMenuTimer.Tick += focusFilterRecentMenuTimer_Tick;
             menuTempSelectTimer = new System.Windows.Forms.Timer(components) { Interval = 300 };
+            menuTempSelectTimer.Tick += menuTempSelectTimer_Tick;
             menuCommitSelectTimer = new System.Windows.Forms.Timer(components) { Interval = 800 };
+            menuCommitSelectTimer.Tick += menuCommitSelectTimer_Tick;
+            lblNameResults.MouseEnter += lblNameResults_MouseEnter;
+            lblContentResults.MouseEnter += lblContentResults_MouseEnter;
+            lblEmailResults.MouseEnter += lblEmailResults_MouseEnter;
+            lblKeywordResults.MouseEnter += lblKeywordResults_MouseEnter;
             scanUnPauseTimer = new System.Timers.Timer(5000);
             scanUnPauseTimer.Elapsed += scanUnPauseTimer_Elapsed;
 
@@ -134,6 +142,17 @@ namespace DorneRix.Akin.Forms
 
             LoadCustomControls();
             SubscribeGlobalMouseHandler();
+
+            // Mouse moves over the program's windows drive the closing of the pop-ups; the filter
+            // and the mouse-down handler go with the window.
+            mouseMoveMessageFilter = new MouseMoveMessageFilter();
+            mouseMoveMessageFilter.TheMouseMoved += mouseMoveMessageFilter_TheMouseMoved;
+            Application.AddMessageFilter(mouseMoveMessageFilter);
+            Disposed += (sender, e) =>
+            {
+                Application.RemoveMessageFilter(mouseMoveMessageFilter);
+                GlobalMouseKeyboardHooker.MouseDown -= MouseDown_Handler;
+            };
 
             EngineManager.Instance.MethodToTellHostToTempBlockOperations = StartAppBusyWithOperationBlocking;
             EngineManager.Instance.MethodToTellHostToStopBlockingOperations = StopAppBusyWithOperationBlocking;
@@ -186,6 +205,15 @@ namespace DorneRix.Akin.Forms
             if (!string.IsNullOrEmpty(startingSearchTopic))
             {
                 BeginInvoke(new MethodInvoker(() => SearchMain(startingSearchTopic, true, false)));
+            }
+
+            // While the product is not activated, the evaluation prompt shows over the window at every
+            // start without holding the start up; Activate runs the Help menu's activation.
+            if (!Engine.ProductManagement.ProductActivation.Instance.ProductActivated)
+            {
+                ProductManagement.EvaluationStatusDialog evaluation = new ProductManagement.EvaluationStatusDialog(Engine.ProductManagement.ProductActivation.Instance.EvaluationDaysLeft);
+                evaluation.FormClosed += (s, a) => { if (evaluation.DialogResult == DialogResult.Yes) BeginInvoke(new MethodInvoker(activateTheProductToolStripMenuItem.PerformClick)); };
+                BeginInvoke(new MethodInvoker(() => evaluation.Show(this)));
             }
         }
 
@@ -243,14 +271,58 @@ namespace DorneRix.Akin.Forms
             ClearTopicItemControls();
         }
 
+        /// <summary>
+        /// A mouse press, anywhere the hook sees it, is checked like a move: the pop-ups the pointer
+        /// is not over close at once instead of at the next close-timer tick.
+        /// </summary>
         private void MouseDown_Handler(object sender, MouseEventArgs e)
         {
-            throw new NotImplementedException();
+            mouseMoveMessageFilter_TheMouseMoved();
         }
 
+        /// <summary>
+        /// Clicks at the screen point. Windows gets real input; where the system takes no synthetic
+        /// input (Mono on X11), the click's effect on this window is given directly: the control
+        /// under the point takes the focus.
+        /// </summary>
         private void SendClick(Point screenPoint)
         {
-            throw new NotImplementedException();
+            if (GlobalMouseKeyboardHooker.SendLeftClick(screenPoint))
+            {
+                return;
+            }
+            Control target = this;
+            Control child;
+            while ((child = target.GetChildAtPoint(target.PointToClient(screenPoint), GetChildAtPointSkip.Invisible)) != null)
+            {
+                target = child;
+            }
+            if (target != this)
+            {
+                target.Focus();
+            }
+        }
+
+        /// <summary>
+        /// The result tab the mouse rests on is selected; the commit timer then shows its pane.
+        /// </summary>
+        private void menuTempSelectTimer_Tick(object sender, EventArgs e)
+        {
+            menuTempSelectTimer.Stop();
+            if (labelToSelect != null)
+            {
+                SelectResultTab(labelToSelect);
+                menuCommitSelectTimer.Start();
+            }
+        }
+
+        private void menuCommitSelectTimer_Tick(object sender, EventArgs e)
+        {
+            menuCommitSelectTimer.Stop();
+            if (searchResultControlToMakeVisible != null)
+            {
+                ToggleVisibleResultsPane(searchResultControlToMakeVisible);
+            }
         }
 
         private void btnSearch_Click(object sender, EventArgs e)

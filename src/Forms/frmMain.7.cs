@@ -288,7 +288,15 @@ namespace DorneRix.Akin.Forms
             new Thread(() =>
             {
                 ProcessStartInfo s = new ProcessStartInfo();
-                Process.Start("http://vendor.example/Products/Consumer/akinHyperSearch/Documentation.aspx");
+                try
+                {
+                    Process.Start("http://vendor.example/Products/Consumer/akinHyperSearch/Documentation.aspx");
+                }
+                catch (Win32Exception)
+                {
+                    // No program opens web addresses (no browser): the user is told where to go.
+                    UserMessage noBrowserError = new UserMessage("No Web Browser", "No web browser could be started to open http://vendor.example/Products/Consumer/akinHyperSearch/Documentation.aspx. Please open it in your web browser.");
+                }
             }) {IsBackground = true}.Start();
         }
 
@@ -484,7 +492,14 @@ namespace DorneRix.Akin.Forms
                 new Thread(() =>
                 {
                     ProcessStartInfo s = new ProcessStartInfo();
-                    Process.Start(url);
+                    try
+                    {
+                        Process.Start(url);
+                    }
+                    catch (Win32Exception)
+                    {
+                        UserMessage noBrowserError = new UserMessage("No Web Browser", "No web browser could be started to open " + url + ". Please open it in your web browser.");
+                    }
                 }) {IsBackground = true}.Start();
             }
         }
@@ -598,6 +613,7 @@ namespace DorneRix.Akin.Forms
                 {
                     EngineManager.Instance.MethodToTellHostToStopBlockingOperations();
                 }
+                ScanManager.Instance.SuppressScan = false;
                 ScanManager.Instance.ResumeProcessing();
             });
         }

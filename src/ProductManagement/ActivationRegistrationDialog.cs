@@ -1,17 +1,30 @@
 using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Threading;
 using System.Windows.Forms;
 
 namespace DorneRix.Akin.ProductManagement
 {
-    public class ActivationRegistrationDialog : System.Windows.Forms.Form
+    /// <summary>
+    /// Takes the activation key from the user: Activate closes it with OK, Cancel with Cancel. The
+    /// window's text is its heading.
+    /// </summary>
+    public partial class ActivationRegistrationDialog : Form
     {
         public ActivationRegistrationDialog()
         {
-            throw new NotImplementedException();
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// The key as entered, without surrounding spaces.
+        /// </summary>
+        public string ActivationKey
+        {
+            get { return this.txtActivationKey.Text.Trim(); }
+        }
+
+        private void ActivationRegistrationDialog_Load(object sender, EventArgs e)
+        {
+            this.lblHeading.Text = this.Text;
         }
     }
 }

@@ -1,14 +1,19 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Threading;
-using System.Windows.Forms;
+using System.Runtime.Serialization;
 
 namespace DorneRix.Akin.WCFSharedContracts
 {
+    /// <summary>
+    /// A calendar event of the mail client.
+    /// </summary>
+    [DataContract]
     public class EventItem : InfoObjectAkin
     {
-        
+        /// <summary>
+        /// Creates an empty event with no relations.
+        /// </summary>
+        public EventItem()
+        {
+            this.ObjectType = InfoObjectTypes.CalendarEvent;
+        }
     }
 }

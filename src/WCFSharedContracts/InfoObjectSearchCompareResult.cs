@@ -1,24 +1,39 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Threading;
-using System.Windows.Forms;
+using System.Runtime.Serialization;
 using DorneRix.Akin.CommonOperationsAndControls.SortingCompare;
 
 namespace DorneRix.Akin.WCFSharedContracts
 {
+    /// <summary>
+    /// A search hit: the object found and its score.
+    /// </summary>
+    [DataContract]
     public class InfoObjectSearchCompareResult
     {
+        /// <summary>
+        /// Creates a hit for the object with the score.
+        /// </summary>
         public InfoObjectSearchCompareResult(InfoObjectAkin obj, double score)
         {
-            throw new NotImplementedException();
+            this.ResultInfoObject = obj;
+            this.Score = score;
         }
 
-        public InfoObjectAkin ResultInfoObject { get { throw new NotImplementedException(); } }
+        /// <summary>
+        /// The object found.
+        /// </summary>
+        [DataMember]
+        public InfoObjectAkin ResultInfoObject { get; private set; }
 
+        /// <summary>
+        /// Relevance group, set before sorting.
+        /// </summary>
+        [DataMember]
         public SortInfoObjectSearchResultByScoreRelevanceDesc.SortSearchResultRelevanceGroup RelevanceGroup { get; set; }
 
-        public double Score { get { throw new NotImplementedException(); } }
+        /// <summary>
+        /// Similarity or content score.
+        /// </summary>
+        [DataMember]
+        public double Score { get; private set; }
     }
 }

@@ -1,14 +1,22 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Threading;
-using System.Windows.Forms;
-
 namespace DorneRix.Akin.WCFSharedContracts
 {
+    /// <summary>
+    /// What an InfoObjectAkin is: a topic, or one kind of item.
+    /// </summary>
     public enum InfoObjectTypes
     {
-        None
+        None,
+        Topic,
+        File,
+        WebFavorite,
+        Email,
+        Person,
+        Organization,
+        EmailAddress,
+        Address,
+        PhoneNumber,
+        Task,
+        Note,
+        CalendarEvent
     }
 }

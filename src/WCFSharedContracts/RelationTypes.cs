@@ -1,15 +1,13 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Threading;
-using System.Windows.Forms;
-
 namespace DorneRix.Akin.WCFSharedContracts
 {
+    /// <summary>
+    /// Kinds of relation: membership of a topic, or a detail (e-mail address, address, phone
+    /// number) belonging to a person or organisation.
+    /// </summary>
     public enum RelationTypes
     {
         Unknown,
-        MemberOfTopic
+        MemberOfTopic,
+        BelongsTo
     }
 }

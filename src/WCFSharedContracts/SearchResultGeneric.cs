@@ -1,15 +1,21 @@
-using System;
 using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Threading;
-using System.Windows.Forms;
 using DorneRix.Akin.Engine.SearchIndexes;
 
 namespace DorneRix.Akin.WCFSharedContracts
 {
+    /// <summary>
+    /// One response of a search: its hits.
+    /// </summary>
     public class SearchResultGeneric
     {
-        public List<ClusterItemGenericEvaluation> ResultItems { get { throw new NotImplementedException(); } }
+        private readonly List<ClusterItemGenericEvaluation> resultItems = new List<ClusterItemGenericEvaluation>();
+
+        /// <summary>
+        /// The hits of the response (empty when nothing was found).
+        /// </summary>
+        public List<ClusterItemGenericEvaluation> ResultItems
+        {
+            get { return this.resultItems; }
+        }
     }
 }

@@ -1,14 +1,19 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Threading;
-using System.Windows.Forms;
+using System.Runtime.Serialization;
 
 namespace DorneRix.Akin.WCFSharedContracts
 {
+    /// <summary>
+    /// A task of the mail client.
+    /// </summary>
+    [DataContract]
     public class TaskItem : InfoObjectAkin
     {
-        
+        /// <summary>
+        /// Creates an empty task with no relations.
+        /// </summary>
+        public TaskItem()
+        {
+            this.ObjectType = InfoObjectTypes.Task;
+        }
     }
 }

@@ -1,9 +1,11 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using DorneRix.Akin.Forms;
+using DorneRix.Akin.ProductManagement;
 
 namespace DorneRix.Akin.Tests
 {
@@ -12,6 +14,11 @@ namespace DorneRix.Akin.Tests
     /// </summary>
     internal static class AppStart
     {
+        static AppStart()
+        {
+            ProgramConfiguration.Use();
+        }
+
         public static string DataFolder
         {
             get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "AkinData"); }
@@ -60,6 +67,11 @@ namespace DorneRix.Akin.Tests
                     catch (Exception ex)
                     {
                         failure = ex;
+                    }
+                    // The evaluation prompt of every start ends only through its own buttons.
+                    foreach (Form prompt in Application.OpenForms.OfType<EvaluationStatusDialog>().ToList())
+                    {
+                        ((Button)prompt.Controls["btnContinueEval"]).PerformClick();
                     }
                     GlobalsAkin.ExitAllowed = true;
                     Application.Exit();

@@ -1,18 +1,30 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Threading;
-using System.Windows.Forms;
-
 namespace DorneRix.Akin.CommonAnalytics.Compare
 {
+    /// <summary>
+    ///   The target token closest to one source token.
+    /// </summary>
     public class TokenCompareResult
     {
-        public float Similarity { get { throw new NotImplementedException(); } }
+        internal TokenCompareResult(string targetToken, float similarity, bool isContained)
+        {
+            TargetToken = targetToken;
+            Similarity = similarity;
+            IsContained = isContained;
+        }
 
-        public bool IsContained { get { throw new NotImplementedException(); } }
+        /// <summary>
+        ///   Similarity of the source token and the target token, 0 to 1.
+        /// </summary>
+        public float Similarity { get; private set; }
 
-        public string TargetToken { get { throw new NotImplementedException(); } }
+        /// <summary>
+        ///   True when the target token already occurs in the source text.
+        /// </summary>
+        public bool IsContained { get; private set; }
+
+        /// <summary>
+        ///   The closest target token (upper case).
+        /// </summary>
+        public string TargetToken { get; private set; }
     }
 }

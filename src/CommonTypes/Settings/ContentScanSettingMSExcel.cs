@@ -1,14 +1,25 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Threading;
-using System.Windows.Forms;
-
 namespace DorneRix.Akin.CommonTypes.Settings
 {
+    /// <summary>
+    /// Content options of spreadsheets: also how many rows are indexed (row FuzzyContentExcelIndexTopNRows).
+    /// </summary>
     public class ContentScanSettingMSExcel : ContentScanSetting
     {
-        public int IndexTopNRows { get; set; }
+        /// <summary>
+        /// Binds the options to the rows of the keys.
+        /// </summary>
+        public ContentScanSettingMSExcel(string enableKey, string indexTopNTermsKey, string maxNumItemsKey)
+            : base(enableKey, indexTopNTermsKey, maxNumItemsKey, null)
+        {
+        }
+
+        /// <summary>
+        /// How many rows of a sheet are indexed; 0 means all.
+        /// </summary>
+        public int IndexTopNRows
+        {
+            get { return ReadNumber("FuzzyContentExcelIndexTopNRows", null); }
+            set { WriteNumber("FuzzyContentExcelIndexTopNRows", null, value); }
+        }
     }
 }

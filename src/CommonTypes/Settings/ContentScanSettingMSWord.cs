@@ -1,22 +1,62 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Threading;
-using System.Windows.Forms;
-
 namespace DorneRix.Akin.CommonTypes.Settings
 {
+    /// <summary>
+    /// Content options of documents: which parts are indexed (rows FuzzyContentIndexSubtitles,
+    /// ...Headings, ...Highlighted, ...Bold, ...Italic).
+    /// </summary>
     public class ContentScanSettingMSWord : ContentScanSetting
     {
-        public bool IndexSubtitles { get; set; }
+        /// <summary>
+        /// Binds the options to the rows of the keys.
+        /// </summary>
+        public ContentScanSettingMSWord(string enableKey, string indexTopNTermsKey, string maxNumItemsKey)
+            : base(enableKey, indexTopNTermsKey, maxNumItemsKey, null)
+        {
+        }
 
-        public bool IndexHeadings { get; set; }
+        /// <summary>
+        /// Whether subtitles are indexed.
+        /// </summary>
+        public bool IndexSubtitles
+        {
+            get { return ReadFlag("FuzzyContentIndexSubtitles", null); }
+            set { WriteFlag("FuzzyContentIndexSubtitles", null, value); }
+        }
 
-        public bool IndexHighlighted { get; set; }
+        /// <summary>
+        /// Whether headings are indexed.
+        /// </summary>
+        public bool IndexHeadings
+        {
+            get { return ReadFlag("FuzzyContentIndexHeadings", null); }
+            set { WriteFlag("FuzzyContentIndexHeadings", null, value); }
+        }
 
-        public bool IndexBold { get; set; }
+        /// <summary>
+        /// Whether highlighted text is indexed.
+        /// </summary>
+        public bool IndexHighlighted
+        {
+            get { return ReadFlag("FuzzyContentIndexHighlighted", null); }
+            set { WriteFlag("FuzzyContentIndexHighlighted", null, value); }
+        }
 
-        public bool IndexItalic { get; set; }
+        /// <summary>
+        /// Whether bold text is indexed.
+        /// </summary>
+        public bool IndexBold
+        {
+            get { return ReadFlag("FuzzyContentIndexBold", null); }
+            set { WriteFlag("FuzzyContentIndexBold", null, value); }
+        }
+
+        /// <summary>
+        /// Whether italic text is indexed.
+        /// </summary>
+        public bool IndexItalic
+        {
+            get { return ReadFlag("FuzzyContentIndexItalic", null); }
+            set { WriteFlag("FuzzyContentIndexItalic", null, value); }
+        }
     }
 }

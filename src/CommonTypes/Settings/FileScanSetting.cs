@@ -1,22 +1,54 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Threading;
-using System.Windows.Forms;
-
 namespace DorneRix.Akin.CommonTypes.Settings
 {
+    /// <summary>
+    /// Scan settings of a set of file types: its title, extensions, on/off row and content options.
+    /// </summary>
     public class FileScanSetting : ScanSettingBase
     {
-        public ContentScanSetting ContentScanSettings { get { throw new NotImplementedException(); } }
+        private readonly string enabledKey;
 
-        public bool Enabled { get { throw new NotImplementedException(); } }
+        private readonly string enabledSecondaryKey;
 
-        public string Title { get { throw new NotImplementedException(); } }
+        /// <summary>
+        /// Creates the settings of the file types; Enabled is the row of enabledKey (and secondary key).
+        /// </summary>
+        public FileScanSetting(string title, string fileExtensions, bool locked, string enabledKey, string enabledSecondaryKey, ContentScanSetting contentScanSettings, string maxNumItemsKey, string maxNumItemsSecondaryKey)
+            : base(maxNumItemsKey, maxNumItemsSecondaryKey)
+        {
+            this.Title = title;
+            this.FileExtensions = fileExtensions;
+            this.Locked = locked;
+            this.enabledKey = enabledKey;
+            this.enabledSecondaryKey = enabledSecondaryKey;
+            this.ContentScanSettings = contentScanSettings;
+        }
 
-        public string FileExtensions { get { throw new NotImplementedException(); } }
+        /// <summary>
+        /// Content options of these file types.
+        /// </summary>
+        public ContentScanSetting ContentScanSettings { get; private set; }
 
-        public bool Locked { get { throw new NotImplementedException(); } }
+        /// <summary>
+        /// Whether files of these types are scanned.
+        /// </summary>
+        public bool Enabled
+        {
+            get { return ReadFlag(this.enabledKey, this.enabledSecondaryKey); }
+        }
+
+        /// <summary>
+        /// Display name, also the sort key.
+        /// </summary>
+        public string Title { get; private set; }
+
+        /// <summary>
+        /// Upper-case extensions without dots, comma-separated ("DOC,DOCX"); empty for all types.
+        /// </summary>
+        public string FileExtensions { get; private set; }
+
+        /// <summary>
+        /// True for the built-in types, which cannot be deleted.
+        /// </summary>
+        public bool Locked { get; private set; }
     }
 }

@@ -25,15 +25,11 @@ namespace DorneRix.Akin.CommonTypes.Settings
         }
 
         /// <summary>
-        /// Writes the settings database and calls the save callback.
+        /// Persists the settings through the save callback given to the constructor.
         /// </summary>
         public void Save()
         {
-            DataManager.Instance.SaveDatabaseSettings();
-            if (this.save != null)
-            {
-                this.save();
-            }
+            this.save();
         }
 
         /// <summary>
@@ -108,13 +104,38 @@ namespace DorneRix.Akin.CommonTypes.Settings
             set { DataManager.Instance.WriteDatabaseSettingValueToKey("OutlookCommAttempts", value.ToString(CultureInfo.InvariantCulture)); }
         }
 
-        public ContentScanSettingOutlookEmail FuzzyContentEmail { get { throw new NotImplementedException(); } }
+        /// <summary>
+        /// Content options of e-mail (rows FuzzyContentEmail, FuzzyContentIndexTopNTermsEmail,
+        /// FuzzyContentMaxNumEmails, FuzzyContentAllAccounts, FuzzyContentDeletedEmailItems).
+        /// </summary>
+        public ContentScanSettingOutlookEmail FuzzyContentEmail
+        {
+            get { return new ContentScanSettingOutlookEmail("FuzzyContentEmail", "FuzzyContentIndexTopNTermsEmail", "FuzzyContentMaxNumEmails"); }
+        }
 
-        public ContentScanSettingOutlook FuzzyContentNotes { get { throw new NotImplementedException(); } }
+        /// <summary>
+        /// Content options of notes (rows FuzzyContentNotes, FuzzyContentMaxNumNotes).
+        /// </summary>
+        public ContentScanSettingOutlook FuzzyContentNotes
+        {
+            get { return new ContentScanSettingOutlook("FuzzyContentNotes", "FuzzyContentIndexTopNTerms", "FuzzyContentMaxNumNotes"); }
+        }
 
-        public ContentScanSettingOutlook FuzzyContentCalendar { get { throw new NotImplementedException(); } }
+        /// <summary>
+        /// Content options of the calendar (rows FuzzyContentCalendar, FuzzyContentMaxNumCalendar).
+        /// </summary>
+        public ContentScanSettingOutlook FuzzyContentCalendar
+        {
+            get { return new ContentScanSettingOutlook("FuzzyContentCalendar", "FuzzyContentIndexTopNTerms", "FuzzyContentMaxNumCalendar"); }
+        }
 
-        public ContentScanSettingOutlook FuzzyContentTasks { get { throw new NotImplementedException(); } }
+        /// <summary>
+        /// Content options of tasks (rows FuzzyContentTasks, FuzzyContentMaxNumTasks).
+        /// </summary>
+        public ContentScanSettingOutlook FuzzyContentTasks
+        {
+            get { return new ContentScanSettingOutlook("FuzzyContentTasks", "FuzzyContentIndexTopNTerms", "FuzzyContentMaxNumTasks"); }
+        }
 
         private static bool ReadFlag(string key)
         {

@@ -51,15 +51,11 @@ namespace DorneRix.Akin.CommonTypes.Settings
         }
 
         /// <summary>
-        /// Writes the settings database and calls the save callback.
+        /// Persists the settings through the save callback given to the constructor.
         /// </summary>
         public void Save()
         {
-            DataManager.Instance.SaveDatabaseSettings();
-            if (this.save != null)
-            {
-                this.save();
-            }
+            this.save();
         }
 
         private static bool ReadFlag(string key)

@@ -1,19 +1,25 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Threading;
+using System.Linq;
 using System.Windows.Forms;
 using DorneRix.Akin.CommonTypes;
+using DorneRix.Akin.Forms;
 using DorneRix.Akin.SearchMatch;
 using DorneRix.Akin.WCFSharedContracts;
 
 namespace DorneRix.Akin.Engine.Data
 {
+    /// <summary>
+    /// The data access the windows and the service use: searches, the main window's show and
+    /// open, and relation lookups over DataManager.
+    /// </summary>
     public class DataAccess : IDataAccess
     {
         private static readonly DataAccess instance = new DataAccess();
 
+        /// <summary>
+        /// The one data access of the application.
+        /// </summary>
         public static DataAccess Instance
         {
             get { return instance; }
@@ -29,29 +35,45 @@ namespace DorneRix.Akin.Engine.Data
             throw new NotImplementedException();
         }
 
+        /// <summary>
+        /// Brings the main window up.
+        /// </summary>
         public void ShowAkin()
         {
-            throw new NotImplementedException();
+            frmMain.MainForm.ShowMe();
         }
 
+        /// <summary>
+        /// Brings the main window up with the item as the selected item.
+        /// </summary>
         public void OpenItemInAkin(InfoObjectAkin item)
         {
-            throw new NotImplementedException();
+            frmMain.MainForm.ShowMe();
+            frmMain.MainForm.Invoke(new MethodInvoker(() => frmMain.MainForm.SetSelectedItem(item)));
         }
 
+        /// <summary>
+        /// Associates or moves the object (see DataManager.AssociateObject).
+        /// </summary>
         public AssociateMoveObjectResult AssociateObject(InfoObjectAkin source, InfoObjectAkin target, bool doMove, bool isLinked, bool associateChildren, bool flag6)
         {
-            throw new NotImplementedException();
+            return DataManager.Instance.AssociateObject(source, target, doMove, isLinked, associateChildren, flag6);
         }
 
-        public Relation GetFirstRelationForObject(uint infoObjectId, bool flag)
+        /// <summary>
+        /// The first relation of the object (with includeAsTarget, of those whose target it is too), or null.
+        /// </summary>
+        public Relation GetFirstRelationForObject(uint infoObjectId, bool includeAsTarget)
         {
-            throw new NotImplementedException();
+            return DataManager.Instance.GetAllRelationsForObject(infoObjectId, includeAsTarget).FirstOrDefault();
         }
 
-        public Relation GetContextRelationForObject(uint infoObjectId, uint contextRelationId, bool flag)
+        /// <summary>
+        /// The relation giving the object its context (see DataManager.GetContextRelationForObject).
+        /// </summary>
+        public Relation GetContextRelationForObject(uint infoObjectId, uint contextRelationId, bool isTargetOfRelation)
         {
-            throw new NotImplementedException();
+            return DataManager.Instance.GetContextRelationForObject(infoObjectId, contextRelationId, isTargetOfRelation);
         }
     }
 }

@@ -1,18 +1,34 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Threading;
-using System.Windows.Forms;
-
 namespace DorneRix.Akin.Engine.Data
 {
+    /// <summary>
+    /// Counts of keyword associations repaired, by how sure the match of the object was.
+    /// </summary>
     public class KeywordAutoRepairResult
     {
-        public int ItemsFixedConfidentCount { get { throw new NotImplementedException(); } }
+        /// <summary>
+        /// Creates the result with its three counts.
+        /// </summary>
+        public KeywordAutoRepairResult(int confident, int probable, int possible)
+        {
+            this.ItemsFixedConfidentCount = confident;
+            this.ItemsFixedProbableCount = probable;
+            this.ItemsFixedPossibleCount = possible;
+        }
 
-        public int ItemsFixedProbableCount { get { throw new NotImplementedException(); } }
+        /// <summary>
+        /// Objects found again by their file path or mail entry id.
+        /// </summary>
+        public int ItemsFixedConfidentCount { get; private set; }
 
-        public int ItemsFixedPossibleCount { get { throw new NotImplementedException(); } }
+        /// <summary>
+        /// Objects found again as the only one of the same value and type.
+        /// </summary>
+        public int ItemsFixedProbableCount { get; private set; }
+
+        /// <summary>
+        /// Objects found again only by value (several of the same value and type, or the value in
+        /// another case or type); the tags go to the first of them.
+        /// </summary>
+        public int ItemsFixedPossibleCount { get; private set; }
     }
 }

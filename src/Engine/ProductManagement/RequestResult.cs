@@ -1,12 +1,8 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Threading;
-using System.Windows.Forms;
-
 namespace DorneRix.Akin.Engine.ProductManagement
 {
+    /// <summary>
+    /// State of a request made from a product management dialog.
+    /// </summary>
     public enum RequestResult
     {
         Pending

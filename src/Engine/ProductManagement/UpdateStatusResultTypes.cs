@@ -1,12 +1,8 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Threading;
-using System.Windows.Forms;
-
 namespace DorneRix.Akin.Engine.ProductManagement
 {
+    /// <summary>
+    /// Result of an update check: the running version is the latest, or a newer one is offered.
+    /// </summary>
     public enum UpdateStatusResultTypes
     {
         UpToDate,

@@ -1,14 +1,26 @@
-using System;
 using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Threading;
-using System.Windows.Forms;
 
 namespace DorneRix.Akin.Engine.SearchIndexes
 {
+    /// <summary>
+    ///   A known person name, or part of one, similar to a searched name.
+    /// </summary>
     public class ClusterItemPersonNameEvaluation
     {
-        public string NameFound { get { throw new NotImplementedException(); } }
+        internal ClusterItemPersonNameEvaluation(string nameFound, double score, HashSet<uint> personIds)
+        {
+            NameFound = nameFound;
+            Score = score;
+            PersonIds = personIds;
+        }
+
+        /// <summary>
+        ///   The name found, as stored.
+        /// </summary>
+        public string NameFound { get; private set; }
+
+        internal double Score { get; private set; }
+
+        internal HashSet<uint> PersonIds { get; private set; }
     }
 }

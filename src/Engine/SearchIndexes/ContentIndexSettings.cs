@@ -1,21 +1,18 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Threading;
-using System.Windows.Forms;
-
 namespace DorneRix.Akin.Engine.SearchIndexes
 {
+    /// <summary>
+    ///   Content-indexing options in memory, loaded from the FuzzyContent* settings; a new content
+    ///   index takes its options from here.
+    /// </summary>
     public static class ContentIndexSettings
     {
         public static bool IgnoreProximity { get; set; }
 
-        public static int LimitToTopNTerms { get; set; }
+        public static int LimitToTopNTerms { get; set; } = 150;
 
-        public static int LimitToTopNTermsEmail { get; set; }
+        public static int LimitToTopNTermsEmail { get; set; } = 150;
 
-        public static int LimitToTopNRowsExcel { get; set; }
+        public static int LimitToTopNRowsExcel { get; set; } = 10;
 
         public static bool GetAllOneNoteAndEvernoteContent { get; set; }
 

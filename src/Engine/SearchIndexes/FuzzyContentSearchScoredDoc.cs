@@ -1,18 +1,30 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Threading;
-using System.Windows.Forms;
-
 namespace DorneRix.Akin.Engine.SearchIndexes
 {
+    /// <summary>
+    ///   A document found in the content index, with its score.
+    /// </summary>
     public class FuzzyContentSearchScoredDoc
     {
-        public uint DocId { get { throw new NotImplementedException(); } }
+        internal FuzzyContentSearchScoredDoc(uint docId, double score, int searchTermCount)
+        {
+            DocId = docId;
+            Score = score;
+            SearchTermCount = searchTermCount;
+        }
 
-        public double Score { get { throw new NotImplementedException(); } }
+        /// <summary>
+        ///   The document id: the InfoObjectId of the item.
+        /// </summary>
+        public uint DocId { get; private set; }
 
-        public int SearchTermCount { get { throw new NotImplementedException(); } }
+        /// <summary>
+        ///   How well the document matches the search, 0 to 1.
+        /// </summary>
+        public double Score { get; private set; }
+
+        /// <summary>
+        ///   How many of the search's terms the document matched.
+        /// </summary>
+        public int SearchTermCount { get; private set; }
     }
 }

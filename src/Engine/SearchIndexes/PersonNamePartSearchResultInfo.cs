@@ -1,20 +1,33 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Threading;
-using System.Windows.Forms;
-
 namespace DorneRix.Akin.Engine.SearchIndexes
 {
+    /// <summary>
+    ///   Summary of a person-name search: the searched words and the best name part found.
+    /// </summary>
     public class PersonNamePartSearchResultInfo
     {
-        public int SearchTokensCount { get { throw new NotImplementedException(); } }
+        internal PersonNamePartSearchResultInfo(int searchTokensCount)
+        {
+            SearchTokensCount = searchTokensCount;
+        }
 
-        public bool ExactFound { get { throw new NotImplementedException(); } }
+        /// <summary>
+        ///   The number of words searched.
+        /// </summary>
+        public int SearchTokensCount { get; private set; }
 
-        public double HighestScoreFound { get { throw new NotImplementedException(); } }
+        /// <summary>
+        ///   True when a word is exactly a known first or last name.
+        /// </summary>
+        public bool ExactFound { get; internal set; }
 
-        public string HighestScoringName { get { throw new NotImplementedException(); } }
+        /// <summary>
+        ///   Similarity of the best name part found, 0 to 1.
+        /// </summary>
+        public double HighestScoreFound { get; internal set; }
+
+        /// <summary>
+        ///   The best name part found; null when none.
+        /// </summary>
+        public string HighestScoringName { get; internal set; }
     }
 }

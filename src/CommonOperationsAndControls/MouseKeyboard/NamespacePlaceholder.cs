@@ -1,9 +1,0 @@
-namespace DorneRix.Akin.CommonOperationsAndControls.MouseKeyboard
-{
-    /// <summary>
-    ///   Placeholder: the program imports this namespace but uses nothing from it.
-    /// </summary>
-    internal static class NamespacePlaceholder
-    {
-    }
-}
