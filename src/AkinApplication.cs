@@ -3,6 +3,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using DorneRix.Akin.CommonTypes;
+using DorneRix.Akin.Engine.AutomatedScan;
 using DorneRix.Akin.Engine.Data;
 using DorneRix.Akin.Forms;
 
@@ -61,6 +62,10 @@ namespace DorneRix.Akin
 
             AkinWCFService.StartService(GlobalsAkin.TracingEnabled);
             Application.ApplicationExit += ApplicationExit;
+            if (passArg != "NOSCAN")
+            {
+                ScanManager.Instance.StartAutomatedScanning(true);
+            }
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using DorneRix.Akin.SearchMatch;
 using DorneRix.Akin.WCFSharedContracts;
@@ -103,7 +104,26 @@ namespace DorneRix.Akin
         /// </summary>
         public static bool GrabProxy { get; private set; }
 
-        public static bool OutlookInstallIsGood { get; private set; }
+        /// <summary>
+        ///   True while the mail-client add-in is registered with the program's service (client id
+        ///   "OutlookAddIn"), so the mail-client sources can be scanned.
+        /// </summary>
+        public static bool OutlookInstallIsGood
+        {
+            get
+            {
+                Dictionary<string, ClientServiceInstance> clients = AkinWCFService.GetRegisteredClientServiceInstances();
+                if (clients == null)
+                {
+                    return false;
+                }
+
+                lock (clients)
+                {
+                    return clients.ContainsKey("OutlookAddIn");
+                }
+            }
+        }
 
         public static InfoTypesMap InfoTypesMap { get; private set; }
 

@@ -20,7 +20,7 @@ namespace DorneRix.Akin.CommonOperationsAndControls
             get { return pinnedStickySurfaces; }
         }
 
-        public static IEnumerable<IFlingControlSource> FlingControlSources
+        public static ICollection<IFlingControlSource> FlingControlSources
         {
             get { return flingControlSources; }
         }

@@ -1,14 +1,9 @@
-using System;
-using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Threading;
-using System.Windows.Forms;
-
 namespace DorneRix.Akin.CommonOperationsAndControls
 {
+    /// <summary>
+    /// A control objects can be dropped on while the mouse is over it (see DragSurfaces).
+    /// </summary>
     public interface IDragSurface
     {
-        
     }
 }

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using DorneRix.Akin.WCFSharedContracts;
 
@@ -92,6 +94,69 @@ namespace DorneRix.Akin.CommonOperationsAndControls
             lstItems.Items.Clear();
             ItemSearchResults = null;
             SearchedText = null;
+            if (ListCleared != null)
+            {
+                ListCleared(this, EventArgs.Empty);
+            }
+        }
+
+        /// <summary>
+        /// Raised when ClearList empties the list (a new search starts).
+        /// </summary>
+        public event EventHandler ListCleared;
+
+        /// <summary>
+        /// Replaces the list with one row per item; the list then shows no search results.
+        /// </summary>
+        public void ShowItems(IEnumerable<InfoObjectAkin> items)
+        {
+            lstItems.BeginUpdate();
+            try
+            {
+                lstItems.Items.Clear();
+                foreach (InfoObjectAkin item in items)
+                {
+                    lstItems.Items.Add(CreateRow(item, lstItems.ForeColor));
+                }
+            }
+            finally
+            {
+                lstItems.EndUpdate();
+            }
+
+            ItemSearchResults = null;
+            SearchedText = null;
+        }
+
+        /// <summary>
+        /// Orders the rows by their date, the newest first and rows without a date last; suggested
+        /// search texts stay on top.
+        /// </summary>
+        public void SortByDate()
+        {
+            SortRows(row => row.SubItems[3].Tag is DateTime ? -((DateTime)row.SubItems[3].Tag).Ticks : long.MaxValue);
+        }
+
+        /// <summary>
+        /// Orders the rows as the search results are ordered (by similarity); rows of no result go
+        /// last, suggested search texts stay on top.
+        /// </summary>
+        public void SortBySimilarity()
+        {
+            Dictionary<InfoObjectAkin, int> ranks = new Dictionary<InfoObjectAkin, int>();
+            for (int i = 0; ItemSearchResults != null && i < ItemSearchResults.Count; i++)
+            {
+                if (ItemSearchResults[i].ResultInfoObject != null && !ranks.ContainsKey(ItemSearchResults[i].ResultInfoObject))
+                {
+                    ranks.Add(ItemSearchResults[i].ResultInfoObject, i);
+                }
+            }
+
+            SortRows(row =>
+            {
+                int rank;
+                return row.Tag is InfoObjectAkin && ranks.TryGetValue((InfoObjectAkin)row.Tag, out rank) ? rank : long.MaxValue;
+            });
         }
 
         /// <summary>
@@ -118,6 +183,12 @@ namespace DorneRix.Akin.CommonOperationsAndControls
         /// <param name="maxItems">most rows shown; 0 for no cap</param>
         public void ShowSearchResultItems(ICollection<InfoObjectSearchCompareResult> results, string searchText, bool b3, bool b4 = false, int maxItems = 0)
         {
+            if (InvokeRequired)
+            {
+                Invoke(new MethodInvoker(() => ShowSearchResultItems(results, searchText, b3, b4, maxItems)));
+                return;
+            }
+
             List<InfoObjectSearchCompareResult> resultList = results as List<InfoObjectSearchCompareResult>
                 ?? new List<InfoObjectSearchCompareResult>(results ?? new InfoObjectSearchCompareResult[0]);
 
@@ -149,6 +220,12 @@ namespace DorneRix.Akin.CommonOperationsAndControls
         /// </summary>
         public void AddNewItemsToSearchResults(List<InfoObjectSearchCompareResult> items)
         {
+            if (InvokeRequired)
+            {
+                Invoke(new MethodInvoker(() => AddNewItemsToSearchResults(items)));
+                return;
+            }
+
             if (ItemSearchResults == null)
             {
                 ItemSearchResults = new List<InfoObjectSearchCompareResult>();
@@ -180,6 +257,12 @@ namespace DorneRix.Akin.CommonOperationsAndControls
         /// <param name="b5">not used</param>
         public void ShowValueSuggestionsWithSearchResults(List<string> suggestions, bool b2, bool b3, bool b4 = false, bool b5 = false)
         {
+            if (InvokeRequired)
+            {
+                Invoke(new MethodInvoker(() => ShowValueSuggestionsWithSearchResults(suggestions, b2, b3, b4, b5)));
+                return;
+            }
+
             lstItems.BeginUpdate();
             try
             {
@@ -215,6 +298,12 @@ namespace DorneRix.Akin.CommonOperationsAndControls
         /// <param name="b2">not used</param>
         public void AddPeopleToTopOfSearchResultItems(List<InfoObjectSearchCompareResult> people, bool b2 = false)
         {
+            if (InvokeRequired)
+            {
+                Invoke(new MethodInvoker(() => AddPeopleToTopOfSearchResultItems(people, b2)));
+                return;
+            }
+
             if (ItemSearchResults == null)
             {
                 ItemSearchResults = new List<InfoObjectSearchCompareResult>();
@@ -272,15 +361,53 @@ namespace DorneRix.Akin.CommonOperationsAndControls
             BringToFront();
         }
 
+        /// <summary>
+        /// A row for the item: its name, its type (file extension), where it is (the folder of a
+        /// file, the address of a web favourite, else the path of the topic it is in) and, for a
+        /// file, the time it was last written (kept in the cell's Tag for sorting).
+        /// </summary>
         private static ListViewItem CreateRow(InfoObjectAkin item, Color foreColor)
         {
+            bool isFile = item.ObjectType == InfoObjectTypes.File && !string.IsNullOrEmpty(item.FilePath);
+            string place = isFile ? ParentPath(item.FilePath, '\\', '/') : !string.IsNullOrEmpty(item.FilePath) ? item.FilePath : ParentPath(item.ContextPath, '\\');
+            DateTime? written = isFile && File.Exists(item.FilePath) ? File.GetLastWriteTime(item.FilePath) : (DateTime?)null;
+
             ListViewItem row = new ListViewItem(item.CurrentValue ?? string.Empty);
             row.SubItems.Add(item.FileExtension ?? string.Empty);
-            row.SubItems.Add(string.Empty);
-            row.SubItems.Add(string.Empty);
+            row.SubItems.Add(place);
+            row.SubItems.Add(written.HasValue ? written.Value.ToString("yyyy-MM-dd HH:mm") : string.Empty).Tag = written;
             row.ForeColor = foreColor;
             row.Tag = item;
             return row;
+        }
+
+        /// <summary>
+        /// The path without its last part; empty when there is none.
+        /// </summary>
+        private static string ParentPath(string path, params char[] separators)
+        {
+            int cut = string.IsNullOrEmpty(path) ? -1 : path.LastIndexOfAny(separators);
+            return cut < 0 ? string.Empty : path.Substring(0, cut);
+        }
+
+        /// <summary>
+        /// Orders the rows by the key (smallest first, rows of equal key as they were), suggested
+        /// search texts first.
+        /// </summary>
+        private void SortRows(Func<ListViewItem, long> key)
+        {
+            List<ListViewItem> rows = lstItems.Items.Cast<ListViewItem>().ToList();
+            List<ListViewItem> sorted = rows.Where(row => row.Tag is string).Concat(rows.Where(row => !(row.Tag is string)).OrderBy(key)).ToList();
+            lstItems.BeginUpdate();
+            try
+            {
+                lstItems.Items.Clear();
+                lstItems.Items.AddRange(sorted.ToArray());
+            }
+            finally
+            {
+                lstItems.EndUpdate();
+            }
         }
 
         private static bool IsSameObject(InfoObjectAkin a, InfoObjectAkin b)

@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using DorneRix.Akin.Engine.Data;
+using DorneRix.Akin.WCFSharedContracts;
 
 namespace DorneRix.Akin.CommonOperationsAndControls
 {
@@ -18,6 +21,12 @@ namespace DorneRix.Akin.CommonOperationsAndControls
         private readonly FlowLayoutPanel panelItemsOptions;
         private readonly TopicControl topicControl;
         private readonly ItemsListControl itemsControl;
+        private readonly SetSelectedAkinObjectDelegate topicSelected;
+
+        // The topic whose items the list shows, and the search results the back button brings back.
+        private InfoObjectAkin shownTopic;
+        private List<InfoObjectSearchCompareResult> resultsBeforeTopic;
+        private string searchedTextBeforeTopic;
 
         /// <summary>
         /// Shows the items of the selected topic's subtopics in the list as well.
@@ -66,7 +75,8 @@ namespace DorneRix.Akin.CommonOperationsAndControls
             this.chkShowSubtopicsInList = new CheckBox();
             this.radioSortBySimilarity = new RadioButton();
             this.radioSortByDate = new RadioButton();
-            this.topicControl = new TopicControl(topicSelected);
+            this.topicSelected = topicSelected;
+            this.topicControl = new TopicControl(OnTopicSelected);
             this.itemsControl = new ItemsListControl(itemSelected);
             Label lblBack = new Label();
             this.splitContainer.Panel1.SuspendLayout();
@@ -85,6 +95,7 @@ namespace DorneRix.Akin.CommonOperationsAndControls
             this.topicControl.Dock = DockStyle.Fill;
             this.topicControl.Name = "topicControl";
 
+            lblBack.Click += Back_Click;
             lblBack.Dock = DockStyle.Fill;
             lblBack.Text = "< Back";
             lblBack.TextAlign = ContentAlignment.MiddleCenter;
@@ -92,6 +103,7 @@ namespace DorneRix.Akin.CommonOperationsAndControls
             this.panelBackButton.Controls.Add(lblBack);
             this.panelBackButton.Dock = DockStyle.Left;
             this.panelBackButton.Name = "panelBackButton";
+            this.panelBackButton.Click += Back_Click;
             this.panelBackButton.Visible = false;
             this.panelBackButton.Width = 60;
 
@@ -105,15 +117,18 @@ namespace DorneRix.Akin.CommonOperationsAndControls
             this.chkShowSubtopicsInList.Name = "chkShowSubtopicsInList";
             this.chkShowSubtopicsInList.Text = "Show subtopics";
             this.chkShowSubtopicsInList.Visible = false;
+            this.chkShowSubtopicsInList.CheckedChanged += chkShowSubtopicsInList_CheckedChanged;
 
             this.radioSortBySimilarity.AutoSize = true;
             this.radioSortBySimilarity.Checked = true;
             this.radioSortBySimilarity.Name = "radioSortBySimilarity";
             this.radioSortBySimilarity.Text = "Similarity";
+            this.radioSortBySimilarity.CheckedChanged += radioSort_CheckedChanged;
 
             this.radioSortByDate.AutoSize = true;
             this.radioSortByDate.Name = "radioSortByDate";
             this.radioSortByDate.Text = "Date";
+            this.radioSortByDate.CheckedChanged += radioSort_CheckedChanged;
 
             this.panelItemsOptions.AutoSize = true;
             this.panelItemsOptions.Controls.Add(this.chkShowSubtopicsInList);
@@ -133,6 +148,7 @@ namespace DorneRix.Akin.CommonOperationsAndControls
             this.itemsControl.Dock = DockStyle.Fill;
             this.itemsControl.Name = "itemsControl";
             this.itemsControl.lstItems.ItemActivate += lstItems_ItemActivate;
+            this.itemsControl.ListCleared += itemsControl_ListCleared;
 
             // The filling control goes first: docking runs from the last child to the first.
             this.splitContainer.Panel1.Controls.Add(this.topicControl);
@@ -189,6 +205,159 @@ namespace DorneRix.Akin.CommonOperationsAndControls
         public Label LblTopics
         {
             get { return lblTopics; }
+        }
+
+        /// <summary>
+        /// Under Mono a control that is not shown has no window handle, and Invoke on it runs on the
+        /// calling thread; the pane and everything in it take their handles with the parent's, so
+        /// that the search threads' Invoke reaches the UI thread while the pane is hidden.
+        /// </summary>
+        protected override void OnParentChanged(EventArgs e)
+        {
+            base.OnParentChanged(e);
+            if (Parent != null && Parent.IsHandleCreated)
+            {
+                CreateHandles(this);
+            }
+            else if (Parent != null)
+            {
+                Parent.HandleCreated += Parent_HandleCreated;
+            }
+        }
+
+        private void Parent_HandleCreated(object sender, EventArgs e)
+        {
+            ((Control)sender).HandleCreated -= Parent_HandleCreated;
+            if (sender == Parent)
+            {
+                CreateHandles(this);
+            }
+        }
+
+        private static void CreateHandles(Control control)
+        {
+            if (control.Handle != IntPtr.Zero)
+            {
+                foreach (Control child in control.Controls)
+                {
+                    CreateHandles(child);
+                }
+            }
+        }
+
+        /// <summary>
+        /// A topic selected in the tree: the list shows its items (with the subtopics check box,
+        /// those of its subtopics too) in place of the search results, which the back button
+        /// brings back; then the topic goes to the pane's topic handler.
+        /// </summary>
+        private void OnTopicSelected(InfoObjectAkin topic)
+        {
+            if (topic != null)
+            {
+                if (itemsControl.ShowingSearchResults)
+                {
+                    resultsBeforeTopic = itemsControl.ItemSearchResults;
+                    searchedTextBeforeTopic = itemsControl.SearchedText;
+                }
+
+                shownTopic = topic;
+                ShowTopicItems();
+                chkShowSubtopicsInList.Visible = true;
+                radioSortBySimilarity.Visible = false;
+                panelBackButton.Visible = resultsBeforeTopic != null;
+            }
+
+            if (topicSelected != null)
+            {
+                topicSelected(topic);
+            }
+        }
+
+        private void ShowTopicItems()
+        {
+            List<InfoObjectAkin> items = new List<InfoObjectAkin>();
+            AddTopicItems(shownTopic, chkShowSubtopicsInList.Checked, items, new HashSet<uint>());
+            itemsControl.ShowItems(items);
+            if (radioSortByDate.Checked)
+            {
+                itemsControl.SortByDate();
+            }
+        }
+
+        private static void AddTopicItems(InfoObjectAkin topic, bool withSubtopics, List<InfoObjectAkin> items, HashSet<uint> topicsSeen)
+        {
+            InfoObjectAkin current;
+            if (!topicsSeen.Add(topic.InfoObjectId))
+            {
+                return;
+            }
+
+            foreach (InfoObjectAkin member in DataManager.Instance.GetAllMembersOfTopic(topic, false, !withSubtopics, false, out current, false))
+            {
+                if (member.ObjectType != InfoObjectTypes.Topic)
+                {
+                    items.Add(member);
+                }
+                else if (withSubtopics)
+                {
+                    AddTopicItems(member, true, items, topicsSeen);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The back button: the list shows the search results again, and the pane's options are
+        /// those of search results; the topic handler is told that no topic is selected.
+        /// </summary>
+        private void Back_Click(object sender, EventArgs e)
+        {
+            if (resultsBeforeTopic != null)
+            {
+                itemsControl.ShowSearchResultItems(resultsBeforeTopic, searchedTextBeforeTopic, false);
+            }
+
+            ResetTopicView();
+            topicControl.GetTreeViewTopics().SelectedNode = null;
+            if (topicSelected != null)
+            {
+                topicSelected(null);
+            }
+        }
+
+        private void ResetTopicView()
+        {
+            shownTopic = null;
+            resultsBeforeTopic = null;
+            searchedTextBeforeTopic = null;
+            panelBackButton.Visible = false;
+            chkShowSubtopicsInList.Visible = false;
+            radioSortBySimilarity.Visible = true;
+            radioSortBySimilarity.Checked = true;
+        }
+
+        private void itemsControl_ListCleared(object sender, EventArgs e)
+        {
+            ResetTopicView();
+        }
+
+        private void chkShowSubtopicsInList_CheckedChanged(object sender, EventArgs e)
+        {
+            if (shownTopic != null)
+            {
+                ShowTopicItems();
+            }
+        }
+
+        private void radioSort_CheckedChanged(object sender, EventArgs e)
+        {
+            if (radioSortByDate.Checked && sender == radioSortByDate)
+            {
+                itemsControl.SortByDate();
+            }
+            else if (radioSortBySimilarity.Checked && sender == radioSortBySimilarity)
+            {
+                itemsControl.SortBySimilarity();
+            }
         }
 
         private void lstItems_ItemActivate(object sender, EventArgs e)

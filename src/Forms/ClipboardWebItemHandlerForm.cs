@@ -172,6 +172,17 @@ namespace DorneRix.Akin.Forms
 
         private void btnAdd_Click(object sender, EventArgs e)
         {
+            // Stores the web item (the title, else the address) as a member of the chosen topic.
+            var topic = topicControl.GetTreeViewTopics().SelectedNode == null ? null : topicControl.GetTreeViewTopics().SelectedNode.Tag as InfoObjectAkin;
+            if (topic == null)
+            {
+                return;
+            }
+
+            var webItem = new InfoObjectAkin(0, txtTitle.Text.Trim().Length == 0 || txtTitle.Text == TitleLabel ? lblWebUrl.Text : txtTitle.Text, lblWebUrl.Text, null, string.Empty, InfoObjectTypes.WebFavorite);
+            webItem.Relations.Add(new RelationMemberOfTopic(0, RelationTypes.MemberOfTopic, webItem, topic, null, false, false, topic.ContextRelationId));
+            Engine.Data.DataManager.Instance.AddInfoObject(webItem);
+
             // Places the confirmation 30 px right of and 30 px above the pointer, so a pointer at
             // (500, 300) puts it at (530, 270).
             var messageX = GlobalMouseHandler.Instance.MousePosition.X + 30;
@@ -182,7 +193,6 @@ namespace DorneRix.Akin.Forms
 
             var messageSize = new Size(400, 25);
 
-            // Expects a topic node to be selected in the tree.
             var messageTransient = new MessageTransient("Info Item was added to Topic:" +
                                                         topicControl.GetTreeViewTopics().SelectedNode.Text, 1200,
                                                         location, messageSize);

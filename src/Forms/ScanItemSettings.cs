@@ -21,10 +21,9 @@ namespace DorneRix.Akin.Forms
     public class ScanItemSettings : AkinFormBase 
     {
         /// <summary>
-        /// Column positions in grdIgnoreFileDirs read by the value-changed handler.
+        /// Column of the path in grdIgnoreFileDirs (1 is Browse, 2 is X).
         /// </summary>
-        private const int DirEnabledColIndex = 1;
-        private const int ScanDirPathColIndex = 2;
+        private const int ScanDirPathColIndex = 0;
 
         private List<string> dirsToScan = new List<string>(2);
         private ScanSettingBase settings;
@@ -42,6 +41,7 @@ namespace DorneRix.Akin.Forms
         private ToolTip toolTip = new ToolTip();
         private ScanStatus scanStatus;
         private bool runRebuild = false;
+        private bool suppressScanBefore;
 
         public ScanItemSettings(ScanSettingBase setSettings, string setTitle) 
         {
@@ -233,8 +233,9 @@ namespace DorneRix.Akin.Forms
 
         private void ScanForNewItemsForm_Load(object sender, EventArgs e)
         {
-            // Automatic scanning is held off for as long as the dialog is open. FormClosing sets
-            // the flag back to false.
+            // Automatic scanning is held off for as long as the dialog is open. FormClosing puts
+            // back the value found here, so a parent window's suppression stays.
+            this.suppressScanBefore = ScanManager.Instance.SuppressScan;
             ScanManager.Instance.SuppressScan = true;
             this.PopulateControls();
         }
@@ -436,18 +437,17 @@ namespace DorneRix.Akin.Forms
         #endregion
 
         /// <summary>
-        /// Click handler for grdIgnoreFileDirs, by column. Browse and delete also update the core
-        /// scan directory list.
+        /// Click handler for grdIgnoreFileDirs, by column. Browse and delete also update the
+        /// folder's list of ignored sub-directories.
         /// </summary>
         private void dataGridView1_CellClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0)
+                return;
             switch (e.ColumnIndex)
             {
-                case 0:
-                    MessageBox.Show("run dir scan!");
-                    break;
-                case 3:
-                    object setObject = this.grdIgnoreFileDirs.Rows[e.RowIndex].Cells[2].Value;
+                case 1:
+                    object setObject = this.grdIgnoreFileDirs.Rows[e.RowIndex].Cells[ScanDirPathColIndex].Value;
                     
                     if (setObject == null || setObject.ToString() == string.Empty)
                     {
@@ -465,16 +465,11 @@ namespace DorneRix.Akin.Forms
 
                     if (!string.IsNullOrEmpty(this.folderBrowserDialog1.SelectedPath))
                     {
-                        // Assigning the path raises CellValueChanged, which passes this folder and
-                        // prevDirPathVal to AddReplaceScanDirectory as the new and old directory.
-                        // prevDirPathVal must therefore be captured, as above, before this line
-                        // runs.
-                        this.grdIgnoreFileDirs.Rows[e.RowIndex].Cells[2].Value = this.folderBrowserDialog1.SelectedPath;
-                        // Set after the path so that the enabled-column branch of CellValueChanged
-                        // finds a non-empty path and calls SetScanDirEnabled for it. In the other
-                        // order it would see no path and do nothing.
-                        this.grdIgnoreFileDirs.Rows[e.RowIndex].Cells[1].Value = true;
-                        
+                        // Assigning the path raises CellValueChanged, which replaces prevDirPathVal
+                        // by this folder in the ignored list. prevDirPathVal must therefore be
+                        // captured, as above, before this line runs.
+                        this.grdIgnoreFileDirs.Rows[e.RowIndex].Cells[ScanDirPathColIndex].Value = this.folderBrowserDialog1.SelectedPath;
+
                         if (e.RowIndex == this.grdIgnoreFileDirs.Rows.Count - 1)
                         {
                             this.grdIgnoreFileDirs.Rows.Add();
@@ -482,19 +477,16 @@ namespace DorneRix.Akin.Forms
                     }
 
                     break;
-                case 4:
-                    MessageBox.Show("Opening settings!");
-                    break;
-                case 5:
+                case 2:
 
-                    if (this.grdIgnoreFileDirs.Rows[e.RowIndex].Cells[2].Value != null
-                        && this.grdIgnoreFileDirs.Rows[e.RowIndex].Cells[2].Value.ToString() != string.Empty
-                        && !DataManager.Instance.CoreSettings.RemoveScanDirectory(this.grdIgnoreFileDirs.Rows[e.RowIndex].Cells[2].Value.ToString()))
+                    if (this.grdIgnoreFileDirs.Rows[e.RowIndex].Cells[ScanDirPathColIndex].Value != null
+                        && this.grdIgnoreFileDirs.Rows[e.RowIndex].Cells[ScanDirPathColIndex].Value.ToString() != string.Empty
+                        && !((ScanDirSetting)this.settings).IgnoreDirectories.Remove(this.grdIgnoreFileDirs.Rows[e.RowIndex].Cells[ScanDirPathColIndex].Value.ToString()))
                     {
-                        MessageBox.Show("Directory not found! " + this.grdIgnoreFileDirs.Rows[e.RowIndex].Cells[2].Value.ToString());
+                        MessageBox.Show("Directory not found! " + this.grdIgnoreFileDirs.Rows[e.RowIndex].Cells[ScanDirPathColIndex].Value.ToString());
                     }
 
-                    // The row is removed even when the core settings did not find the directory.
+                    // The row is removed even when the list did not hold the directory.
                     this.grdIgnoreFileDirs.Rows.Remove(this.grdIgnoreFileDirs.Rows[e.RowIndex]);
 
                     // Keeps at least one row so that a new path can still be entered.
@@ -512,56 +504,27 @@ namespace DorneRix.Akin.Forms
         }
 
         /// <summary>
-        /// Pushes grid edits to the core scan directory list. The enabled column toggles a
-        /// directory, and the path column adds, replaces or removes one.
+        /// Pushes path edits to the folder's list of ignored sub-directories: a new path is added
+        /// or replaces the one the cell held, an emptied cell removes it.
         /// </summary>
         private void grdFileDirs_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
-            // Row index -1 is the header row, so changes there are ignored.
-            if (e.RowIndex > -1)
+            // Row index -1 is the header row, and rows filled by PopulateControls are no edits.
+            if (e.RowIndex > -1 && !this.populatingControls)
             {
+                List<string> ignoredDirs = ((ScanDirSetting)this.settings).IgnoreDirectories;
                 switch (e.ColumnIndex)
                 {
-                    case ScanItemSettings.DirEnabledColIndex:
-
-                        if ((bool)this.grdIgnoreFileDirs.Rows[e.RowIndex].Cells[e.ColumnIndex].Value)
-                        {
-                            if (this.grdIgnoreFileDirs.Rows[e.RowIndex].Cells[ScanItemSettings.ScanDirPathColIndex].Value != null
-                                && this.grdIgnoreFileDirs.Rows[e.RowIndex].Cells[ScanItemSettings.ScanDirPathColIndex].Value.ToString() != string.Empty)
-                            {
-                                string dir = this.grdIgnoreFileDirs.Rows[e.RowIndex].Cells[ScanItemSettings.ScanDirPathColIndex].Value.ToString();
-                                bool dirSet = DataManager.Instance.CoreSettings.SetScanDirEnabled(dir, true);
-
-                                if (!dirSet)
-                                {
-                                    MessageBox.Show("Directory not found!");
-                                }
-                            }
-                        }
-                        else if (!(bool)this.grdIgnoreFileDirs.Rows[e.RowIndex].Cells[e.ColumnIndex].Value
-                            && this.grdIgnoreFileDirs.Rows[e.RowIndex].Cells[ScanItemSettings.ScanDirPathColIndex].Value != null
-                            && this.grdIgnoreFileDirs.Rows[e.RowIndex].Cells[ScanItemSettings.ScanDirPathColIndex].Value.ToString() != string.Empty)
-                        {
-                            string dir = this.grdIgnoreFileDirs.Rows[e.RowIndex].Cells[ScanItemSettings.ScanDirPathColIndex].Value.ToString();
-                            bool dirSet = DataManager.Instance.CoreSettings.SetScanDirEnabled(dir, false);
-
-                            if (!dirSet)
-                            {
-                                MessageBox.Show("Directory not found!");
-                            }
-                        }
-
-                        break;
                     case ScanItemSettings.ScanDirPathColIndex:
 
                         if (this.grdIgnoreFileDirs.Rows[e.RowIndex].Cells[e.ColumnIndex].Value == null
                             || this.grdIgnoreFileDirs.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString() == string.Empty)
                         {
                             // The path was cleared, so the directory held before the edit is
-                            // removed from the core settings. A row that was already empty, with
+                            // removed from the list. A row that was already empty, with
                             // prevDirPathVal null, does nothing.
                             if (this.prevDirPathVal != null
-                                && !DataManager.Instance.CoreSettings.RemoveScanDirectory(this.prevDirPathVal))
+                                && !ignoredDirs.Remove(this.prevDirPathVal))
                             {
                                 MessageBox.Show("Directory could not be found! " + this.prevDirPathVal);
                             }
@@ -571,9 +534,13 @@ namespace DorneRix.Akin.Forms
                             bool success = false;
                             string newDir = this.grdIgnoreFileDirs.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
 
-                            // For a row that held no path, prevDirPathVal is null here and is
-                            // passed as the directory to replace.
-                            success = DataManager.Instance.CoreSettings.AddReplaceScanDirectory(newDir, this.prevDirPathVal);
+                            // For a row that held no path, prevDirPathVal is null and the path is
+                            // only added; a path already in the list is refused.
+                            success = !ignoredDirs.Contains(newDir) && (this.prevDirPathVal == null || ignoredDirs.Remove(this.prevDirPathVal));
+                            if (success)
+                            {
+                                ignoredDirs.Add(newDir);
+                            }
 
                             if (!success)
                             {
@@ -596,7 +563,7 @@ namespace DorneRix.Akin.Forms
 
         private void grdFileDirs_CellEnter(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex == 2)
+            if (e.ColumnIndex == ScanDirPathColIndex)
             {
                 if (this.grdIgnoreFileDirs.Rows[e.RowIndex].Cells[e.ColumnIndex].Value != null)
                 {
@@ -621,9 +588,7 @@ namespace DorneRix.Akin.Forms
 
         private void ScanItemSettings_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Scanning resumes on every close. The flag is set to false, not restored to whatever
-            // it held before Load.
-            ScanManager.Instance.SuppressScan = false;
+            ScanManager.Instance.SuppressScan = this.suppressScanBefore;
         }
 
         private void grdFileTypeSpecificSettings_CellClick(object sender, DataGridViewCellEventArgs e)
@@ -659,8 +624,9 @@ namespace DorneRix.Akin.Forms
             {
                 // Normalised to an upper-case extension with '.', ',' and '-' removed, so ".docx"
                 // becomes "DOCX" and "tar.gz" becomes "TARGZ". Commas must go because the stored
-                // list is comma-separated.
+                // list is comma-separated. The setting is rebuilt from the non-empty rows.
                 this.grdAllowFileTypes.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = this.grdAllowFileTypes.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString().ToUpperInvariant().Replace(".", string.Empty).Replace(",", string.Empty).Replace("-", string.Empty);
+                ((ScanDirSetting)this.settings).AllowedFileTypes = string.Join(",", this.grdAllowFileTypes.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[0].Value)).Where(v => v != string.Empty));
 
                 if (this.grdExcludeFileTypes.Rows.Count > 0
                     && this.grdExcludeFileTypes.Rows[0].Cells[0].Value != null
@@ -795,6 +761,7 @@ namespace DorneRix.Akin.Forms
             if (e.ColumnIndex == 0 && this.grdExcludeFileTypes.Rows[e.RowIndex].Cells[e.ColumnIndex].Value != null && this.grdExcludeFileTypes.Rows[e.RowIndex].Cells[e.ColumnIndex].Value != (object)string.Empty)
             {
                 this.grdExcludeFileTypes.Rows[e.RowIndex].Cells[e.ColumnIndex].Value = this.grdExcludeFileTypes.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString().ToUpperInvariant().Replace(".", string.Empty).Replace(",", string.Empty).Replace("-", string.Empty);
+                ((ScanDirSetting)this.settings).IgnoreFileTypes = string.Join(",", this.grdExcludeFileTypes.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[0].Value)).Where(v => v != string.Empty));
 
                 if (this.grdAllowFileTypes.Rows.Count > 0 
                     && this.grdAllowFileTypes.Rows[0].Cells[0].Value != null 
@@ -1007,7 +974,11 @@ namespace DorneRix.Akin.Forms
             {
                 // Do this hack because of the way the embedded settings are stored...
 
-                if (this.settings is FileScanSettingMSExcel)
+                if (this.settings is ScanDirSetting)
+                {
+                    ((ScanDirSetting)this.settings).FileScanSettingsAllTypesGeneric.ContentScanSettings.EnableContentScan = this.chkEnableContentScan.Checked;
+                }
+                else if (this.settings is FileScanSettingMSExcel)
                 {
                     FileScanSettingMSExcel save = (FileScanSettingMSExcel)this.settings;
                     save.ContentScanSettings.EnableContentScan = this.chkEnableContentScan.Checked;
@@ -1059,7 +1030,14 @@ namespace DorneRix.Akin.Forms
             {
                 // Do this hack because of the way the embedded settings are stored...
 
-                if (this.settings is FileScanSettingMSExcel)
+                if (this.settings is ScanDirSetting)
+                {
+                    if (!string.IsNullOrEmpty(this.txtTopNTerms.Text))
+                    {
+                        ((ScanDirSetting)this.settings).FileScanSettingsAllTypesGeneric.ContentScanSettings.IndexTopNTerms = Convert.ToInt32(this.txtTopNTerms.Text);
+                    }
+                }
+                else if (this.settings is FileScanSettingMSExcel)
                 {
                     FileScanSettingMSExcel save = (FileScanSettingMSExcel)this.settings;
 

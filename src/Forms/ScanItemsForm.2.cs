@@ -238,16 +238,21 @@ namespace DorneRix.Akin.Forms
             {chkFirefoxScan.Checked = true;}
 
             var exists = GlobalsAkin.SuspendEncapsulation || GlobalsAkin.GrabProxy;
-            // The Outlook boxes are ticked even when disabled. Only Run decides whether those
-            // options reach the scan settings.
-            chkContactsScan.Checked = true;
+            // Like the others, the Outlook boxes are ticked only when enabled, so without a
+            // working Outlook install no Outlook source is selected.
+            if (chkContactsScan.Enabled)
+            { chkContactsScan.Checked = true; }
             if (exists)
             {
-                chkTasksScan.Checked = true;
-                chkOutlookNotes.Checked = true;
-                chkOutlookCalendar.Checked = true;
+                if (chkTasksScan.Enabled)
+                { chkTasksScan.Checked = true; }
+                if (chkOutlookNotes.Enabled)
+                { chkOutlookNotes.Checked = true; }
+                if (chkOutlookCalendar.Enabled)
+                { chkOutlookCalendar.Checked = true; }
             }
-            chkEmailScan.Checked = true;
+            if (chkEmailScan.Enabled)
+            { chkEmailScan.Checked = true; }
         }
 
         /// <summary>
@@ -372,38 +377,38 @@ namespace DorneRix.Akin.Forms
             {
                 if (chkScanDir6.Checked)
                 {
-                    sc.FileScanDirectories.Add(optDir6);
+                    sc.FileScanDirectories.Add(txtDir6.Text);
                     if (useContentScan)
                     {
                         if (dirGoodForContentSearchOpt6)
-                        { sc.FileScanContentDirectories.Add(optDir6); }
+                        { sc.FileScanContentDirectories.Add(txtDir6.Text); }
                     }
                 }
                 if (chkScanDir7.Checked)
                 {
-                    sc.FileScanDirectories.Add(optDir7);
+                    sc.FileScanDirectories.Add(txtDir7.Text);
                     if (useContentScan)
                     {
                         if (dirGoodForContentSearchOpt7)
-                        { sc.FileScanContentDirectories.Add(optDir7); }
+                        { sc.FileScanContentDirectories.Add(txtDir7.Text); }
                     }
                 }
                 if (chkScanDir8.Checked)
                 {
-                    sc.FileScanDirectories.Add(optDir8);
+                    sc.FileScanDirectories.Add(txtDir8.Text);
                     if (useContentScan)
                     {
                         if (dirGoodForContentSearchOpt8)
-                        { sc.FileScanContentDirectories.Add(optDir8); }
+                        { sc.FileScanContentDirectories.Add(txtDir8.Text); }
                     }
                 }
                 if (chkScanDir9.Checked)
                 {
-                    sc.FileScanDirectories.Add(optDir9);
+                    sc.FileScanDirectories.Add(txtDir9.Text);
                     if (useContentScan)
                     {
                         if (dirGoodForContentSearchOpt9)
-                        { sc.FileScanContentDirectories.Add(optDir9); }
+                        { sc.FileScanContentDirectories.Add(txtDir9.Text); }
                     }
                 }
                 // ScanFileDirs and ScanFileContent are set only inside this block. Without the

@@ -565,8 +565,8 @@ namespace DorneRix.Akin.Forms
         }
 
         /// <summary>
-        /// Browser and Evernote boxes change only when enabled. Contacts and Email are set
-        /// regardless, and Tasks, Notes and Calendar only under the same flag pair used elsewhere.
+        /// Only enabled boxes change, so no Outlook source is chosen without a working Outlook
+        /// install; Tasks, Notes and Calendar also need the same flag pair used elsewhere.
         /// The Global Address List box is never checked here, though Unselect All clears it. Each
         /// change runs its CheckedChanged handler, which saves.
         /// </summary>
@@ -580,14 +580,19 @@ namespace DorneRix.Akin.Forms
                 this.chkChromeScan.Checked = true;
             if (this.chkFirefoxScan.Enabled)
                 this.chkFirefoxScan.Checked = true;
-            this.chkContactsScan.Checked = true;
+            if (this.chkContactsScan.Enabled)
+                this.chkContactsScan.Checked = true;
             if (GlobalsAkin.SuspendEncapsulation || GlobalsAkin.GrabProxy)
             {
-                this.chkTasksScan.Checked = true;
-                this.chkOutlookNotes.Checked = true;
-                this.chkOutlookCalendar.Checked = true;
+                if (this.chkTasksScan.Enabled)
+                    this.chkTasksScan.Checked = true;
+                if (this.chkOutlookNotes.Enabled)
+                    this.chkOutlookNotes.Checked = true;
+                if (this.chkOutlookCalendar.Enabled)
+                    this.chkOutlookCalendar.Checked = true;
             }
-            this.chkEmailScan.Checked = true;
+            if (this.chkEmailScan.Enabled)
+                this.chkEmailScan.Checked = true;
         }
 
         private void btnUnselectAll_Click(object sender, EventArgs e)
@@ -886,6 +891,7 @@ namespace DorneRix.Akin.Forms
 
         private void btnClose_Click(object sender, EventArgs e)
         {
+            this.Close();
         }
 
         /// <summary>
@@ -2077,6 +2083,7 @@ namespace DorneRix.Akin.Forms
             this.chkEvernote.TabIndex = 49;
             this.chkEvernote.Text = "Evernote";
             this.chkEvernote.UseVisualStyleBackColor = false;
+            this.chkEvernote.CheckedChanged += new EventHandler(this.chkEvernote_CheckedChanged);
             this.panel9.BackColor = Color.LightGray;
             this.panel9.Font = new Font("Segoe UI", 8.25f);
             this.panel9.Location = new Point(2, 432);
@@ -2330,6 +2337,7 @@ namespace DorneRix.Akin.Forms
             this.cmbOutlookAttempts.Name = "cmbOutlookAttempts";
             this.cmbOutlookAttempts.Size = new Size(42, 21);
             this.cmbOutlookAttempts.TabIndex = 55;
+            this.cmbOutlookAttempts.SelectedIndexChanged += new EventHandler(this.cmbOutlookAttempts_SelectedIndexChanged);
             this.label6.AutoSize = true;
             this.label6.Font = new Font("Segoe UI", 8f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
             this.label6.Location = new Point(5, 24);
@@ -2354,6 +2362,7 @@ namespace DorneRix.Akin.Forms
             this.cmbOutlookTimeout.Name = "cmbOutlookTimeout";
             this.cmbOutlookTimeout.Size = new Size(39, 21);
             this.cmbOutlookTimeout.TabIndex = 53;
+            this.cmbOutlookTimeout.SelectedIndexChanged += new EventHandler(this.cmbOutlookTimeout_SelectedIndexChanged);
             this.btnRebuildEmailCache.BackColor = Color.FromArgb(224, 224, 224);
             this.btnRebuildEmailCache.Enabled = false;
             this.btnRebuildEmailCache.Font = new Font("Microsoft Sans Serif", 7f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
@@ -2446,6 +2455,7 @@ namespace DorneRix.Akin.Forms
             this.chkGlobalAddressListScan.TabIndex = 41;
             this.chkGlobalAddressListScan.Text = "Global Address List";
             this.chkGlobalAddressListScan.UseVisualStyleBackColor = false;
+            this.chkGlobalAddressListScan.CheckedChanged += new EventHandler(this.chkGlobalAddressListScan_CheckedChanged);
             this.panel6.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             this.panel6.BackColor = Color.LightGray;
             this.panel6.Location = new Point(0, 20);
@@ -2462,6 +2472,7 @@ namespace DorneRix.Akin.Forms
             this.chkOutlookCalendar.TabIndex = 14;
             this.chkOutlookCalendar.Text = "Calendar Items";
             this.chkOutlookCalendar.UseVisualStyleBackColor = false;
+            this.chkOutlookCalendar.CheckedChanged += new EventHandler(this.chkOutlookCalendar_CheckedChanged);
             this.chkOutlookNotes.AutoSize = true;
             this.chkOutlookNotes.BackColor = Color.Transparent;
             this.chkOutlookNotes.Enabled = false;
@@ -2472,6 +2483,7 @@ namespace DorneRix.Akin.Forms
             this.chkOutlookNotes.TabIndex = 13;
             this.chkOutlookNotes.Text = "Notes";
             this.chkOutlookNotes.UseVisualStyleBackColor = false;
+            this.chkOutlookNotes.CheckedChanged += new EventHandler(this.chkOutlookNotes_CheckedChanged);
             this.chkEmailScan.AutoSize = true;
             this.chkEmailScan.BackColor = Color.Transparent;
             this.chkEmailScan.Checked = true;
@@ -2483,6 +2495,7 @@ namespace DorneRix.Akin.Forms
             this.chkEmailScan.TabIndex = 12;
             this.chkEmailScan.Text = "Email";
             this.chkEmailScan.UseVisualStyleBackColor = false;
+            this.chkEmailScan.CheckedChanged += new EventHandler(this.chkEmailScan_CheckedChanged);
             this.chkContactsScan.AutoSize = true;
             this.chkContactsScan.BackColor = Color.Transparent;
             this.chkContactsScan.Checked = true;
@@ -2494,6 +2507,7 @@ namespace DorneRix.Akin.Forms
             this.chkContactsScan.TabIndex = 11;
             this.chkContactsScan.Text = "Contacts (Local)";
             this.chkContactsScan.UseVisualStyleBackColor = false;
+            this.chkContactsScan.CheckedChanged += new EventHandler(this.chkContactsScan_CheckedChanged);
             this.chkTasksScan.AutoSize = true;
             this.chkTasksScan.BackColor = Color.Transparent;
             this.chkTasksScan.Enabled = false;
@@ -2504,6 +2518,7 @@ namespace DorneRix.Akin.Forms
             this.chkTasksScan.TabIndex = 10;
             this.chkTasksScan.Text = "Tasks && ToDo";
             this.chkTasksScan.UseVisualStyleBackColor = false;
+            this.chkTasksScan.CheckedChanged += new EventHandler(this.chkTasksScan_CheckedChanged);
             this.label5.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             this.label5.BackColor = Color.White;
             this.label5.Font = new Font("Kalinga", 9.5f, FontStyle.Bold, GraphicsUnit.Point, (byte)0);
@@ -2631,6 +2646,7 @@ namespace DorneRix.Akin.Forms
             this.chkFirefoxScan.TabIndex = 15;
             this.chkFirefoxScan.Text = "Firefox";
             this.chkFirefoxScan.UseVisualStyleBackColor = false;
+            this.chkFirefoxScan.CheckedChanged += new EventHandler(this.chkFirefoxScan_CheckedChanged);
             this.chkChromeScan.AutoSize = true;
             this.chkChromeScan.BackColor = Color.Transparent;
             this.chkChromeScan.Checked = true;
@@ -2642,6 +2658,7 @@ namespace DorneRix.Akin.Forms
             this.chkChromeScan.TabIndex = 14;
             this.chkChromeScan.Text = "Chrome";
             this.chkChromeScan.UseVisualStyleBackColor = false;
+            this.chkChromeScan.CheckedChanged += new EventHandler(this.chkChromeScan_CheckedChanged);
             this.chkIEScan.AutoSize = true;
             this.chkIEScan.BackColor = Color.Transparent;
             this.chkIEScan.Checked = true;
@@ -2653,6 +2670,7 @@ namespace DorneRix.Akin.Forms
             this.chkIEScan.TabIndex = 13;
             this.chkIEScan.Text = "Internet Explorer";
             this.chkIEScan.UseVisualStyleBackColor = false;
+            this.chkIEScan.CheckedChanged += new EventHandler(this.chkIEScan_CheckedChanged);
             this.label8.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             this.label8.BackColor = Color.White;
             this.label8.Font = new Font("Kalinga", 9.5f, FontStyle.Bold, GraphicsUnit.Point, (byte)0);
@@ -2671,6 +2689,7 @@ namespace DorneRix.Akin.Forms
             this.chkUseTestFiles.TabIndex = 62;
             this.chkUseTestFiles.Text = "Use Test Files";
             this.chkUseTestFiles.UseVisualStyleBackColor = true;
+            this.chkUseTestFiles.CheckedChanged += new EventHandler(this.chkUseTestFiles_CheckedChanged);
             this.chkUseTestFiles.Visible = false;
             this.btnSelectAll.BackColor = Color.FromArgb(97, 168, 248);
             this.btnSelectAll.FlatStyle = FlatStyle.Flat;
@@ -2694,6 +2713,7 @@ namespace DorneRix.Akin.Forms
             this.btnClose.TabIndex = 64;
             this.btnClose.Text = "Close";
             this.btnClose.UseVisualStyleBackColor = false;
+            this.btnClose.Click += new EventHandler(this.btnClose_Click);
             this.btnUnselectAll.BackColor = Color.FromArgb(97, 168, 248);
             this.btnUnselectAll.FlatStyle = FlatStyle.Flat;
             this.btnUnselectAll.Font = new Font("Segoe UI", 8.25f);

@@ -546,9 +546,6 @@ namespace DorneRix.Akin.Forms
             if (enabled)
             {
                 chkIndexMyDocs.Enabled = true;
-                
-                // chkIndexEmail has no CheckedChanged handler wired, so toggling only this box
-                // does not set settingsHaveChanged.
                 chkIndexEmail.Enabled = true;
                 chkDetectProximity.Enabled = true;
 
@@ -653,6 +650,12 @@ namespace DorneRix.Akin.Forms
         }
 
         private void chkIndexMyDocs_CheckedChanged(object sender, EventArgs e)
+        {
+            if (populatingSettings == false)
+                this.settingsHaveChanged = true;
+        }
+
+        private void chkIndexEmail_CheckedChanged(object sender, EventArgs e)
         {
             if (populatingSettings == false)
                 this.settingsHaveChanged = true;
@@ -1215,6 +1218,7 @@ namespace DorneRix.Akin.Forms
             this.chkIndexEmail.TabIndex = 18;
             this.chkIndexEmail.Text = "Email";
             this.chkIndexEmail.UseVisualStyleBackColor = true;
+            this.chkIndexEmail.CheckedChanged += new System.EventHandler(this.chkIndexEmail_CheckedChanged);
             // 
             // chkIndexNotes
             // 

@@ -47,6 +47,8 @@ namespace DorneRix.Akin.Forms
         private SuggestHoverForm additionalSuggestHover2;
         private int suggestHoverSeparation = 4;
         private volatile bool interruptHoverSuggest;
+        private readonly object hoverSuggestLock = new object();
+        private Thread hoverSuggestThread;
 
         private readonly List<SearchTypeDelegate> searchTypeMethodsList = new List<SearchTypeDelegate>();
         private int searchCompletedCount;
@@ -159,6 +161,11 @@ namespace DorneRix.Akin.Forms
 
             txtFindTopics.Text = FindTopicLabel;
             previousBounds = Bounds;
+
+            webClipboardTimer = new System.Windows.Forms.Timer(components) { Interval = 1000 };
+            webClipboardTimer.Tick += webClipboardTimer_Tick;
+            lastClipboardText = ReadClipboardText();
+            webClipboardTimer.Start();
         }
 
         /// <summary>
@@ -188,6 +195,53 @@ namespace DorneRix.Akin.Forms
         /// True while the web clipboard window is open.
         /// </summary>
         public bool WebClipboardListenerClicked { get; set; }
+
+        #region Web clipboard listener
+        // The clipboard is polled on the UI thread: a clipboard-viewer hook is Windows-only, polling
+        // works under Mono too.
+        private System.Windows.Forms.Timer webClipboardTimer;
+        private string lastClipboardText;
+
+        /// <summary>
+        /// A web address newly copied to the clipboard opens the window that adds it to a topic,
+        /// unless that window is open; what the clipboard holds when the program starts is left alone.
+        /// </summary>
+        private void webClipboardTimer_Tick(object sender, EventArgs e)
+        {
+            string text = ReadClipboardText();
+            Uri address;
+            if (text != null && text != lastClipboardText && !WebClipboardListenerClicked
+                && Uri.TryCreate(text, UriKind.Absolute, out address) && (address.Scheme == Uri.UriSchemeHttp || address.Scheme == Uri.UriSchemeHttps))
+            {
+                WebClipboardListenerClicked = true;
+                ClipboardWebItemHandlerForm webItemForm = new ClipboardWebItemHandlerForm(DataAccess.Instance);
+                IClipboardHandlerForm handlerForm = webItemForm;
+                Rectangle area = Screen.FromControl(this).WorkingArea;
+                handlerForm.Bounds = new Rectangle(area.Right - webItemForm.Width, area.Bottom - webItemForm.Height, webItemForm.Width, webItemForm.Height);
+                handlerForm.Opacity = 0.75;
+                webItemForm.NavigateToUrl(text);
+                webItemForm.Show();
+            }
+
+            lastClipboardText = text ?? lastClipboardText;
+        }
+
+        /// <summary>
+        /// The text on the clipboard, trimmed ("" when it holds none); null while another program
+        /// holds the clipboard.
+        /// </summary>
+        private static string ReadClipboardText()
+        {
+            try
+            {
+                return Clipboard.ContainsText() ? Clipboard.GetText().Trim() : string.Empty;
+            }
+            catch (System.Runtime.InteropServices.ExternalException)
+            {
+                return null;
+            }
+        }
+        #endregion
 
         private void frmMain_Load(object sender, EventArgs e)
         {
@@ -325,34 +379,182 @@ namespace DorneRix.Akin.Forms
             }
         }
 
+        /// <summary>
+        /// The magnifier searches the text of the box and closes the suggestions.
+        /// </summary>
         private void btnSearch_Click(object sender, EventArgs e)
         {
-            throw new NotImplementedException();
+            lblSearch_Click(sender, e);
         }
 
+        /// <summary>
+        /// Enter searches; Down goes from the box into the suggestions; a key that changes the text
+        /// brings the suggestions for the new text (KeyDown comes before the text changes, so they
+        /// are asked for once the key is done with).
+        /// </summary>
         private void txtFindTopics_KeyDown(object sender, KeyEventArgs e)
         {
-            throw new NotImplementedException();
+            if (e.KeyCode == Keys.Enter)
+            {
+                e.SuppressKeyPress = true;
+                lblSearch_Click(sender, e);
+            }
+            else if (e.KeyCode == Keys.Down && suggestHover != null && !suggestHover.IsDisposed && suggestHover.Visible)
+            {
+                e.Handled = true;
+                ListView list = suggestHover.SuggestionsListControl.lstItems;
+                suggestHover.Activate();
+                list.Focus();
+                if (list.Items.Count > 0)
+                {
+                    list.SelectedItems.Clear();
+                    list.Items[0].Selected = true;
+                }
+            }
+            else
+            {
+                string textBefore = txtFindTopics.Text;
+                BeginInvoke(new MethodInvoker(() =>
+                {
+                    if (txtFindTopics.Text != textBefore)
+                    {
+                        HandleHoverSuggest(sender, txtFindTopics, panelFormBody.PointToScreen(txtFindTopics.Location));
+                    }
+                }));
+            }
         }
 
+        /// <summary>
+        /// Shows the suggestion list under the box (its top-left corner at screenPoint) and fills it
+        /// for the box's text on a worker thread; the work for older text is interrupted. Empty text
+        /// (or the box's hint) closes the suggestions.
+        /// </summary>
         private void HandleHoverSuggest(object sender, TextBox box, Point screenPoint)
         {
-            throw new NotImplementedException();
+            string text = box.Text.Trim();
+            lock (hoverSuggestLock)
+            {
+                interruptHoverSuggest = true;
+            }
+
+            if (text.Length == 0 || text == FindTopicLabel)
+            {
+                if (suggestHover != null && !suggestHover.IsDisposed)
+                {
+                    suggestHover.Close();
+                }
+                return;
+            }
+
+            Point location = new Point(screenPoint.X, screenPoint.Y + box.Height);
+            if (suggestHover == null || suggestHover.IsDisposed)
+            {
+                suggestHover = NewSuggestHover(box, location, box.Width + btnSearch.Width);
+                suggestHover.FormClosed += (s, e) => CloseAdditionalSuggestHovers();
+            }
+            suggestHover.Location = location;
+            MenuCloseTimer.Start();
+
+            // The worker waits for the one before it; only the newest clears the interrupt and runs.
+            Thread previous = hoverSuggestThread;
+            Thread worker = null;
+            worker = new Thread(() =>
+            {
+                try
+                {
+                    if (previous != null)
+                    {
+                        previous.Join();
+                    }
+                    lock (hoverSuggestLock)
+                    {
+                        if (hoverSuggestThread != worker)
+                        {
+                            return;
+                        }
+                        interruptHoverSuggest = false;
+                    }
+                    GetSuggestions(text, box, location);
+                }
+                catch (Exception ex)
+                {
+                    FileOperationsCommon.TraceException(ex, "frmMain.HandleHoverSuggest", "Error getting suggestions", true, GlobalsAkin.ProductVersion);
+                }
+            });
+            worker.IsBackground = true;
+            lock (hoverSuggestLock)
+            {
+                hoverSuggestThread = worker;
+            }
+            worker.Start();
         }
 
+        /// <summary>
+        /// Opens the list of first names beside the main suggestion list, at screenPoint.
+        /// </summary>
         private void ShowAdditionalHoverSuggestForFirstName(TextBox box, Point screenPoint)
         {
-            throw new NotImplementedException();
+            additionalSuggestHover1 = NewSuggestHover(box, screenPoint, 160);
         }
 
+        /// <summary>
+        /// Opens the list of last names beside the other suggestion lists, at screenPoint.
+        /// </summary>
         private void ShowAdditionalHoverSuggestForLastName(TextBox box, Point screenPoint)
         {
-            throw new NotImplementedException();
+            additionalSuggestHover2 = NewSuggestHover(box, screenPoint, 160);
         }
 
+        /// <summary>
+        /// Closes the first- and last-name suggestion lists; safe to call from any thread.
+        /// </summary>
         private void CloseAdditionalSuggestHovers()
         {
-            throw new NotImplementedException();
+            if (InvokeRequired)
+            {
+                Invoke(new MethodInvoker(CloseAdditionalSuggestHovers));
+                return;
+            }
+
+            if (additionalSuggestHover1 != null && !additionalSuggestHover1.IsDisposed)
+            {
+                additionalSuggestHover1.Close();
+            }
+
+            if (additionalSuggestHover2 != null && !additionalSuggestHover2.IsDisposed)
+            {
+                additionalSuggestHover2.Close();
+            }
+        }
+
+        /// <summary>
+        /// A suggestion list shown at the screen point over the box's window, whose picks and arrow
+        /// moves go to this window.
+        /// </summary>
+        private SuggestHoverForm NewSuggestHover(TextBox box, Point screenPoint, int width)
+        {
+            SuggestHoverForm hover = new SuggestHoverForm(SetSelectedSuggestedObjectHandler, MoveNextHoverSuggestHandler);
+            hover.Bounds = new Rectangle(screenPoint, new Size(width, 240));
+            hover.Show(box.FindForm());
+            return hover;
+        }
+
+        /// <summary>
+        /// A search thread's body; an error is traced instead of ending the program.
+        /// </summary>
+        private static ThreadStart GuardSearch(ThreadStart search)
+        {
+            return () =>
+            {
+                try
+                {
+                    search();
+                }
+                catch (Exception ex)
+                {
+                    FileOperationsCommon.TraceException(ex, "frmMain.SearchMain", "Error in a search thread", true, GlobalsAkin.ProductVersion);
+                }
+            };
         }
     }
 }

@@ -458,7 +458,7 @@ namespace DorneRix.Akin.Forms
                 // start search
                 if (selectedLabel == lblNameResults)
                 {
-                    searchThread = new Thread(delegate () { SearchNames(searchText, parsedFilterRelevance, searchItemsOnly, searchTopics, origExcludeFilter, origIncludeFilter, false); });
+                    searchThread = new Thread(GuardSearch(delegate () { SearchNames(searchText, parsedFilterRelevance, searchItemsOnly, searchTopics, origExcludeFilter, origIncludeFilter, false); }));
                     searchThread.IsBackground = true;
                     searchThread.Start();
                 }
@@ -466,7 +466,7 @@ namespace DorneRix.Akin.Forms
                 {
                     searchIndex = 1;
 
-                    searchThread = new Thread(delegate () { SearchContent(searchText, parsedFilterRelevance, searchItemsOnly, false, origExcludeFilter, origIncludeFilter, false); });
+                    searchThread = new Thread(GuardSearch(delegate () { SearchContent(searchText, parsedFilterRelevance, searchItemsOnly, false, origExcludeFilter, origIncludeFilter, false); }));
                     searchThread.IsBackground = true;
                     searchThread.Start();
                 }
@@ -474,7 +474,7 @@ namespace DorneRix.Akin.Forms
                 {
                     searchIndex = 2;
 
-                    searchThread = new Thread(delegate () { SearchEmailToFrom(searchText, parsedFilterRelevance, searchItemsOnly, false, origExcludeFilter, origIncludeFilter, false); });
+                    searchThread = new Thread(GuardSearch(delegate () { SearchEmailToFrom(searchText, parsedFilterRelevance, searchItemsOnly, false, origExcludeFilter, origIncludeFilter, false); }));
                     searchThread.IsBackground = true;
                     searchThread.Start();
                 }
@@ -482,13 +482,13 @@ namespace DorneRix.Akin.Forms
                 {
                     searchIndex = 3;
 
-                    searchThread = new Thread(delegate () { SearchKeywordTags(searchText, parsedFilterRelevance, searchItemsOnly, searchTopics, origExcludeFilter, origIncludeFilter, false); });
+                    searchThread = new Thread(GuardSearch(delegate () { SearchKeywordTags(searchText, parsedFilterRelevance, searchItemsOnly, searchTopics, origExcludeFilter, origIncludeFilter, false); }));
                     searchThread.IsBackground = true;
                     searchThread.Start();
                 }
 
                 // then loop through other search types
-                Thread searchTypesThread = new Thread(delegate ()
+                Thread searchTypesThread = new Thread(GuardSearch(delegate ()
                 {
                     int innerIndex = 0;
 
@@ -506,7 +506,7 @@ namespace DorneRix.Akin.Forms
                         }
                         innerIndex++;
                     }
-                });
+                }));
                 searchTypesThread.IsBackground = true;
                 searchTypesThread.Start();
             }

@@ -194,11 +194,10 @@ namespace DorneRix.Akin.Forms
 				int itemsCount = nameSearchResultsControl.ItemsControl.lstItems.Items.Count;
 			}
 
-			searchCompletedCount++;
 
 			// The counter is shared by the four searches. The filters are restored only when the
 			// fourth one completes, so earlier searches still run with the changed filters.
-			if (searchCompletedCount == 4)
+			if (System.Threading.Interlocked.Increment(ref searchCompletedCount) == 4)
 			{
 				GlobalFormOperations.ExcludeFilter = origExcludeFilter;
 				GlobalFormOperations.IncludeFilter = origIncludeFilter;
@@ -465,11 +464,10 @@ namespace DorneRix.Akin.Forms
 				int itemsCount = contentSearchResultsControl.ItemsControl.lstItems.Items.Count;
 			}
 
-			searchCompletedCount++;
 
 			// Same shared completion count as in SearchNames. Whichever search finishes fourth
 			// restores the original filters.
-			if (searchCompletedCount == 4)
+			if (System.Threading.Interlocked.Increment(ref searchCompletedCount) == 4)
 			{
 				GlobalFormOperations.ExcludeFilter = origExcludeFilter;
 				GlobalFormOperations.IncludeFilter = origIncludeFilter;

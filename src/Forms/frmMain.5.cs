@@ -172,11 +172,10 @@ namespace DorneRix.Akin.Forms
 
             // Lets make sure that filters we may have changed be reset, they may have been restored or
             // not depending on when this thread actually completes
-            searchCompletedCount++;
             // Four searches each increment this counter, and only the one that reaches 4 restores
-            // the original global filters. The increment is not atomic, so if two threads race,
-            // the count can skip 4 and leave the filters unrestored.
-            if (searchCompletedCount == 4)
+            // the original global filters. The increment is atomic, so two threads finishing
+            // together cannot skip 4.
+            if (System.Threading.Interlocked.Increment(ref searchCompletedCount) == 4)
             {
                 GlobalFormOperations.ExcludeFilter = origExcludeFilter;
                 GlobalFormOperations.IncludeFilter = origIncludeFilter;
@@ -376,8 +375,7 @@ namespace DorneRix.Akin.Forms
 
             // Lets make sure that filters we may have changed be reset, they may have been restored or
             // not depending on when this thread actually completes
-            searchCompletedCount++;
-            if (searchCompletedCount == 4)
+            if (System.Threading.Interlocked.Increment(ref searchCompletedCount) == 4)
             {
                 GlobalFormOperations.ExcludeFilter = origExcludeFilter;
                 GlobalFormOperations.IncludeFilter = origIncludeFilter;
@@ -472,7 +470,7 @@ namespace DorneRix.Akin.Forms
                 // Extensions are matched as "ext," against the filter string, so the filter list
                 // must keep a comma after every entry, including the last, or that entry never
                 // matches.
-                if (exFind.FileExtensionFilters.Contains(item.FileExtension + ","))
+                if (!String.IsNullOrEmpty(item.FileExtension) && exFind.FileExtensionFilters.Contains(item.FileExtension + ","))
                 {
                     failByType = true;
                 }
@@ -497,22 +495,9 @@ namespace DorneRix.Akin.Forms
                     {
                         if (String.IsNullOrEmpty(parsedFilterRelevance.EmailReceivedOrSentSpecifier))
                         {
-                            bool pass = false;
-
-                            // Each keyword overwrites pass, so only the last keyword in the list
-                            // decides the result. Keywords are compared against the upper-cased
-                            // item keywords, so they must already be upper case to match.
-                            foreach (string keyWordRef in parsedFilterRelevance.RelevantKeyWords)
-                            {
-                                if (item.KeyWords.ToUpperInvariant().Contains(keyWordRef))
-                                {
-                                    pass = true;
-                                }
-                                else
-                                {
-                                    pass = false;
-                                }
-                            }
+                            // The item must have every keyword. Keywords are compared against the
+                            // upper-cased item keywords, so they must already be upper case to match.
+                            bool pass = parsedFilterRelevance.RelevantKeyWords.All(keyWordRef => item.KeyWords.ToUpperInvariant().Contains(keyWordRef));
 
                             if (pass)
                             {
@@ -528,20 +513,9 @@ namespace DorneRix.Akin.Forms
                                 if ((parsedFilterRelevance.RelevantKeyWords != null) && (parsedFilterRelevance.RelevantKeyWords.Count > 0))
                                 {
 
-                                    // As above, the last keyword alone decides pass. It must also
-                                    // appear together with the "[specifier:" marker in the item's
-                                    // current value.
-                                    foreach (string keyWordRef in parsedFilterRelevance.RelevantKeyWords)
-                                    {
-                                        if (item.KeyWords.ToUpperInvariant().Contains(keyWordRef) && item.CurrentValue.Contains("[" + parsedFilterRelevance.EmailReceivedOrSentSpecifier + ":"))
-                                        {
-                                            pass = true;
-                                        }
-                                        else
-                                        {
-                                            pass = false;
-                                        }
-                                    }
+                                    // As above, every keyword is needed, together with the
+                                    // "[specifier:" marker in the item's current value.
+                                    pass = parsedFilterRelevance.RelevantKeyWords.All(keyWordRef => item.KeyWords.ToUpperInvariant().Contains(keyWordRef) && item.CurrentValue.Contains("[" + parsedFilterRelevance.EmailReceivedOrSentSpecifier + ":"));
                                 }
                                 else if (item.CurrentValue.Contains("[" + parsedFilterRelevance.EmailReceivedOrSentSpecifier + ":") && item.KeyWords.ToUpperInvariant().Contains(parsedFilterRelevance.SearchText))
                                 {

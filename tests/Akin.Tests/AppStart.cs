@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using DorneRix.Akin.Engine.AutomatedScan;
 using DorneRix.Akin.Forms;
 using DorneRix.Akin.ProductManagement;
 
@@ -79,6 +80,12 @@ namespace DorneRix.Akin.Tests
             }
 
             Assert(ui.Join(TimeSpan.FromSeconds(60)), "Main did not return");
+            // The scan manager outlives the program's window in this process: the closed window's handlers go.
+            if (frmMain.MainForm != null)
+            {
+                ScanManager.Instance.ScanCompletedCallBack -= frmMain.MainForm.ScanCompletedHandler;
+                ScanManager.Instance.ScanProgress.UpdateScanProgressCallBack -= frmMain.MainForm.UpdateScanProgressHandler;
+            }
             if (failure != null)
             {
                 throw new Exception("Check failed: " + failure.Message, failure);

@@ -1,29 +1,43 @@
-using System;
 using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Threading;
-using System.Windows.Forms;
 
 namespace DorneRix.Akin.Engine.AutomatedScan
 {
+    /// <summary>
+    ///   What one scan covers. Every flag starts false and the lists may stay null. The folders in
+    ///   FileScanDirectories are scanned whenever the list holds any; the content of a folder is
+    ///   indexed when it is also in FileScanContentDirectories.
+    /// </summary>
     public class ScanSettings
     {
-        public ScanSettings()
-        {
-            throw new NotImplementedException();
-        }
-
+        /// <summary>
+        ///   Scan the test-files folder of the data folder (see DataManager.ResetFileScanDirectories)
+        ///   instead of the folders listed.
+        /// </summary>
         public bool UseTestFiles { get; set; }
 
+        /// <summary>
+        ///   Folders to scan, each with its sub-folders.
+        /// </summary>
         public ICollection<string> FileScanDirectories { get; set; }
 
+        /// <summary>
+        ///   The folders of FileScanDirectories whose files' content is indexed.
+        /// </summary>
         public ICollection<string> FileScanContentDirectories { get; set; }
 
+        /// <summary>
+        ///   Set by the windows when folders are listed; the listed folders are what is scanned.
+        /// </summary>
         public bool ScanFileDirs { get; set; }
 
+        /// <summary>
+        ///   Set by the windows when content folders are listed; the listed folders are what is indexed.
+        /// </summary>
         public bool ScanFileContent { get; set; }
 
+        /// <summary>
+        ///   Folder of the Internet Explorer favourites (.url files).
+        /// </summary>
         public string IEFavoritesScanDirectory { get; set; }
 
         public bool ScanIEFavorites { get; set; }
@@ -48,8 +62,14 @@ namespace DorneRix.Akin.Engine.AutomatedScan
 
         public bool ScanOutlookEmail { get; set; }
 
+        /// <summary>
+        ///   Write the mail client's e-mail cache file anew.
+        /// </summary>
         public bool BuildNewEmailFile { get; set; }
 
+        /// <summary>
+        ///   Most e-mails taken (0: all).
+        /// </summary>
         public int MaxNumEmailsToScan { get; set; }
 
         public bool ScanContentAllAccounts { get; set; }
@@ -63,5 +83,11 @@ namespace DorneRix.Akin.Engine.AutomatedScan
         public bool ScanTaskContent { get; set; }
 
         public bool ScanCalendarContent { get; set; }
+
+        /// <summary>
+        ///   For a scan the file-system watchers asked for: the files and folders that changed below
+        ///   the watched folders in FileScanDirectories; only these are scanned. Null for other scans.
+        /// </summary>
+        internal ICollection<string> ChangedPaths { get; set; }
     }
 }

@@ -25,14 +25,28 @@ namespace DorneRix.Akin.Engine.Data
             get { return instance; }
         }
 
+        /// <summary>
+        /// Searches the topics and items of the store: by their names (how alike to the search text,
+        /// see TopicItemSearch), or with keywordSearch by their keyword tags, an e-mail's senders and
+        /// receivers counting as its tags. Always two responses: [0] the topics (empty unless
+        /// searchTopics), [1] the items, each most alike first and through the filters.
+        /// </summary>
+        /// <param name="b5">passed as true by the main window, false by the clipboard window; not used</param>
+        /// <param name="b7">passed as true by every caller; not used</param>
+        /// <param name="relevance">the scoring kind; its one built-in kind is the scoring above</param>
         public ICollection<SearchResultGeneric> SearchTopicsAndItems(string searchText, bool keywordSearch, SearchFilter exclude, SearchFilter include, bool b5, bool searchTopics, bool b7, AkinFuzzyRelevanceType relevance = null)
         {
-            throw new NotImplementedException();
+            return TopicItemSearch.Search(searchText, keywordSearch, exclude, include, searchTopics, true, true);
         }
 
+        /// <summary>
+        /// Searches topics and items by name (see SearchTopicsAndItems) and gives the objects found
+        /// with their similarity, most alike first; with onlyFilterItems the filters leave topics
+        /// alone; an item placed in several topics comes once per place unless onlyGetFirstInstanceOfItems.
+        /// </summary>
         public ICollection<InfoObjectSearchCompareResult> SearchTopicsAndItemsCombinedResult(string searchText, SearchFilter exclude, SearchFilter include, bool onlyFilterItems = false, bool searchTopics = true, bool searchItems = true, bool onlyGetFirstInstanceOfItems = false)
         {
-            throw new NotImplementedException();
+            return TopicItemSearch.SearchCombined(searchText, exclude, include, onlyFilterItems, searchTopics, searchItems, onlyGetFirstInstanceOfItems);
         }
 
         /// <summary>

@@ -157,7 +157,8 @@ namespace DorneRix.Akin.Engine.Data
         /// <summary>
         /// Loads the settings database from the data folder, adds the default of every row that is
         /// missing (all of them when there is no settings file yet) and saves when rows were added;
-        /// then loads the object store of the active database, or creates it with the root topics.
+        /// then loads the object store of the active database, or creates it with the root topics,
+        /// and the search indexes, giving them the persons' names and the e-mails' senders and receivers.
         /// </summary>
         public void LoadDatabase()
         {
@@ -203,6 +204,12 @@ namespace DorneRix.Akin.Engine.Data
             this.activeDatabaseName = this.GetFirstDatabaseSettingsForKey("ManagedDatabase").Value;
             this.SyncDir = this.GetFirstDatabaseSettingsForKey("SyncDir").Value;
             this.LoadObjectStore();
+            SearchIndexes.SearchIndexManager.LoadIndexes();
+            lock (this.storeLock)
+            {
+                this.objectsById.Values.ToList().ForEach(SearchIndexes.SearchIndexManager.AddObjectNames);
+            }
+
             this.dataSuccessfullyLoadedIntoMemory = true;
         }
 
@@ -609,7 +616,8 @@ namespace DorneRix.Akin.Engine.Data
         /// <summary>
         /// Stores a new object under a new id (set on obj) with its relations (their ids, source and
         /// paths set on them too). A topic without relations becomes a root topic; an item without
-        /// relations is uncategorized.
+        /// relations is uncategorized. A person's name and an e-mail's senders and receivers go to
+        /// the search indexes.
         /// </summary>
         public void AddInfoObject(InfoObjectAkin obj)
         {
@@ -646,6 +654,8 @@ namespace DorneRix.Akin.Engine.Data
                 this.keywordsHaveChanged |= stored.KeyWords.Length > 0;
                 this.storeChanged = true;
             }
+
+            SearchIndexes.SearchIndexManager.AddObjectNames(obj);
         }
 
         /// <summary>

@@ -4,6 +4,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using DorneRix.Akin.WCFSharedContracts;
 
 namespace DorneRix.Akin.Engine.SearchIndexes
@@ -23,6 +24,7 @@ namespace DorneRix.Akin.Engine.SearchIndexes
         private const double MinNamePartSimilarity = 0.5;
         private const int MaxNamePartsFound = 20;
 
+        private static readonly Regex mailboxMarkerRegex = new Regex(@"\[(?:From|To|Cc):([^\]]*)", RegexOptions.IgnoreCase);
         private static readonly object sync = new object();
         private static FuzzyContentIndex contentIndex;
         private static SimilarValuesIndex emailSenderReceiverIndex = new SimilarValuesIndex();
@@ -109,6 +111,15 @@ namespace DorneRix.Akin.Engine.SearchIndexes
         }
 
         /// <summary>
+        ///   Replaces the content index by an empty one with the options now in ContentIndexSettings
+        ///   (a full rebuild).
+        /// </summary>
+        public static void ResetContentIndex()
+        {
+            contentIndex = new FuzzyContentIndex();
+        }
+
+        /// <summary>
         ///   Adds the name of a stored person: "First [Middle] Last" or "Last, First".
         /// </summary>
         public static void AddPersonName(uint personId, string fullName)
@@ -116,6 +127,34 @@ namespace DorneRix.Akin.Engine.SearchIndexes
             lock (sync)
             {
                 AddPersonNameUnlocked(personId, fullName);
+            }
+        }
+
+        /// <summary>
+        ///   Adds what an object gives the name indexes: a person's name to the person names; an
+        ///   e-mail's senders and receivers (each value, ';'-separated, of its "[From: ...]", "[To: ...]"
+        ///   and "[Cc: ...]" markers; "Name &lt;address&gt;" as the name and the address) to the e-mail index.
+        /// </summary>
+        public static void AddObjectNames(InfoObjectAkin obj)
+        {
+            if (obj.ObjectType == InfoObjectTypes.Person)
+            {
+                AddPersonName(obj.InfoObjectId, obj.CurrentValue);
+            }
+            else if (obj.IsEmail && !string.IsNullOrEmpty(obj.CurrentValue))
+            {
+                foreach (Match marker in mailboxMarkerRegex.Matches(obj.CurrentValue))
+                {
+                    foreach (string mailbox in marker.Groups[1].Value.Split(';'))
+                    {
+                        int open = mailbox.IndexOf('<');
+                        emailSenderReceiverIndex.AddValue(open < 0 ? mailbox : mailbox.Substring(0, open).Trim().Trim('"', '\''), obj.InfoObjectId);
+                        if (open >= 0)
+                        {
+                            emailSenderReceiverIndex.AddValue(mailbox.Substring(open + 1).TrimEnd().TrimEnd('>'), obj.InfoObjectId);
+                        }
+                    }
+                }
             }
         }
 

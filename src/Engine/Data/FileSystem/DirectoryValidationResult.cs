@@ -1,16 +1,26 @@
-using System;
 using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Threading;
-using System.Windows.Forms;
 
 namespace DorneRix.Akin.Engine.Data.FileSystem
 {
+    /// <summary>
+    /// Result of FileOperations.ValidateSelectedDirectory: whether the folder can be scanned, and the
+    /// messages for the user (the reasons when it cannot, warnings when it can).
+    /// </summary>
     public class DirectoryValidationResult
     {
-        public bool IsValid { get { throw new NotImplementedException(); } }
+        private readonly List<string> validationMessages = new List<string>();
 
-        public List<string> ValidationMessages { get { throw new NotImplementedException(); } }
+        /// <summary>
+        /// True when the folder can be scanned.
+        /// </summary>
+        public bool IsValid { get; internal set; }
+
+        /// <summary>
+        /// Messages to show the user; empty for a silent validation.
+        /// </summary>
+        public List<string> ValidationMessages
+        {
+            get { return this.validationMessages; }
+        }
     }
 }

@@ -1,0 +1,513 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Threading;
+using System.Windows.Forms;
+using DorneRix.Akin.CommonOperationsAndControls;
+using DorneRix.Akin.CommonTypes.Settings;
+using DorneRix.Akin.Engine.AutomatedScan;
+using DorneRix.Akin.Engine.Data;
+using DorneRix.Akin.Engine.Data.FileSystem;
+using DorneRix.Akin.Forms;
+using DorneRix.Akin.WCFSharedContracts;
+using Xunit;
+
+namespace DorneRix.Akin.Tests
+{
+    /// <summary>
+    ///   The scan settings windows (issue 4): Scan Settings, the content index settings, Scan
+    ///   Settings New and the per-folder and per-type settings, opened from the main window's menu.
+    /// </summary>
+    public class ScanWindowsTests
+    {
+        private static DataManager Data
+        {
+            get { return DataManager.Instance; }
+        }
+
+        [Fact]
+        public void ScanSettings_SourceCheckBoxes_SaveTheirSettingAtOnce()
+        {
+            AppStart.DeleteDataFolder();
+            AppStart.Run(form => WhileModal<ScanItemsForm>(() => MenuItem(form, "scanForNewFilesToolStripMenuItem").PerformClick(), scan =>
+            {
+                Assert.True(ScanManager.Instance.SuppressScan);
+                Find<CheckBox>(scan, "chkScanDir1").Checked = false;
+                Find<CheckBox>(scan, "chkIEScan").Checked = false;
+
+                Assert.Equal("FALSE", StoredValue("MyDocumentsScanSelected"));
+                Assert.Equal("FALSE", StoredValue("IExplorerScanSelected"));
+                Assert.False(ScanManager.Instance.ScanMyDocuments);
+                Assert.False(Find<Button>(scan, "btnScanIExplorer").Enabled);
+
+                Find<CheckBox>(scan, "chkIEScan").Checked = true;
+                Assert.Equal("TRUE", StoredValue("IExplorerScanSelected"));
+                Assert.True(Find<Button>(scan, "btnScanIExplorer").Enabled);
+
+                Find<Button>(scan, "btnClose").PerformClick();
+                Assert.True(WaitFor(() => !ScanManager.Instance.SuppressScan), "scans stay held off");
+            }), "/NOSCAN");
+        }
+
+        [Fact]
+        public void ScanSettings_RunScan_ShowsItsCompletion_AndTheFilesOfTheFolderBecomeItems()
+        {
+            AppStart.DeleteDataFolder();
+            string folder = NewFolder();
+            Directory.CreateDirectory(Path.Combine(folder, "sub"));
+            File.WriteAllText(Path.Combine(folder, "alpha.txt"), "zebra quokka");
+            File.WriteAllText(Path.Combine(folder, "sub", "beta.txt"), "hello");
+            AppStart.Run(form =>
+            {
+                UseAsMyDocuments(folder);
+                WhileModal<ScanItemsForm>(() => MenuItem(form, "scanForNewFilesToolStripMenuItem").PerformClick(), scan =>
+                {
+                    Find<Button>(scan, "btnRunScan").PerformClick();
+                    Assert.Equal("Scan in progress please wait...", Find<Label>(scan, "lblScanStatus").Text);
+                    Assert.True(Find<Button>(scan, "btnInterrupt").Enabled);
+
+                    Assert.True(WaitFor(() => Find<Label>(scan, "lblScanStatus").Text == "Scan completed successfully."), Find<Label>(scan, "lblScanStatus").Text);
+                    Assert.NotNull(Data.GetItemBasedOnFilePath(Path.Combine(folder, "sub", "beta.txt"), false, true));
+                    Assert.Equal("Indexed Items Count: 2", Find<Label>(scan, "lblTotalIndexed").Text);
+                    Assert.StartsWith("Processing time: ", Find<Label>(scan, "lblProcessingTime").Text);
+                    Assert.True(Find<Button>(scan, "btnRunScan").Enabled);
+                });
+            }, "/NOSCAN");
+        }
+
+        [Fact]
+        public void ScanSettings_Interrupt_StopsTheRunningScan()
+        {
+            AppStart.DeleteDataFolder();
+            string folder = NewFolder();
+            for (int i = 0; i < 200; i++)
+            {
+                File.WriteAllText(Path.Combine(folder, "file" + i + ".txt"), "word" + i);
+            }
+
+            AppStart.Run(form =>
+            {
+                UseAsMyDocuments(folder);
+                WhileModal<ScanItemsForm>(() => MenuItem(form, "scanForNewFilesToolStripMenuItem").PerformClick(), scan =>
+                {
+                    Find<Button>(scan, "btnRunScan").PerformClick();
+
+                    // Held, as while the user works in the main window, so that it still runs.
+                    Assert.True(ScanManager.Instance.PauseProcessing());
+                    Find<Button>(scan, "btnInterrupt").PerformClick();
+
+                    Assert.True(WaitFor(() => Find<Label>(scan, "lblScanStatus").Text == "Scan was cancelled."), Find<Label>(scan, "lblScanStatus").Text);
+                    Assert.True(Data.GetCountOfUniqueItemsInMemory() < 200);
+                    Assert.False(Find<Button>(scan, "btnInterrupt").Enabled);
+                });
+            }, "/NOSCAN");
+        }
+
+        [Fact]
+        public void ScanSettings_SelectAllAndUnselectAll_SaveEveryAvailableSource_ButNoOutlookSourceWithoutOutlook()
+        {
+            AppStart.DeleteDataFolder();
+            AppStart.Run(form => WhileModal<ScanItemsForm>(() => MenuItem(form, "scanForNewFilesToolStripMenuItem").PerformClick(), scan =>
+            {
+                string[] sources = { "MyDocumentsScanSelected", "IExplorerScanSelected", "ChromeScanSelected", "FireFoxScanSelected", "EvernoteScanSelected" };
+                Find<Button>(scan, "btnUnselectAll").PerformClick();
+                Assert.All(sources, key => Assert.Equal("FALSE", StoredValue(key)));
+
+                Find<Button>(scan, "btnSelectAll").PerformClick();
+                Assert.All(sources, key => Assert.Equal("TRUE", StoredValue(key)));
+                Assert.False(Find<CheckBox>(scan, "chkContactsScan").Checked);
+                Assert.False(Find<CheckBox>(scan, "chkEmailScan").Checked);
+                Assert.Equal("FALSE", StoredValue("OutlookContactsScanSelected"));
+                Assert.Equal("FALSE", StoredValue("OutlookEmailScanSelected"));
+            }), "/NOSCAN");
+        }
+
+        [Fact]
+        public void ScanSettings_OptionalFolder_IsValidatedAndStored_WithTheUserFoldersFile()
+        {
+            AppStart.DeleteDataFolder();
+            string folder = NewFolder();
+            AppStart.Run(form => WhileModal<ScanItemsForm>(() => MenuItem(form, "scanForNewFilesToolStripMenuItem").PerformClick(), scan =>
+            {
+                // The optional folders are controls of the paid version, so the test drives their
+                // handlers as the text box would when the user leaves it.
+                TypeOptionalFolder(scan, folder);
+
+                Assert.True(Find<CheckBox>(scan, "chkScanDir6").Checked);
+                Assert.Equal(folder, StoredValue("FileDirectoryToWatch", "OptDir6"));
+                Assert.Equal("TRUE", StoredValue("OptDir6ScanSelected"));
+                Assert.True(ScanManager.Instance.ScanOptDir6);
+                Assert.Equal(new[] { folder }, File.ReadAllLines(Path.Combine(AppStart.DataFolder, GlobalsAkin.UserSpecifiedDirectoriesFileName)));
+            }), "/NOSCAN");
+        }
+
+        [Fact]
+        public void ScanSettings_OptionalFolderThatDoesNotExist_IsRefusedWithAMessage_AndThePreviousFolderStays()
+        {
+            AppStart.DeleteDataFolder();
+            string folder = NewFolder();
+            string missing = Path.Combine(folder, "missing");
+            AppStart.Run(form => WhileModal<ScanItemsForm>(() => MenuItem(form, "scanForNewFilesToolStripMenuItem").PerformClick(), scan =>
+            {
+                TypeOptionalFolder(scan, folder);
+
+                string shown = null;
+                WhenOpen<UserMessage>(message =>
+                {
+                    shown = message.Text + ": " + Find<Label>(message, "lblMessage").Text;
+                    message.Close();
+                });
+                TypeOptionalFolder(scan, missing);
+
+                Assert.Equal("Invalid Directory!: The directory '" + missing + "' does not exist.", shown);
+                Assert.Equal(folder, Find<TextBox>(scan, "txtDir6").Text);
+                Assert.Equal(folder, StoredValue("FileDirectoryToWatch", "OptDir6"));
+            }), "/NOSCAN");
+        }
+
+        [Fact]
+        public void ScanSettings_OutlookTimeoutAndAttempts_AreSavedAsTheChosenText()
+        {
+            AppStart.DeleteDataFolder();
+            AppStart.Run(form => WhileModal<ScanItemsForm>(() => MenuItem(form, "scanForNewFilesToolStripMenuItem").PerformClick(), scan =>
+            {
+                Find<ComboBox>(scan, "cmbOutlookTimeout").SelectedItem = "12";
+                Find<ComboBox>(scan, "cmbOutlookAttempts").SelectedItem = "15";
+
+                Assert.Equal("12", StoredValue("OutlookCommTimeout"));
+                Assert.Equal("15", StoredValue("OutlookCommAttempts"));
+            }), "/NOSCAN");
+        }
+
+        [Fact]
+        public void ScanSettings_KeywordAutoRepair_ReportsTheCountsOfRepairedItems()
+        {
+            AppStart.DeleteDataFolder();
+            AppStart.Run(form =>
+            {
+                Data.AddInfoObject(new InfoObjectAkin(0, "a.txt", "/home/u/a.txt", null, "alpha", InfoObjectTypes.File));
+                Data.SerializeKeyWords();
+                Data.DeployAkinDatabase();
+                Data.AddInfoObject(new InfoObjectAkin(0, "a.txt", "/home/u/a.txt", null, string.Empty, InfoObjectTypes.File));
+
+                WhileModal<ScanItemsForm>(() => MenuItem(form, "scanForNewFilesToolStripMenuItem").PerformClick(), scan =>
+                {
+                    Find<Button>(scan, "btnKeywordAutoRepair").PerformClick();
+                    UserMessage message = null;
+                    Assert.True(WaitFor(() => (message = Application.OpenForms.OfType<UserMessage>().FirstOrDefault()) != null), "no results shown");
+                    Assert.Equal("Auto-Repair Results", message.Text);
+                    Assert.Equal("Items Fixed Confident: 1\r\n Items Fixed Probable: 0\r\n Items Fixed Possible: 0\r\n", Find<Label>(message, "lblMessage").Text);
+                    message.Invoke(new MethodInvoker(message.Close));
+                    Assert.True(WaitFor(() => scan.Enabled), "the window stays disabled");
+                });
+            }, "/NOSCAN");
+        }
+
+        [Fact]
+        public void ContentIndexSettings_SavedWithYes_StoreTheOptions_AndRunTheRebuild()
+        {
+            AppStart.DeleteDataFolder();
+            AppStart.Run(form => WhileModal<ScanItemsForm>(() => MenuItem(form, "scanForNewFilesToolStripMenuItem").PerformClick(), scan =>
+            {
+                List<string> asked = new List<string>();
+                string storedBeforeTheRebuild = null;
+                AnswerMessageBoxes("Yes", 2, caption =>
+                {
+                    asked.Add(caption);
+                    storedBeforeTheRebuild = StoredValue("FuzzyContentEmail");
+                });
+                WhileModal<ScanSettingsFullText>(() => Find<Button>(scan, "btnFuzzyContentOptions").PerformClick(), options =>
+                {
+                    Find<CheckBox>(options, "chkIndexEmail").Checked = false;
+                    Find<Button>(options, "btnSave").PerformClick();
+                });
+
+                Assert.Equal(new[] { "Rebuild Indexes?", "Are you sure?" }, asked);
+                Assert.Equal("FALSE", storedBeforeTheRebuild);
+                Assert.True(WaitFor(() => Find<Label>(scan, "lblScanStatus").Text == "Scan completed successfully."), Find<Label>(scan, "lblScanStatus").Text);
+            }), "/NOSCAN");
+        }
+
+        [Fact]
+        public void ScanSettingsNew_FolderTypedIntoTheGrid_IsAdded_AndItsXRemovesIt()
+        {
+            AppStart.DeleteDataFolder();
+            string folder = NewFolder();
+            AppStart.Run(form =>
+            {
+                MenuItem(form, "scanSettingsNewToolStripMenuItem").PerformClick();
+                ScanItemsNew window = Application.OpenForms.OfType<ScanItemsNew>().Single();
+                DataGridView grid = Find<DataGridView>(window, "grdFileDirs");
+                int row = grid.Rows.Count - 1;
+
+                grid.Rows[row].Cells[2].Value = folder;
+                ScanDirSetting added = Data.CoreSettings.GetDirectorySetting(folder);
+                Assert.NotNull(added);
+                Assert.True(added.Enabled);
+                Assert.Equal(row + 2, grid.Rows.Count);
+
+                CellClick(grid, 5, row);
+                Assert.Null(Data.CoreSettings.GetDirectorySetting(folder));
+                Assert.DoesNotContain(grid.Rows.Cast<DataGridViewRow>(), r => folder.Equals(r.Cells[2].Value));
+
+                Find<Button>(window, "btnClose").PerformClick();
+                Assert.True(window.IsDisposed);
+                Assert.False(ScanManager.Instance.SuppressScan);
+            }, "/NOSCAN");
+        }
+
+        [Fact]
+        public void FolderSettings_FromTheGrid_WriteContentOptionsFileTypesAndIgnoredSubFolders_IntoTheFolder()
+        {
+            AppStart.DeleteDataFolder();
+            string folder = NewFolder();
+            string sub = Path.Combine(folder, "sub");
+            AppStart.Run(form =>
+            {
+                Assert.True(Data.CoreSettings.AddReplaceScanDirectory(folder, null));
+                ScanDirSetting setting = Data.CoreSettings.GetDirectorySetting(folder);
+                bool content = setting.FileScanSettingsAllTypesGeneric.ContentScanSettings.EnableContentScan;
+
+                MenuItem(form, "scanSettingsNewToolStripMenuItem").PerformClick();
+                ScanItemsNew window = Application.OpenForms.OfType<ScanItemsNew>().Single();
+                DataGridView grid = Find<DataGridView>(window, "grdFileDirs");
+                int row = grid.Rows.Cast<DataGridViewRow>().Single(r => folder.Equals(r.Cells[2].Value)).Index;
+
+                WhileModal<ScanItemSettings>(() => CellClick(grid, 4, row), settings =>
+                {
+                    Find<CheckBox>(settings, "chkEnableContentScan").Checked = !content;
+                    Find<TextBox>(settings, "txtTopNTerms").Text = "42";
+                    Handler(settings, "txtTopNTerms_Leave");
+
+                    DataGridView allowed = Find<DataGridView>(settings, "grdAllowFileTypes");
+                    allowed.Rows[allowed.Rows.Count - 1].Cells[0].Value = ".pdf";
+                    typeof(DataGridView).GetMethod("OnCellEndEdit", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(allowed, new object[] { new DataGridViewCellEventArgs(0, allowed.Rows.Count - 1) });
+
+                    DataGridView ignored = Find<DataGridView>(settings, "grdIgnoreFileDirs");
+                    ignored.Rows[ignored.Rows.Count - 1].Cells[0].Value = sub;
+                });
+
+                Assert.Equal(!content, setting.FileScanSettingsAllTypesGeneric.ContentScanSettings.EnableContentScan);
+                Assert.Equal(42, setting.FileScanSettingsAllTypesGeneric.ContentScanSettings.IndexTopNTerms);
+                Assert.Equal("PDF", setting.AllowedFileTypes);
+                Assert.Equal(new[] { sub }, setting.IgnoreDirectories);
+                Assert.Null(Data.CoreSettings.GetDirectorySetting(sub));
+
+                // The folder window keeps automatic scans held off after the settings window closes.
+                Assert.True(ScanManager.Instance.SuppressScan);
+                window.Close();
+            }, "/NOSCAN");
+        }
+
+        [Fact]
+        public void SourceTypeSettings_OfEvernote_AreSavedIntoItsContentSettings()
+        {
+            AppStart.DeleteDataFolder();
+            AppStart.Run(form =>
+            {
+                Data.CoreSettings.EvernoteScanSelected = true;
+                MenuItem(form, "scanSettingsNewToolStripMenuItem").PerformClick();
+                ScanItemsNew window = Application.OpenForms.OfType<ScanItemsNew>().Single();
+
+                WhileModal<ScanItemSettings>(() => Find<Button>(window, "btnEvernoteSets").PerformClick(), settings =>
+                {
+                    Assert.Equal("Evernote Scan Settings", settings.FormTitle);
+                    Find<TextBox>(settings, "txtTopNTerms").Text = "77";
+                    Handler(settings, "txtTopNTerms_Leave");
+                });
+
+                Assert.Equal(77, Data.CoreSettings.FuzzyContentEvernote.IndexTopNTerms);
+                window.Close();
+            }, "/NOSCAN");
+        }
+
+        [Fact]
+        public void ValidateSelectedDirectory_RefusesAMissingFolder_SilentlyWhenNotInteractive_AndWarnsOfAWholeDrive()
+        {
+            string missing = Path.Combine(NewFolder(), "missing");
+
+            DirectoryValidationResult interactive = FileOperations.ValidateSelectedDirectory(missing, true, true);
+            DirectoryValidationResult silent = FileOperations.ValidateSelectedDirectory(missing, false, true);
+            DirectoryValidationResult empty = FileOperations.ValidateSelectedDirectory(string.Empty, true, true);
+            DirectoryValidationResult drive = FileOperations.ValidateSelectedDirectory(Path.GetPathRoot(missing), true, true);
+
+            Assert.False(interactive.IsValid);
+            Assert.Equal(new[] { "The directory '" + missing + "' does not exist." }, interactive.ValidationMessages);
+            Assert.False(silent.IsValid);
+            Assert.Empty(silent.ValidationMessages);
+            Assert.False(empty.IsValid);
+            Assert.True(drive.IsValid);
+            Assert.Contains("whole drive", drive.ValidationMessages.Single());
+            Assert.Empty(FileOperations.ValidateSelectedDirectory(Path.GetDirectoryName(missing), true, true).ValidationMessages);
+        }
+
+        /// <summary>
+        ///   Points the My Documents group at the folder alone.
+        /// </summary>
+        private static void UseAsMyDocuments(string folder)
+        {
+            Data.WriteDatabaseSettingForSpecificKeyAndSecondaryKey("FileDirectoryToWatch", folder, "My Documents");
+            foreach (string other in new[] { "Desktop", "MyMusic", "MyPictures", "MyVideos" })
+            {
+                Data.WriteDatabaseSettingForSpecificKeyAndSecondaryKey("FileDirectoryToWatch", string.Empty, other);
+            }
+        }
+
+        private static void TypeOptionalFolder(ScanItemsForm scan, string folder)
+        {
+            Handler(scan, "txtDir6_Enter");
+            Find<TextBox>(scan, "txtDir6").Text = folder;
+            Handler(scan, "txtDir6_Leave");
+        }
+
+        /// <summary>
+        ///   The value of the settings row as saved in the settings file.
+        /// </summary>
+        private static string StoredValue(string key, string secondaryKey = null)
+        {
+            using (FileStream stream = File.OpenRead(Path.Combine(AppStart.DataFolder, "AkinSettings.akn")))
+            {
+                List<DatabaseSetting> rows = (List<DatabaseSetting>)new DataContractSerializer(typeof(List<DatabaseSetting>)).ReadObject(stream);
+                return rows.First(r => r.Key == key && (secondaryKey == null || r.SecondaryKey == secondaryKey)).Value;
+            }
+        }
+
+        private static void Handler(Form window, string name)
+        {
+            window.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(window, new object[] { window, EventArgs.Empty });
+        }
+
+        private static void CellClick(DataGridView grid, int column, int row)
+        {
+            typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new DataGridViewCellEventArgs(column, row) });
+        }
+
+        /// <summary>
+        ///   Clicks the button of the given text in the next message boxes, from a timer, after
+        ///   handing each box's caption to seen.
+        /// </summary>
+        private static void AnswerMessageBoxes(string answer, int count, Action<string> seen)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            Form answered = null;
+            timer.Tick += (sender, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible && f != answered);
+                if (box != null)
+                {
+                    answered = box;
+                    if (--count == 0)
+                    {
+                        timer.Dispose();
+                    }
+
+                    seen(box.Text);
+                    box.Controls.OfType<Button>().Single(b => b.Text == answer).PerformClick();
+                }
+            };
+            timer.Start();
+        }
+
+        /// <summary>
+        ///   Runs answer on the first window of the type that shows, from a timer (it also ticks in
+        ///   modal loops).
+        /// </summary>
+        private static void WhenOpen<T>(Action<T> answer) where T : Form
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                T open = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (open != null)
+                {
+                    timer.Dispose();
+                    answer(open);
+                }
+            };
+            timer.Start();
+        }
+
+        /// <summary>
+        ///   Opens a modal window with open and, once it shows, runs work on it, closes it and
+        ///   disposes it (Mono's finalizer of an undisposed dialog can fail on a disposed owner).
+        /// </summary>
+        private static void WhileModal<T>(Action open, Action<T> work) where T : Form
+        {
+            Exception failure = null;
+            T shown = null;
+            WhenOpen<T>(window =>
+            {
+                shown = window;
+                try
+                {
+                    work(window);
+                }
+                catch (Exception ex)
+                {
+                    failure = ex;
+                }
+
+                if (!window.IsDisposed)
+                {
+                    window.Close();
+                }
+            });
+            open();
+
+            // The main window repaints where the window was before the check ends the program.
+            WaitFor(() => false, 300);
+            if (shown != null)
+            {
+                shown.Dispose();
+            }
+
+            if (failure != null)
+            {
+                throw new Exception(failure.Message, failure);
+            }
+        }
+
+        private static bool WaitFor(Func<bool> condition, int milliseconds = 20000)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (!condition())
+            {
+                if (DateTime.Now > end)
+                {
+                    return false;
+                }
+
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+
+            return true;
+        }
+
+        private static ToolStripMenuItem MenuItem(frmMain form, string name)
+        {
+            MenuStrip menu = (MenuStrip)form.Controls.Find("menuStripMain", true).Single();
+            return MenuItems(menu.Items).Single(i => i.Name == name);
+        }
+
+        private static IEnumerable<ToolStripMenuItem> MenuItems(ToolStripItemCollection items)
+        {
+            return items.OfType<ToolStripMenuItem>().SelectMany(i => new[] { i }.Concat(MenuItems(i.DropDownItems)));
+        }
+
+        private static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true).Single();
+        }
+
+        private static string NewFolder()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            return folder;
+        }
+    }
+}
