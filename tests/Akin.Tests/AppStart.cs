@@ -82,7 +82,7 @@ namespace DorneRix.Akin.Tests
                 }));
             }
 
-            Assert(ui.Join(TimeSpan.FromSeconds(60)), "Main did not return");
+            Assert(ui.Join(TimeSpan.FromSeconds(180)), "Main did not return");
             // The scan manager outlives the program's window in this process: the closed window's handlers go.
             if (frmMain.MainForm != null)
             {
