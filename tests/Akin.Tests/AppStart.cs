@@ -74,9 +74,6 @@ namespace DorneRix.Akin.Tests
                     {
                         ((Button)prompt.Controls["btnContinueEval"]).PerformClick();
                     }
-                    // Pending repaints run before exit, while the buttons' image lists still exist.
-                    form.Refresh();
-                    Application.DoEvents();
                     GlobalsAkin.ExitAllowed = true;
                     Application.Exit();
                 }));
