@@ -110,6 +110,7 @@ namespace DorneRix.Akin
                 {
                     Directory.CreateDirectory(GlobalsAkin.AkinDataDirectoryPath);
                     File.Create(GlobalsAkin.AkinDataDirectoryPath + @"\" + "X1Z1TX" + ".akn").Close();
+                    GlobalsAkin.AppFirstTimeRun = true;
                 }
             }
             catch

@@ -93,7 +93,7 @@ namespace DorneRix.Akin.Forms
             this.topicControl = FactoryFormsAndControls.CreateTopicControl
                 (
                     "WebTopics",
-                    new Rectangle(new Point(2, 80), new Size(340, 140)),
+                    new Rectangle(new Point(2, 100), new Size(340, 140)),
                     this, //This parameter is for positioning the new TopicControl
                     null, // This parameter would be an ItemsControl through which an Item could be dropped onto a TopicTree View
                     null, // This parameter is a delegate to handler for topic selection events 

@@ -18,6 +18,9 @@ namespace DorneRix.Akin.Tests
         static AppStart()
         {
             ProgramConfiguration.Use();
+            // The program, its outside clients and the tests' own service calls share this one process,
+            // where they would be separate processes: the thread pool starts with room for all of them.
+            ThreadPool.SetMinThreads(32, 32);
         }
 
         public static string DataFolder
@@ -69,17 +72,30 @@ namespace DorneRix.Akin.Tests
                     {
                         failure = ex;
                     }
-                    // The evaluation prompt of every start ends only through its own buttons.
+                    // The evaluation prompt of every start ends only through its own buttons (clicked
+                    // also while a modal window of the check left it disabled).
                     foreach (Form prompt in Application.OpenForms.OfType<EvaluationStatusDialog>().ToList())
                     {
-                        ((Button)prompt.Controls["btnContinueEval"]).PerformClick();
+                        typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(prompt.Controls["btnContinueEval"], new object[] { EventArgs.Empty });
                     }
                     GlobalsAkin.ExitAllowed = true;
                     Application.Exit();
+                    if (Application.OpenForms.Count > 0)
+                    {
+                        // A window that refused to close cancels the exit; the loop is ended anyway.
+                        failure = failure ?? new InvalidOperationException("The exit was cancelled by " + Application.OpenForms[0].GetType().Name);
+                        Application.ExitThread();
+                    }
                 }));
             }
 
-            Assert(ui.Join(TimeSpan.FromSeconds(180)), "Main did not return");
+            if (!ui.Join(TimeSpan.FromSeconds(180)))
+            {
+                // The hung program is aborted so that its windows do not reach into the next test.
+                ui.Abort();
+                ui.Join(TimeSpan.FromSeconds(10));
+                throw new TimeoutException("Main did not return" + (failure == null ? "" : " after the check failed: " + failure));
+            }
             // The scan manager outlives the program's window in this process: the closed window's handlers go.
             if (frmMain.MainForm != null)
             {
@@ -105,14 +121,6 @@ namespace DorneRix.Akin.Tests
                 Thread.Sleep(200);
             }
             throw new TimeoutException("The main window did not show.");
-        }
-
-        private static void Assert(bool condition, string message)
-        {
-            if (!condition)
-            {
-                throw new TimeoutException(message);
-            }
         }
     }
 }

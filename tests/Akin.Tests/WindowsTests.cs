@@ -102,13 +102,21 @@ namespace DorneRix.Akin.Tests
         }
 
         [Fact]
-        public void About_ShowsTheProductVersion()
+        public void About_ShowsTheProductVersion_AndPrivateCloudTheServiceAddress()
         {
-            AppStart.Run(form => WhileModal<frmAbout>(() => MenuItem(form, "aboutToolStripMenuItem").PerformClick(), about =>
+            AppStart.Run(form =>
             {
-                Assert.False(string.IsNullOrEmpty(GlobalsAkin.ProductVersion));
-                Assert.Equal("Version " + GlobalsAkin.ProductVersion, Find<Label>(about, "lblVersion").Text);
-            }), "/NOSCAN");
+                WhileModal<frmAbout>(() => MenuItem(form, "aboutToolStripMenuItem").PerformClick(), about =>
+                {
+                    Assert.False(string.IsNullOrEmpty(GlobalsAkin.ProductVersion));
+                    Assert.Equal("Version " + GlobalsAkin.ProductVersion, Find<Label>(about, "lblVersion").Text);
+                });
+
+                MenuItem(form, "privateCloudSettingsToolStripMenuItem").PerformClick();
+                Form cloud = Application.OpenForms["PrivateCloudSettings"];
+                Assert.Contains(AkinWCFService.Host.Description.Endpoints[0].Address.ToString(), Find<Label>(cloud, "lblAddresses").Text);
+                cloud.Close();
+            }, "/NOSCAN");
         }
 
         [Fact]
