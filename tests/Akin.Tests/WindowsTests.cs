@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using DorneRix.Akin.CommonOperationsAndControls;
 using DorneRix.Akin.Engine;
 using DorneRix.Akin.Forms;
+using DorneRix.Akin.ProductManagement;
 using Xunit;
 
 namespace DorneRix.Akin.Tests
@@ -137,7 +138,7 @@ namespace DorneRix.Akin.Tests
         }
 
         [Fact]
-        public void DocumentationLinks_WithoutABrowser_AreReported()
+        public void DocumentationAndStoreLinks_WithoutABrowser_AreReported()
         {
             string path = Environment.GetEnvironmentVariable("PATH");
             Environment.SetEnvironmentVariable("PATH", NewFolder());
@@ -145,7 +146,7 @@ namespace DorneRix.Akin.Tests
             {
                 AppStart.Run(form =>
                 {
-                    foreach (string[] link in new[] { new[] { "viewDocumentationOnlineToolStripMenuItem", "Documentation.aspx." }, new[] { "applicationCrashesOrWontStartToolStripMenuItem", "Documentation.aspx#CrashWontStart." } })
+                    foreach (string[] link in new[] { new[] { "viewDocumentationOnlineToolStripMenuItem", "Documentation.aspx." }, new[] { "applicationCrashesOrWontStartToolStripMenuItem", "Documentation.aspx#CrashWontStart." }, new[] { "buyProToolStripMenuItem", ProductManagementStrings.NoBrowserError } })
                     {
                         MenuItem(form, link[0]).PerformClick();
                         UserMessage message = null;
