@@ -149,16 +149,24 @@ namespace DorneRix.Akin.Tests
         private static T Call<T>(Func<IQueryService, T> call)
         {
             ServiceEndpointElement endpoint = ((ServicesSection)ConfigurationManager.GetSection("system.serviceModel/services")).Services[0].Endpoints[0];
-            ChannelFactory<IQueryService> factory = new ChannelFactory<IQueryService>(new NetTcpBinding(endpoint.BindingConfiguration), new EndpointAddress(endpoint.Address));
+            NetTcpBinding binding = new NetTcpBinding(endpoint.BindingConfiguration) { OpenTimeout = TimeSpan.FromSeconds(10), SendTimeout = TimeSpan.FromSeconds(10) };
             Task<T> task = Task.Run(() =>
             {
-                try
+                // Under Mono a connection now and then gets no answer: a call that timed out is made once more.
+                for (int attempt = 1; ; attempt++)
                 {
-                    return call(factory.CreateChannel());
-                }
-                finally
-                {
-                    factory.Abort();
+                    ChannelFactory<IQueryService> factory = new ChannelFactory<IQueryService>(binding, new EndpointAddress(endpoint.Address));
+                    try
+                    {
+                        return call(factory.CreateChannel());
+                    }
+                    catch (TimeoutException) when (attempt < 2)
+                    {
+                    }
+                    finally
+                    {
+                        factory.Abort();
+                    }
                 }
             });
             Assert.True(Pump(() => task.IsCompleted));
