@@ -44,6 +44,7 @@ namespace DorneRix.Akin.Tests
         {
             frmMain.MainForm = null;
             Exception failure = null;
+            Control marshal = null;
             MethodInfo main = typeof(GlobalsAkin).Assembly.GetType("DorneRix.Akin.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
             Thread ui = new Thread(() =>
             {
@@ -79,6 +80,8 @@ namespace DorneRix.Akin.Tests
                         typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(prompt.Controls["btnContinueEval"], new object[] { EventArgs.Empty });
                     }
                     GlobalsAkin.ExitAllowed = true;
+                    marshal = new Control();
+                    GC.KeepAlive(marshal.Handle);
                     Application.Exit();
                     if (Application.OpenForms.Count > 0)
                     {
@@ -89,7 +92,21 @@ namespace DorneRix.Akin.Tests
                 }));
             }
 
-            if (!ui.Join(TimeSpan.FromSeconds(180)))
+            DateTime giveUp = DateTime.Now.AddSeconds(180);
+            while (!ui.Join(TimeSpan.FromSeconds(15)) && DateTime.Now < giveUp && marshal != null && marshal.IsHandleCreated)
+            {
+                // A modal window that one of the program's threads opened as the exit came takes the
+                // exit's message for itself: the windows are closed and the loop is ended once more.
+                marshal.BeginInvoke(new MethodInvoker(() =>
+                {
+                    foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        open.Dispose();
+                    }
+                    Application.ExitThread();
+                }));
+            }
+            if (!ui.Join(giveUp > DateTime.Now ? giveUp - DateTime.Now : TimeSpan.Zero))
             {
                 // The hung program is aborted so that its windows do not reach into the next test.
                 ui.Abort();
