@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.IO;
-using System.Threading;
 using System.Windows.Forms;
 using DorneRix.Akin.CommonTypes;
 using DorneRix.Akin.Engine.AutomatedScan;
@@ -86,18 +85,12 @@ namespace DorneRix.Akin
 
         /// <summary>
         ///   Closes the service's host and drops the service (its exit handler runs), so the next start
-        ///   in this process opens the same endpoint anew. A close that a client's open session keeps
-        ///   waiting longer than ten seconds is aborted, so the exit does not hang on a client.
+        ///   in this process opens the same endpoint anew.
         /// </summary>
         private void ApplicationExit(object sender, EventArgs e)
         {
             Application.ApplicationExit -= ApplicationExit;
-            Thread stop = new Thread(AkinWCFService.StopService) { IsBackground = true };
-            stop.Start();
-            if (!stop.Join(TimeSpan.FromSeconds(10)) && AkinWCFService.Host != null)
-            {
-                AkinWCFService.Host.Abort();
-            }
+            AkinWCFService.StopService();
             AkinWCFService.Host = null;
         }
 

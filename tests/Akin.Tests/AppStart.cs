@@ -18,9 +18,6 @@ namespace DorneRix.Akin.Tests
         static AppStart()
         {
             ProgramConfiguration.Use();
-            // The program, its outside clients and the tests' own service calls share this one process,
-            // where they would be separate processes: the thread pool starts with room for all of them.
-            ThreadPool.SetMinThreads(32, 32);
         }
 
         public static string DataFolder
@@ -43,8 +40,10 @@ namespace DorneRix.Akin.Tests
         public static void Run(Action<frmMain> check, params string[] args)
         {
             frmMain.MainForm = null;
+            // The update controller is a window of the program's thread: each start makes its own, as the
+            // one process of a real start would.
+            typeof(ProductUpdateController).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             Exception failure = null;
-            Control marshal = null;
             MethodInfo main = typeof(GlobalsAkin).Assembly.GetType("DorneRix.Akin.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
             Thread ui = new Thread(() =>
             {
@@ -80,38 +79,16 @@ namespace DorneRix.Akin.Tests
                         typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(prompt.Controls["btnContinueEval"], new object[] { EventArgs.Empty });
                     }
                     GlobalsAkin.ExitAllowed = true;
-                    marshal = new Control();
-                    GC.KeepAlive(marshal.Handle);
                     Application.Exit();
-                    if (Application.OpenForms.Count > 0)
-                    {
-                        // A window that refused to close cancels the exit; the loop is ended anyway.
-                        failure = failure ?? new InvalidOperationException("The exit was cancelled by " + Application.OpenForms[0].GetType().Name);
-                        Application.ExitThread();
-                    }
                 }));
             }
 
-            DateTime giveUp = DateTime.Now.AddSeconds(180);
-            while (!ui.Join(TimeSpan.FromSeconds(15)) && DateTime.Now < giveUp && marshal != null && marshal.IsHandleCreated)
-            {
-                // A modal window that one of the program's threads opened as the exit came takes the
-                // exit's message for itself: the windows are closed and the loop is ended once more.
-                marshal.BeginInvoke(new MethodInvoker(() =>
-                {
-                    foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
-                    {
-                        open.Dispose();
-                    }
-                    Application.ExitThread();
-                }));
-            }
-            if (!ui.Join(giveUp > DateTime.Now ? giveUp - DateTime.Now : TimeSpan.Zero))
+            if (!ui.Join(TimeSpan.FromSeconds(180)))
             {
                 // The hung program is aborted so that its windows do not reach into the next test.
                 ui.Abort();
                 ui.Join(TimeSpan.FromSeconds(10));
-                throw new TimeoutException("Main did not return" + (failure == null ? "" : " after the check failed: " + failure));
+                throw new TimeoutException("Main did not return (scan status " + ScanManager.Instance.ScanStatus.StatusType + ")" + (failure == null ? "" : " after the check failed: " + failure));
             }
             // The scan manager outlives the program's window in this process: the closed window's handlers go.
             if (frmMain.MainForm != null)
