@@ -44,6 +44,7 @@ namespace DorneRix.Akin.Tests
             // one process of a real start would.
             typeof(ProductUpdateController).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             Exception failure = null;
+            Control marshal = null;
             MethodInfo main = typeof(GlobalsAkin).Assembly.GetType("DorneRix.Akin.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
             Thread ui = new Thread(() =>
             {
@@ -62,28 +63,56 @@ namespace DorneRix.Akin.Tests
             if (check != null)
             {
                 frmMain form = WaitForShownMainForm(ui);
-                form.Invoke(new MethodInvoker(() =>
+                bool ran = false;
+                while (!ran && ui.IsAlive)
                 {
-                    try
+                    // While the window re-creates its handle Invoke runs the delegate on the calling thread:
+                    // the check waits until it reaches the program's thread.
+                    form.Invoke(new MethodInvoker(() =>
                     {
-                        check(form);
-                    }
-                    catch (Exception ex)
-                    {
-                        failure = ex;
-                    }
-                    // The evaluation prompt of every start ends only through its own buttons (clicked
-                    // also while a modal window of the check left it disabled).
-                    foreach (Form prompt in Application.OpenForms.OfType<EvaluationStatusDialog>().ToList())
-                    {
-                        typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(prompt.Controls["btnContinueEval"], new object[] { EventArgs.Empty });
-                    }
-                    GlobalsAkin.ExitAllowed = true;
-                    Application.Exit();
-                }));
+                        if (Thread.CurrentThread != ui)
+                        {
+                            Thread.Sleep(100);
+                            return;
+                        }
+                        ran = true;
+                        try
+                        {
+                            check(form);
+                        }
+                        catch (Exception ex)
+                        {
+                            failure = ex;
+                        }
+                        // The evaluation prompt of every start ends only through its own buttons (clicked
+                        // also while a modal window of the check left it disabled).
+                        foreach (Form prompt in Application.OpenForms.OfType<EvaluationStatusDialog>().ToList())
+                        {
+                            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(prompt.Controls["btnContinueEval"], new object[] { EventArgs.Empty });
+                        }
+                        GlobalsAkin.ExitAllowed = true;
+                        marshal = new Control();
+                        GC.KeepAlive(marshal.Handle);
+                        Application.Exit();
+                    }));
+                }
             }
 
-            if (!ui.Join(TimeSpan.FromSeconds(180)))
+            DateTime giveUp = DateTime.Now.AddSeconds(180);
+            while (!ui.Join(TimeSpan.FromSeconds(15)) && DateTime.Now < giveUp)
+            {
+                // A modal window of the program (a rebuild's scan settings, say) that was open as the exit
+                // came took the exit's message for itself: the windows are closed and the loop is ended again.
+                marshal?.BeginInvoke(new MethodInvoker(() =>
+                {
+                    foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
+                    {
+                        open.Dispose();
+                    }
+                    Application.ExitThread();
+                }));
+            }
+            if (ui.IsAlive)
             {
                 // The hung program is aborted so that its windows do not reach into the next test.
                 ui.Abort();
