@@ -13,6 +13,7 @@ using DorneRix.Akin.Engine.Data;
 using DorneRix.Akin.Engine.SearchIndexes;
 using DorneRix.Akin.WCFSharedContracts;
 using Xunit;
+using static DorneRix.Akin.Tests.TestWindows;
 
 namespace DorneRix.Akin.Tests
 {
@@ -39,7 +40,7 @@ namespace DorneRix.Akin.Tests
             AppStart.Run(form =>
             {
                 mailClient = Task.Run(() => Stubs.MailClient.Program.Main(new[] { store, ServiceAddress }));
-                Assert.True(Pump(() => GlobalsAkin.OutlookInstallIsGood), "the mail client registered");
+                Assert.True(WaitFor(() => GlobalsAkin.OutlookInstallIsGood, 30000), "the mail client registered");
 
                 ScanResult result = Scan(new ScanSettings { ScanOutlookContacts = true, ScanOutlookEmail = true, MaxNumEmailsToScan = 2, ScanEmailContent = true });
                 Assert.True(result.Finished && !result.Error, result.Message);
@@ -125,7 +126,7 @@ namespace DorneRix.Akin.Tests
             try
             {
                 Assert.True(ScanManager.Instance.StartNewScan(settings, true, true).Started);
-                Assert.True(Pump(() => outcome != null), "the scan ended");
+                Assert.True(WaitFor(() => outcome != null, 30000), "the scan ended");
             }
             finally
             {
@@ -145,17 +146,6 @@ namespace DorneRix.Akin.Tests
             string path = Path.Combine(folder, relativePath);
             Directory.CreateDirectory(Path.GetDirectoryName(path));
             File.WriteAllText(path, text);
-        }
-
-        private static bool Pump(Func<bool> done)
-        {
-            DateTime end = DateTime.Now.AddSeconds(30);
-            while (!done() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            return done();
         }
     }
 }

@@ -9,6 +9,7 @@ using DorneRix.Akin.Engine.ProductManagement;
 using DorneRix.Akin.Forms;
 using DorneRix.Akin.ProductManagement;
 using Xunit;
+using static DorneRix.Akin.Tests.TestWindows;
 
 namespace DorneRix.Akin.Tests
 {
@@ -25,7 +26,7 @@ namespace DorneRix.Akin.Tests
             AppStart.Run(form => WithFeed(GlobalsAkin.ProductVersion, "This release.", "AkinUpdater.exe", () =>
             {
                 WhenOpen<UserMessage>(m => { message = m.Controls["lblMessage"].Text; ((Button)m.Controls["btnOk"]).PerformClick(); });
-                ClickMenuItem(form, "checkForUpdatesToolStripMenuItem");
+                MenuItem(form, "checkForUpdatesToolStripMenuItem").PerformClick();
                 PumpUntil(() => message != null);
             }), "/NOSCAN");
 
@@ -40,7 +41,7 @@ namespace DorneRix.Akin.Tests
             WithFeed("99.0", "Faster name search.", "AkinUpdater.exe", () => AppStart.Run(form =>
             {
                 WhenOpen<ProductUpdateDialog>(d => { notes = d.Controls["txtReleaseNotes"].Text; ((Button)d.Controls["btnDontUpdate"]).PerformClick(); });
-                ClickMenuItem(form, "checkForUpdatesToolStripMenuItem");
+                MenuItem(form, "checkForUpdatesToolStripMenuItem").PerformClick();
                 PumpUntil(() => notes != null);
             }, "/NOSCAN"));
 
@@ -56,7 +57,7 @@ namespace DorneRix.Akin.Tests
             WithFeed("99.0", "Faster name search.", "AkinUpdater.exe", () => AppStart.Run(form =>
             {
                 WhenOpen<ProductUpdateDialog>(d => { ((CheckBox)d.Controls["chkDontRemind"]).Checked = true; ((Button)d.Controls["btnDontUpdate"]).PerformClick(); declined = true; });
-                ClickMenuItem(form, "checkForUpdatesToolStripMenuItem");
+                MenuItem(form, "checkForUpdatesToolStripMenuItem").PerformClick();
                 PumpUntil(() => declined);
 
                 WhenOpen<ProductUpdateDialog>(d => { offeredAgain = true; ((Button)d.Controls["btnDontUpdate"]).PerformClick(); });
@@ -73,12 +74,11 @@ namespace DorneRix.Akin.Tests
         {
             string message = null;
             File.Delete(FeedPath);
-            NewUpdateController();
 
             AppStart.Run(form =>
             {
                 WhenOpen<UserMessage>(m => { message = m.Controls["lblMessage"].Text; ((Button)m.Controls["btnOk"]).PerformClick(); });
-                ClickMenuItem(form, "checkForUpdatesToolStripMenuItem");
+                MenuItem(form, "checkForUpdatesToolStripMenuItem").PerformClick();
                 PumpUntil(() => message != null);
             }, "/NOSCAN");
 
@@ -156,7 +156,7 @@ namespace DorneRix.Akin.Tests
 
         /// <summary>
         ///   Publishes a release on the update server stand-in for the time of the action, with the
-        ///   installer beside the program, and makes a new update controller for the start that follows.
+        ///   installer beside the program.
         /// </summary>
         private static void WithFeed(string version, string notes, string installer, Action action)
         {
@@ -164,47 +164,12 @@ namespace DorneRix.Akin.Tests
             File.WriteAllText(FeedPath, string.Format("<ProductUpdate><Version>{0}</Version><ReleaseNotes>{1}</ReleaseNotes><Installer>{2}</Installer></ProductUpdate>", version, notes, installerUri));
             try
             {
-                NewUpdateController();
                 action();
             }
             finally
             {
                 File.Delete(FeedPath);
             }
-        }
-
-        /// <summary>
-        ///   Each start in this process runs on a new UI thread, and the exit of the last one closed the
-        ///   controller's window, so the controller is made anew as in a new process.
-        /// </summary>
-        private static void NewUpdateController()
-        {
-            typeof(ProductUpdateController).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-        }
-
-        private static void ClickMenuItem(frmMain form, string name)
-        {
-            MenuStrip menu = (MenuStrip)form.Controls.Find("menuStripMain", true).Single();
-            menu.Items.Cast<ToolStripMenuItem>().SelectMany(i => i.DropDownItems.OfType<ToolStripMenuItem>()).Single(i => i.Name == name).PerformClick();
-        }
-
-        /// <summary>
-        ///   Answers the first window of the type that opens on the UI thread, from a timer there (it
-        ///   also ticks inside modal dialogs).
-        /// </summary>
-        private static void WhenOpen<TForm>(Action<TForm> answer) where TForm : Form
-        {
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                TForm open = Application.OpenForms.OfType<TForm>().FirstOrDefault(f => f.Visible);
-                if (open != null)
-                {
-                    timer.Dispose();
-                    answer(open);
-                }
-            };
-            timer.Start();
         }
 
         /// <summary>

@@ -13,6 +13,7 @@ using DorneRix.Akin.WCFSharedContracts;
 using Microsoft.Data.Sqlite;
 using Xunit;
 using Word = DocumentFormat.OpenXml.Wordprocessing;
+using static DorneRix.Akin.Tests.TestWindows;
 
 namespace DorneRix.Akin.Tests
 {
@@ -79,7 +80,7 @@ namespace DorneRix.Akin.Tests
                 string added = Path.Combine(root, "Sub", "later.txt");
                 File.WriteAllText(added, "submarine periscope");
 
-                Assert.True(WaitFor(() => Data.GetItemBasedOnFilePath(added, false, false) != null && Found("periscope").Length == 1), "the new file was not scanned");
+                Assert.True(WaitFor(() => Data.GetItemBasedOnFilePath(added, false, false) != null && Found("periscope").Length == 1, 30000), "the new file was not scanned");
                 Assert.Equal("Files\\Watched\\Sub\\later.txt", Data.GetItemBasedOnFilePath(added, false, false).ContextPath);
             });
         }
@@ -139,7 +140,7 @@ namespace DorneRix.Akin.Tests
                 Scans.ScanCompletedCallBack += completed;
                 Assert.True(Scans.StartNewScan(FolderScan(root, true), true, true).Started);
                 Assert.True(Scans.PauseProcessing());
-                Assert.True(WaitFor(() => Scans.ScanStatus.StatusType == ScanStatusTypes.Throttling && Scans.ScanProgress.Paused));
+                Assert.True(WaitFor(() => Scans.ScanStatus.StatusType == ScanStatusTypes.Throttling && Scans.ScanProgress.Paused, 30000));
 
                 ScanResult refused = Scans.StartNewScan(FolderScan(root, true), true, true);
                 Assert.False(refused.Started);
@@ -147,7 +148,7 @@ namespace DorneRix.Akin.Tests
 
                 Scans.InterruptScan();
                 Assert.Equal(ScanStatusTypes.None, Scans.ScanStatus.StatusType);
-                Assert.True(WaitFor(() => result != null));
+                Assert.True(WaitFor(() => result != null, 30000));
                 Scans.ScanCompletedCallBack -= completed;
                 Assert.True(result.Cancelled && !result.Finished);
                 Assert.True(Data.GetCountOfUniqueItemsInMemory() < 300);
@@ -168,14 +169,14 @@ namespace DorneRix.Akin.Tests
                 Scans.ScanCompletedCallBack += completed;
                 Assert.True(Scans.StartNewScan(FolderScan(root, false), true, true).Started);
                 Assert.True(Scans.PauseProcessing());
-                Assert.True(WaitFor(() => Scans.ScanProgress.Paused));
+                Assert.True(WaitFor(() => Scans.ScanProgress.Paused, 30000));
                 int done = Scans.ScanProgress.BatchStepsCompleted;
                 Thread.Sleep(500);
                 Assert.Equal(done, Scans.ScanProgress.BatchStepsCompleted);
 
                 Scans.AddScanJob(FolderScan(second, false), 0, 0, false);
                 Assert.True(Scans.ResumeProcessing());
-                Assert.True(WaitFor(() => results.Count == 1));
+                Assert.True(WaitFor(() => results.Count == 1, 30000));
                 Thread.Sleep(300);
                 Application.DoEvents();
                 Scans.ScanCompletedCallBack -= completed;
@@ -275,7 +276,7 @@ namespace DorneRix.Akin.Tests
                 ScanCompletedDelegate completed = r => result = r;
                 Scans.ScanCompletedCallBack += completed;
                 Assert.True(Scans.StartAutomatedScanning(true).Started);
-                Assert.True(WaitFor(() => result != null));
+                Assert.True(WaitFor(() => result != null, 30000));
                 Scans.ScanCompletedCallBack -= completed;
 
                 Assert.True(result.Finished && !result.Error, result.Message);
@@ -324,7 +325,7 @@ namespace DorneRix.Akin.Tests
             try
             {
                 Assert.True(Scans.StartNewScan(settings, true, true).Started);
-                Assert.True(WaitFor(() => result != null), "the scan did not end");
+                Assert.True(WaitFor(() => result != null, 30000), "the scan did not end");
                 return result;
             }
             finally
@@ -342,21 +343,6 @@ namespace DorneRix.Akin.Tests
         {
             InfoObjectAkin item = Data.GetItemBasedOnFilePath(Path.Combine(path), false, false);
             return item == null ? 0 : item.InfoObjectId;
-        }
-
-        private static bool WaitFor(Func<bool> condition)
-        {
-            DateTime end = DateTime.Now.AddSeconds(30);
-            while (!condition())
-            {
-                if (DateTime.Now > end)
-                {
-                    return false;
-                }
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            return true;
         }
 
         private static string NewFolder(string name)

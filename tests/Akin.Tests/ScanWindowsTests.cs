@@ -14,6 +14,7 @@ using DorneRix.Akin.Engine.Data.FileSystem;
 using DorneRix.Akin.Forms;
 using DorneRix.Akin.WCFSharedContracts;
 using Xunit;
+using static DorneRix.Akin.Tests.TestWindows;
 
 namespace DorneRix.Akin.Tests
 {
@@ -48,7 +49,7 @@ namespace DorneRix.Akin.Tests
                 Assert.True(Find<Button>(scan, "btnScanIExplorer").Enabled);
 
                 Find<Button>(scan, "btnClose").PerformClick();
-                Assert.True(WaitFor(() => !ScanManager.Instance.SuppressScan), "scans stay held off");
+                Assert.True(WaitFor(() => !ScanManager.Instance.SuppressScan, 20000), "scans stay held off");
             }), "/NOSCAN");
         }
 
@@ -69,7 +70,7 @@ namespace DorneRix.Akin.Tests
                     Assert.Equal("Scan in progress please wait...", Find<Label>(scan, "lblScanStatus").Text);
                     Assert.True(Find<Button>(scan, "btnInterrupt").Enabled);
 
-                    Assert.True(WaitFor(() => Find<Label>(scan, "lblScanStatus").Text == "Scan completed successfully."), Find<Label>(scan, "lblScanStatus").Text);
+                    Assert.True(WaitFor(() => Find<Label>(scan, "lblScanStatus").Text == "Scan completed successfully.", 20000), Find<Label>(scan, "lblScanStatus").Text);
                     Assert.NotNull(Data.GetItemBasedOnFilePath(Path.Combine(folder, "sub", "beta.txt"), false, true));
                     Assert.Equal("Indexed Items Count: 2", Find<Label>(scan, "lblTotalIndexed").Text);
                     Assert.StartsWith("Processing time: ", Find<Label>(scan, "lblProcessingTime").Text);
@@ -99,7 +100,7 @@ namespace DorneRix.Akin.Tests
                     Assert.True(ScanManager.Instance.PauseProcessing());
                     Find<Button>(scan, "btnInterrupt").PerformClick();
 
-                    Assert.True(WaitFor(() => Find<Label>(scan, "lblScanStatus").Text == "Scan was cancelled."), Find<Label>(scan, "lblScanStatus").Text);
+                    Assert.True(WaitFor(() => Find<Label>(scan, "lblScanStatus").Text == "Scan was cancelled.", 20000), Find<Label>(scan, "lblScanStatus").Text);
                     Assert.True(Data.GetCountOfUniqueItemsInMemory() < 200);
                     Assert.False(Find<Button>(scan, "btnInterrupt").Enabled);
                 });
@@ -197,11 +198,11 @@ namespace DorneRix.Akin.Tests
                 {
                     Find<Button>(scan, "btnKeywordAutoRepair").PerformClick();
                     UserMessage message = null;
-                    Assert.True(WaitFor(() => (message = Application.OpenForms.OfType<UserMessage>().FirstOrDefault()) != null), "no results shown");
+                    Assert.True(WaitFor(() => (message = Application.OpenForms.OfType<UserMessage>().FirstOrDefault()) != null, 20000), "no results shown");
                     Assert.Equal("Auto-Repair Results", message.Text);
                     Assert.Equal("Items Fixed Confident: 1\r\n Items Fixed Probable: 0\r\n Items Fixed Possible: 0\r\n", Find<Label>(message, "lblMessage").Text);
                     message.Invoke(new MethodInvoker(message.Close));
-                    Assert.True(WaitFor(() => scan.Enabled), "the window stays disabled");
+                    Assert.True(WaitFor(() => scan.Enabled, 20000), "the window stays disabled");
                 });
             }, "/NOSCAN");
         }
@@ -227,7 +228,7 @@ namespace DorneRix.Akin.Tests
 
                 Assert.Equal(new[] { "Rebuild Indexes?", "Are you sure?" }, asked);
                 Assert.Equal("FALSE", storedBeforeTheRebuild);
-                Assert.True(WaitFor(() => Find<Label>(scan, "lblScanStatus").Text == "Scan completed successfully."), Find<Label>(scan, "lblScanStatus").Text);
+                Assert.True(WaitFor(() => Find<Label>(scan, "lblScanStatus").Text == "Scan completed successfully.", 20000), Find<Label>(scan, "lblScanStatus").Text);
             }), "/NOSCAN");
         }
 
@@ -409,105 +410,6 @@ namespace DorneRix.Akin.Tests
                 }
             };
             timer.Start();
-        }
-
-        /// <summary>
-        ///   Runs answer on the first window of the type that shows, from a timer (it also ticks in
-        ///   modal loops).
-        /// </summary>
-        private static void WhenOpen<T>(Action<T> answer) where T : Form
-        {
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (sender, e) =>
-            {
-                T open = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (open != null)
-                {
-                    timer.Dispose();
-                    answer(open);
-                }
-            };
-            timer.Start();
-        }
-
-        /// <summary>
-        ///   Opens a modal window with open and, once it shows, runs work on it, closes it and
-        ///   disposes it (Mono's finalizer of an undisposed dialog can fail on a disposed owner).
-        /// </summary>
-        private static void WhileModal<T>(Action open, Action<T> work) where T : Form
-        {
-            Exception failure = null;
-            T shown = null;
-            WhenOpen<T>(window =>
-            {
-                shown = window;
-                try
-                {
-                    work(window);
-                }
-                catch (Exception ex)
-                {
-                    failure = ex;
-                }
-
-                if (!window.IsDisposed)
-                {
-                    window.Close();
-                }
-            });
-            open();
-
-            // The main window repaints where the window was before the check ends the program.
-            WaitFor(() => false, 300);
-            if (shown != null)
-            {
-                shown.Dispose();
-            }
-
-            if (failure != null)
-            {
-                throw new Exception(failure.Message, failure);
-            }
-        }
-
-        private static bool WaitFor(Func<bool> condition, int milliseconds = 20000)
-        {
-            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
-            while (!condition())
-            {
-                if (DateTime.Now > end)
-                {
-                    return false;
-                }
-
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-
-            return true;
-        }
-
-        private static ToolStripMenuItem MenuItem(frmMain form, string name)
-        {
-            MenuStrip menu = (MenuStrip)form.Controls.Find("menuStripMain", true).Single();
-            return MenuItems(menu.Items).Single(i => i.Name == name);
-        }
-
-        private static IEnumerable<ToolStripMenuItem> MenuItems(ToolStripItemCollection items)
-        {
-            return items.OfType<ToolStripMenuItem>().SelectMany(i => new[] { i }.Concat(MenuItems(i.DropDownItems)));
-        }
-
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true).Single();
-        }
-
-        private static string NewFolder()
-        {
-            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(folder);
-            return folder;
         }
     }
 }

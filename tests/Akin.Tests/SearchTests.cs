@@ -16,6 +16,7 @@ using DorneRix.Akin.Engine.SearchIndexes;
 using DorneRix.Akin.Forms;
 using DorneRix.Akin.WCFSharedContracts;
 using Xunit;
+using static DorneRix.Akin.Tests.TestWindows;
 
 namespace DorneRix.Akin.Tests
 {
@@ -139,7 +140,7 @@ namespace DorneRix.Akin.Tests
                     typeof(frmMain).GetMethod("txtFindTopics_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form.txtFindTopics, new KeyEventArgs(Keys.A) });
                     form.txtFindTopics.Text = "anna";
 
-                    Assert.True(WaitFor(() => Application.OpenForms.OfType<SuggestHoverForm>().Count() == 2 && SuggestionRows(1).Length > 0), "no suggestions");
+                    Assert.True(WaitFor(() => Application.OpenForms.OfType<SuggestHoverForm>().Count() == 2 && SuggestionRows(1).Length > 0, 20000), "no suggestions");
                     Assert.Contains("Anna Lind", SuggestionRows(0));
                     Assert.Contains("Anna Projects", SuggestionRows(0));
                     Assert.Equal(new[] { "Anna" }, SuggestionRows(1));
@@ -173,7 +174,7 @@ namespace DorneRix.Akin.Tests
                     }
                 });
 
-                Assert.True(WaitFor(() => call.IsCompleted && SearchesDone(form) && Rows(Pane(form, "EmailToFromSearchResults")).Length > 0), "no results");
+                Assert.True(WaitFor(() => call.IsCompleted && SearchesDone(form) && Rows(Pane(form, "EmailToFromSearchResults")).Length > 0, 20000), "no results");
                 call.Wait();
                 Assert.Equal("anna", form.txtFindTopics.Text);
                 Assert.Equal(new Point(30, 40), form.Location);
@@ -193,7 +194,7 @@ namespace DorneRix.Akin.Tests
 
             AppStart.Run(form =>
             {
-                Assert.True(WaitFor(() => SearchesDone(form) && Rows(Pane(form, "EmailToFromSearchResults")).Length > 0), "no start search");
+                Assert.True(WaitFor(() => SearchesDone(form) && Rows(Pane(form, "EmailToFromSearchResults")).Length > 0, 20000), "no start search");
                 Assert.Equal("anna lind", form.txtFindTopics.Text);
                 Assert.Equal(new[] { AnnaEmail }, Rows(Pane(form, "EmailToFromSearchResults")));
                 Assert.Equal("Anna Lind", Rows(Pane(form, "StrongSearchResults")).First());
@@ -304,7 +305,7 @@ namespace DorneRix.Akin.Tests
         {
             form.txtFindTopics.Text = text;
             ((Button)form.Controls.Find("btnSearch", true).Single()).PerformClick();
-            Assert.True(WaitFor(() => SearchesDone(form)), "search did not end");
+            Assert.True(WaitFor(() => SearchesDone(form), 20000), "search did not end");
         }
 
         /// <summary>
@@ -338,21 +339,6 @@ namespace DorneRix.Akin.Tests
         private static string[] SuggestionRows(int hover)
         {
             return Application.OpenForms.OfType<SuggestHoverForm>().ElementAt(hover).SuggestionsListControl.lstItems.Items.Cast<ListViewItem>().Select(row => row.Text).ToArray();
-        }
-
-        private static bool WaitFor(Func<bool> condition)
-        {
-            DateTime end = DateTime.Now.AddSeconds(20);
-            while (!condition())
-            {
-                if (DateTime.Now > end)
-                {
-                    return false;
-                }
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            return true;
         }
     }
 }

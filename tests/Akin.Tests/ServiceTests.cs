@@ -14,6 +14,7 @@ using DorneRix.Akin.ProcessManagement;
 using DorneRix.Akin.WCFAkinService;
 using DorneRix.Akin.WCFSharedContracts;
 using Xunit;
+using static DorneRix.Akin.Tests.TestWindows;
 
 namespace DorneRix.Akin.Tests
 {
@@ -89,8 +90,8 @@ namespace DorneRix.Akin.Tests
                 Assert.Equal(new[] { "editor", "gone" }, AkinWCFService.GetRegisteredClientServiceInstances().Keys.OrderBy(k => k).ToArray());
 
                 form.SetSelectedTopic(null);
-                Assert.True(Pump(() => recorder.TopicNotified.WaitOne(0)), "notified");
-                Assert.True(Pump(() => !AkinWCFService.GetRegisteredClientServiceInstances().ContainsKey("gone")), "dropped");
+                Assert.True(WaitFor(() => recorder.TopicNotified.WaitOne(0), 30000), "notified");
+                Assert.True(WaitFor(() => !AkinWCFService.GetRegisteredClientServiceInstances().ContainsKey("gone"), 30000), "dropped");
                 Assert.True(AkinWCFService.GetRegisteredClientServiceInstances().ContainsKey("editor"));
 
                 Call(service => service.UnregisterClientServiceInstance("editor"));
@@ -169,7 +170,7 @@ namespace DorneRix.Akin.Tests
                     }
                 }
             });
-            Assert.True(Pump(() => task.IsCompleted));
+            Assert.True(WaitFor(() => task.IsCompleted, 30000));
             return task.Result;
         }
 
@@ -180,17 +181,6 @@ namespace DorneRix.Akin.Tests
                 call(service);
                 return true;
             });
-        }
-
-        private static bool Pump(Func<bool> done)
-        {
-            DateTime end = DateTime.Now.AddSeconds(30);
-            while (!done() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            return done();
         }
 
         private static int FreePort()

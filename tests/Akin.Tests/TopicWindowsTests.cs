@@ -11,6 +11,7 @@ using DorneRix.Akin.Engine.Data;
 using DorneRix.Akin.Forms;
 using DorneRix.Akin.WCFSharedContracts;
 using Xunit;
+using static DorneRix.Akin.Tests.TestWindows;
 
 namespace DorneRix.Akin.Tests
 {
@@ -258,31 +259,6 @@ namespace DorneRix.Akin.Tests
             obj.Relations.Add(new RelationMemberOfTopic(0, RelationTypes.MemberOfTopic, obj, topic, null, false, obj.ObjectType == InfoObjectTypes.Topic, topic.ContextRelationId));
             DataManager.Instance.AddInfoObject(obj);
             return obj;
-        }
-
-        private static bool WaitFor(Func<bool> condition, int milliseconds = 10000)
-        {
-            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
-            while (!condition())
-            {
-                if (DateTime.Now > end)
-                {
-                    return false;
-                }
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            return true;
-        }
-
-        private static ToolStripMenuItem MenuItem(frmMain form, string name)
-        {
-            return ((MenuStrip)form.Controls.Find("menuStripMain", true).Single()).Items.OfType<ToolStripMenuItem>().SelectMany(menu => menu.DropDownItems.OfType<ToolStripMenuItem>()).Single(item => item.Name == name);
-        }
-
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true).Single();
         }
     }
 }

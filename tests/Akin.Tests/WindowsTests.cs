@@ -11,6 +11,7 @@ using DorneRix.Akin.Engine;
 using DorneRix.Akin.Forms;
 using DorneRix.Akin.ProductManagement;
 using Xunit;
+using static DorneRix.Akin.Tests.TestWindows;
 
 namespace DorneRix.Akin.Tests
 {
@@ -254,86 +255,6 @@ namespace DorneRix.Akin.Tests
                 typeof(frmMain).GetMethod("frmMain_Activated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
                 Assert.True(form.txtFindTopics.Focused);
             }, "/NOSCAN", "/NEWLOC", "10,10");
-        }
-
-        /// <summary>
-        ///   Opens a modal window with open and, once it shows, runs work on it and closes it.
-        /// </summary>
-        private static void WhileModal<T>(Action open, Action<T> work) where T : Form
-        {
-            Exception failure = null;
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (sender, e) =>
-            {
-                T window = Application.OpenForms.OfType<T>().FirstOrDefault();
-                if (window != null && window.Visible)
-                {
-                    timer.Stop();
-                    try
-                    {
-                        work(window);
-                    }
-                    catch (Exception ex)
-                    {
-                        failure = ex;
-                    }
-                    window.Close();
-                }
-            };
-            timer.Start();
-            open();
-            timer.Dispose();
-            if (failure != null)
-            {
-                throw new Exception(failure.Message, failure);
-            }
-        }
-
-        private static bool WaitFor(Func<bool> condition, int milliseconds = 10000)
-        {
-            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
-            while (!condition())
-            {
-                if (DateTime.Now > end)
-                {
-                    return false;
-                }
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            return true;
-        }
-
-        private static ToolStripMenuItem MenuItem(frmMain form, string name)
-        {
-            MenuStrip menu = (MenuStrip)form.Controls.Find("menuStripMain", true).Single();
-            return MenuItems(menu.Items).Single(i => i.Name == name);
-        }
-
-        private static System.Collections.Generic.IEnumerable<ToolStripMenuItem> MenuItems(ToolStripItemCollection items)
-        {
-            return items.OfType<ToolStripMenuItem>().SelectMany(i => new[] { i }.Concat(MenuItems(i.DropDownItems)));
-        }
-
-        private static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true).Single();
-        }
-
-        /// <summary>
-        ///   A new temporary folder holding the files given as pairs of relative path and text.
-        /// </summary>
-        private static string NewFolder(params string[] files)
-        {
-            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            for (int i = 0; i < files.Length; i += 2)
-            {
-                string path = Path.Combine(folder, files[i]);
-                Directory.CreateDirectory(Path.GetDirectoryName(path));
-                File.WriteAllText(path, files[i + 1]);
-            }
-            Directory.CreateDirectory(folder);
-            return folder;
         }
 
         /// <summary>
