@@ -272,15 +272,23 @@ namespace DorneRix.Akin.Forms
         }
 
         /// <summary>
-        /// Closing the window hides it to the tray area; only a shutdown, or an exit that is
-        /// allowed, really closes it.
+        /// Closing the window shuts the program down as Application > Shutdown does when "Don't close
+        /// to tray" is set, and otherwise hides it to the tray area; only a shutdown, or an exit that
+        /// is allowed, really closes it.
         /// </summary>
         private void frmMain_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (!appIsClosing && !GlobalsAkin.ExitAllowed && e.CloseReason == CloseReason.UserClosing)
             {
                 e.Cancel = true;
-                Hide();
+                if (Program.AppUISettings.DontCloseToTray)
+                {
+                    ShutDownAkin();
+                }
+                else
+                {
+                    Hide();
+                }
             }
         }
 

@@ -24,10 +24,12 @@ namespace DorneRix.Akin.WCFAkinService
         private readonly ConcurrentQueue<ICollection<InfoObjectAkin>> createCompositeDocQueue = new ConcurrentQueue<ICollection<InfoObjectAkin>>();
         private ProcessSynchronizer scanProcessSynchronizer;
         private CancellationTokenSource cancelSource = new CancellationTokenSource();
+        private readonly SynchronizationContext handlerContext = SynchronizationContext.Current;
 
         /// <summary>
         ///   With tracing enabled, an operation whose handler throws is written to the trace log before
-        ///   the fault goes back to the client.
+        ///   the fault goes back to the client. The events are raised on the synchronization context of
+        ///   the thread that creates the service (the main window's, as a host opened there has them).
         /// </summary>
         public QueryService(bool setTracingEnabled)
         {
@@ -406,7 +408,13 @@ namespace DorneRix.Akin.WCFAkinService
         {
             try
             {
-                return call();
+                if (handlerContext == null || handlerContext == SynchronizationContext.Current)
+                {
+                    return call();
+                }
+                T result = default(T);
+                handlerContext.Send(state => result = call(), null);
+                return result;
             }
             catch (Exception ex)
             {

@@ -48,6 +48,11 @@ namespace DorneRix.Akin.Tests
             MethodInfo main = typeof(GlobalsAkin).Assembly.GetType("DorneRix.Akin.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
             Thread ui = new Thread(() =>
             {
+                // Mono's WindowsFormsSynchronizationContext sends to one control of the process, made on the first
+                // thread that used it: each start's thread gets its own, as the one UI thread of a real start has.
+                Control invoker = new Control();
+                GC.KeepAlive(invoker.Handle);
+                typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, invoker);
                 try
                 {
                     main.Invoke(null, new object[] { args });

@@ -100,6 +100,26 @@ namespace DorneRix.Akin.Tests
         }
 
         [Fact]
+        public void ClosingTheWindow_HidesIt_OrWithDontCloseToTrayShutsDown()
+        {
+            AppStart.Run(form =>
+            {
+                // The window manager's close button sends WM_CLOSE (Mono's Close() gives no user closing).
+                Action closeButton = () => typeof(Form).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { Message.Create(form.Handle, 0x0010, IntPtr.Zero, IntPtr.Zero) });
+                Program.AppUISettings.DontCloseToTray = false;
+                closeButton();
+                Assert.False(form.Visible || form.IsDisposed || Field<bool>(form, "appIsClosing"));
+
+                form.Show();
+                Program.AppUISettings.DontCloseToTray = true;
+                Field<bool>(form, "noPromptOnShutdown", true);
+                closeButton();
+                WaitFor(() => Field<bool>(form, "appIsClosing") && !Data.SavingDatabase);
+                Thread.Sleep(300);
+            }, "/NOSCAN");
+        }
+
+        [Fact]
         public void KeywordAutoRepair_AfterARedeploy_CountsConfidentProbableAndPossibleFixes()
         {
             AppStart.DeleteDataFolder();
@@ -130,7 +150,7 @@ namespace DorneRix.Akin.Tests
         }
 
         [Fact]
-        public void DeployAkinDatabase_LeavesOnlyTheRootTopics_AndTheDefaultSettings()
+        public void DeployAkinDatabase_LeavesOnlyTheRootTopics_AndKeepsTheSettings()
         {
             AppStart.DeleteDataFolder();
             AppStart.Run(form =>
@@ -145,7 +165,7 @@ namespace DorneRix.Akin.Tests
                 Assert.Equal("Web", Data.GetTopicById(8, 0, 0, false, false, false).CurrentValue);
                 Assert.Equal(0, Data.GetCountOfUniqueItemsInMemory());
                 Assert.Empty(Data.GetFilesAlreadyAddedAsHashSet());
-                Assert.Equal("9", Data.GetFirstDatabaseSettingsForKey("OutlookCommTimeout").Value);
+                Assert.Equal("20", Data.GetFirstDatabaseSettingsForKey("OutlookCommTimeout").Value);
                 Assert.True(AddItem("b.txt", "/home/u/b.txt", null).InfoObjectId > old.InfoObjectId);
             }, "/NOSCAN");
         }

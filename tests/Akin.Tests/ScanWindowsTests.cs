@@ -208,7 +208,7 @@ namespace DorneRix.Akin.Tests
         }
 
         [Fact]
-        public void ContentIndexSettings_SavedWithYes_StoreTheOptions_AndRunTheRebuild()
+        public void ContentIndexSettings_SavedWithYes_StoreTheOptions_AndRunTheRebuild_WhichKeepsThem()
         {
             AppStart.DeleteDataFolder();
             AppStart.Run(form => WhileModal<ScanItemsForm>(() => MenuItem(form, "scanForNewFilesToolStripMenuItem").PerformClick(), scan =>
@@ -229,6 +229,7 @@ namespace DorneRix.Akin.Tests
                 Assert.Equal(new[] { "Rebuild Indexes?", "Are you sure?" }, asked);
                 Assert.Equal("FALSE", storedBeforeTheRebuild);
                 Assert.True(WaitFor(() => Find<Label>(scan, "lblScanStatus").Text == "Scan completed successfully.", 20000), Find<Label>(scan, "lblScanStatus").Text);
+                Assert.Equal("FALSE", StoredValue("FuzzyContentEmail"));
             }), "/NOSCAN");
         }
 

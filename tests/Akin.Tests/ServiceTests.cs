@@ -49,6 +49,21 @@ namespace DorneRix.Akin.Tests
         }
 
         [Fact]
+        public void StickyDropFromAClient_OpensASurfaceOfTheWindowsThread_ShowingTheItem()
+        {
+            AppStart.Run(form =>
+            {
+                DragSurfaces.CurrentDragSurfaceMouseIsOver = null;
+                Call(service => service.AddObjectToStickySurfaceAtLocation(service.GetInfoObjectById(8, 8), 300, 300));
+                StickySurfaceForm sticky = Application.OpenForms.OfType<StickySurfaceForm>().Single();
+                Assert.False(sticky.InvokeRequired);
+                Assert.True(sticky.Visible);
+                Assert.Equal("Web", Find<ItemsListControl>(sticky, "playlistItems").lstItems.Items.Cast<ListViewItem>().Single().Text);
+                sticky.Close();
+            }, "/NOSCAN");
+        }
+
+        [Fact]
         public void ClientAddsAnEmailToATopic_AndFindsItAmongTheTopicsMembers()
         {
             AppStart.DeleteDataFolder();

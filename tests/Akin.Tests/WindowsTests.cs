@@ -85,8 +85,9 @@ namespace DorneRix.Akin.Tests
         }
 
         [Fact]
-        public void Options_AreSavedIntoTheUserInterfaceSettings()
+        public void Options_AreSavedIntoTheUserInterfaceSettings_AndKeptAtTheNextStart()
         {
+            AppStart.DeleteDataFolder();
             AppStart.Run(form =>
             {
                 MenuItem(form, "optionsToolStripMenuItem").PerformClick();
@@ -97,6 +98,13 @@ namespace DorneRix.Akin.Tests
                 Find<Button>(options, "btnSave").PerformClick();
 
                 Assert.True(options.IsDisposed);
+                Assert.False(Program.AppUISettings.GroupEmails);
+                Assert.True(Program.AppUISettings.NotifyOfNewOnMax);
+                Assert.False(Program.AppUISettings.DontCloseToTray);
+            }, "/NOSCAN");
+
+            AppStart.Run(form =>
+            {
                 Assert.False(Program.AppUISettings.GroupEmails);
                 Assert.True(Program.AppUISettings.NotifyOfNewOnMax);
                 Assert.False(Program.AppUISettings.DontCloseToTray);

@@ -4,7 +4,8 @@ using System.Collections.Generic;
 namespace DorneRix.Akin.CommonTypes.Settings
 {
     /// <summary>
-    /// UI settings, given by position: [0] GroupEmails, [1] NotifyOfNewOnMax, [2] DontCloseToTray.
+    /// UI settings; the values are the rows GroupEmails, NotifyOfNewOnMax and DontCloseToTray of the
+    /// settings database.
     /// </summary>
     public class SettingsAppUI
     {
@@ -13,7 +14,8 @@ namespace DorneRix.Akin.CommonTypes.Settings
         private readonly Action save;
 
         /// <summary>
-        /// Keeps the positional values and the callback that persists them.
+        /// Keeps the positional values ([0] GroupEmails, [1] NotifyOfNewOnMax, [2] DontCloseToTray) and the
+        /// callback that persists the settings.
         /// </summary>
         public SettingsAppUI(List<bool> values, Action save)
         {
@@ -22,30 +24,30 @@ namespace DorneRix.Akin.CommonTypes.Settings
         }
 
         /// <summary>
-        /// Whether e-mails are grouped in the result lists (position 0).
+        /// Whether e-mails are grouped in the result lists.
         /// </summary>
         public bool GroupEmails
         {
-            get { return this.values[0]; }
-            set { this.values[0] = value; }
+            get { return ScanSettingBase.ReadFlag("GroupEmails", null); }
+            set { ScanSettingBase.WriteFlag("GroupEmails", null, value); }
         }
 
         /// <summary>
-        /// Whether the user is notified of new items when the window is maximized (position 1).
+        /// Whether the user is notified of new items when the window is maximized.
         /// </summary>
         public bool NotifyOfNewOnMax
         {
-            get { return this.values[1]; }
-            set { this.values[1] = value; }
+            get { return ScanSettingBase.ReadFlag("NotifyOfNewOnMax", null); }
+            set { ScanSettingBase.WriteFlag("NotifyOfNewOnMax", null, value); }
         }
 
         /// <summary>
-        /// Whether closing the window ends the program instead of hiding it to the tray (position 2).
+        /// Whether closing the window ends the program instead of hiding it to the tray.
         /// </summary>
         public bool DontCloseToTray
         {
-            get { return this.values[2]; }
-            set { this.values[2] = value; }
+            get { return ScanSettingBase.ReadFlag("DontCloseToTray", null); }
+            set { ScanSettingBase.WriteFlag("DontCloseToTray", null, value); }
         }
 
         /// <summary>

@@ -375,20 +375,14 @@ namespace DorneRix.Akin.Engine.Data
         }
 
         /// <summary>
-        /// Replaces the active database by a fresh one: the default settings (the database name
-        /// kept, or databaseName when given) and an object store holding only the root topics. The
+        /// Replaces the active database by a fresh one: an object store holding only the root topics,
+        /// with the user's settings kept (the database name too, or databaseName when given). The
         /// keyword tags file stays, so AttemptKeyWordAutoRepair can bring the tags back; ids go on
         /// from the last ones handed out, so no new object takes the id of an old one.
         /// </summary>
         public void DeployAkinDatabase(string databaseName = null)
         {
             string name = string.IsNullOrEmpty(databaseName) ? this.activeDatabaseName : databaseName;
-            lock (this.settingsLock)
-            {
-                this.databaseSettings = ReadDefaultSettings();
-                this.coreSettings = null;
-            }
-
             this.WriteDatabaseSettingValueToKey("ManagedDatabase", name);
             this.activeDatabaseName = name;
             this.SyncDir = this.GetFirstDatabaseSettingsForKey("SyncDir").Value;
