@@ -141,7 +141,14 @@ namespace DorneRix.Akin
 
         public static InformationType TopicOnly { get; private set; }
 
-        public static bool ProximityContentSearch { get; set; }
+        /// <summary>
+        ///   The content search ranks documents whose search words stand close together first: the stored
+        ///   "Detect proximity" option of the content index settings.
+        /// </summary>
+        public static bool ProximityContentSearch
+        {
+            get { return Convert.ToBoolean(Engine.Data.DataManager.Instance.GetFirstDatabaseSettingsForKey("FuzzyContentDetectProximity").Value); }
+        }
 
         public static long MemoryStarting { get; set; }
 

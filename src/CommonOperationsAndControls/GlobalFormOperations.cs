@@ -29,7 +29,8 @@ namespace DorneRix.Akin.CommonOperationsAndControls
         /// <summary>
         ///   Shows the responses of a search: the topics of responses[0] as the nodes of the tree (unless
         ///   searchItemsOnly; the tree may be null) and the items of responses[1] as the results of the
-        ///   list (may be null), in the order of the responses. Safe to call from any thread.
+        ///   list (may be null), in the order of the responses; a tree or list whose filter flag is set shows
+        ///   only the objects that pass the global filters. Safe to call from any thread.
         /// </summary>
         /// <param name="arg4">passed as null by every caller; not used</param>
         /// <param name="dataAccess">not used: the objects are read from the store</param>
@@ -63,7 +64,8 @@ namespace DorneRix.Akin.CommonOperationsAndControls
                 foreach (KeyValuePair<uint, double?> hit in mergedIdScoreSets[0])
                 {
                     InfoObjectAkin topic = DataManager.Instance.GetTopicById(hit.Key, 0, 0, false, false, false);
-                    if (topic != null && IsShown(topic, typesToExclude, null, null) && (maxItems <= 0 || tree.Nodes.Count < maxItems))
+                    if (topic != null && IsShown(topic, typesToExclude, null, null) && (!topics.UseFiltersForListViewSearchResults || TopicItemSearch.PassesFilters(topic, ExcludeFilter, IncludeFilter))
+                        && (maxItems <= 0 || tree.Nodes.Count < maxItems))
                     {
                         tree.Nodes.Add(new TreeNode(topic.CurrentValue) { Tag = topic });
                     }
@@ -77,7 +79,7 @@ namespace DorneRix.Akin.CommonOperationsAndControls
                 foreach (KeyValuePair<uint, double?> hit in mergedIdScoreSets[1])
                 {
                     InfoObjectAkin item = DataManager.Instance.GetObjectByKeyOrId(hit.Key, null, 0, false, false);
-                    if (item != null && IsShown(item, typesToExclude, relevantKeyWords, emailSpecifier))
+                    if (item != null && IsShown(item, typesToExclude, relevantKeyWords, emailSpecifier) && (!items.UsesFilters || TopicItemSearch.PassesFilters(item, ExcludeFilter, IncludeFilter)))
                     {
                         results.Add(new InfoObjectSearchCompareResult(item, hit.Value ?? 0));
                     }

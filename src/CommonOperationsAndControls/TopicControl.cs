@@ -33,7 +33,7 @@ namespace DorneRix.Akin.CommonOperationsAndControls
         }
 
         /// <summary>
-        /// Apply the global filters when the tree loads items into a list.
+        /// Apply the global filters to the search results the tree loads.
         /// </summary>
         public bool UseFiltersForListViewSearchResults { get; set; }
 

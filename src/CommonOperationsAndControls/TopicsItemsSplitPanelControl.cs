@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using DorneRix.Akin.Engine.Data;
 using DorneRix.Akin.WCFSharedContracts;
@@ -22,6 +23,8 @@ namespace DorneRix.Akin.CommonOperationsAndControls
         private readonly TopicControl topicControl;
         private readonly ItemsListControl itemsControl;
         private readonly SetSelectedAkinObjectDelegate topicSelected;
+        private readonly SetSelectedAkinObjectDelegate itemSelected;
+        private readonly bool showTopicNames;
 
         // The topic whose items the list shows, and the search results the back button brings back.
         private InfoObjectAkin shownTopic;
@@ -76,8 +79,10 @@ namespace DorneRix.Akin.CommonOperationsAndControls
             this.radioSortBySimilarity = new RadioButton();
             this.radioSortByDate = new RadioButton();
             this.topicSelected = topicSelected;
+            this.itemSelected = itemSelected;
+            this.showTopicNames = showTopicNames;
             this.topicControl = new TopicControl(OnTopicSelected);
-            this.itemsControl = new ItemsListControl(itemSelected);
+            this.itemsControl = new ItemsListControl(OnItemSelected);
             Label lblBack = new Label();
             this.splitContainer.Panel1.SuspendLayout();
             this.splitContainer.Panel2.SuspendLayout();
@@ -271,6 +276,54 @@ namespace DorneRix.Akin.CommonOperationsAndControls
             {
                 topicSelected(topic);
             }
+        }
+
+        /// <summary>
+        /// An item selected in the list: a pane that shows item context shows in its tree the topics
+        /// the item is a member of, each below the topics above it from its root topic down; then the
+        /// item goes to the pane's item handler.
+        /// </summary>
+        private void OnItemSelected(InfoObjectAkin item)
+        {
+            if (!showTopicNames)
+            {
+                ShowItemContext(item);
+            }
+
+            if (itemSelected != null)
+            {
+                itemSelected(item);
+            }
+        }
+
+        private void ShowItemContext(InfoObjectAkin item)
+        {
+            TreeView tree = topicControl.GetTreeViewTopics();
+            tree.BeginUpdate();
+            topicControl.ClearNodes(false);
+            foreach (Relation membership in DataManager.Instance.GetAllRelationsForObject(item.InfoObjectId, false).Where(r => r.RelationType == RelationTypes.MemberOfTopic))
+            {
+                List<InfoObjectAkin> path = new List<InfoObjectAkin>();
+                InfoObjectAkin topic = DataManager.Instance.GetTopicById(membership.TargetObjectId, membership.ParentContextRelationId, 0, false, false, false);
+                while (topic != null)
+                {
+                    path.Insert(0, topic);
+                    Relation context = topic.Relations.FirstOrDefault();
+                    topic = context == null || context.TargetObjectId == 0 ? null : DataManager.Instance.GetTopicById(context.TargetObjectId, context.ParentContextRelationId, 0, false, false, false);
+                }
+
+                TreeNodeCollection nodes = tree.Nodes;
+                foreach (InfoObjectAkin inPath in path)
+                {
+                    TreeNode node = nodes.Cast<TreeNode>().FirstOrDefault(n => ((InfoObjectAkin)n.Tag).ContextRelationId == inPath.ContextRelationId)
+                        ?? nodes.Add(inPath.CurrentValue);
+                    node.Tag = inPath;
+                    nodes = node.Nodes;
+                }
+            }
+
+            tree.ExpandAll();
+            tree.EndUpdate();
         }
 
         private void ShowTopicItems()

@@ -82,6 +82,8 @@ namespace DorneRix.Akin.Tests
                 {
                     Search(form, "anna");
                     Assert.Equal(new[] { "Anna Lind" }, Rows(Pane(form, "StrongSearchResults")));
+                    Assert.Empty(Rows(Pane(form, "KeyWordSearchResults")));
+                    Assert.Empty(Rows(Pane(form, "EmailToFromSearchResults")));
                     Assert.Contains(Application.OpenForms.OfType<MessageTransient>(), m => m.Controls[0].Text == "Filters are on!");
                     Assert.Same(peopleOnly, GlobalFormOperations.IncludeFilter);
                 }
@@ -121,6 +123,46 @@ namespace DorneRix.Akin.Tests
                 Assert.Equal(results, Rows(pane));
                 Assert.Null(Selected("SelectedTopic"));
                 Assert.False(pane.panelBackButton.Visible);
+            }, "/NOSCAN");
+        }
+
+        [Fact]
+        public void ContextPanes_ShowTheTopicsOfTheSelectedItem_FromTheRootTopicDown()
+        {
+            AppStart.DeleteDataFolder();
+            AppStart.Run(form =>
+            {
+                AddAnnaData();
+                InfoObjectAkin folder = Add(new InfoObjectAkin(0, "Harbour", null, null, string.Empty, InfoObjectTypes.Topic), Data.GetTopicById(1, 0, 0, false, false, false));
+                SearchIndexManager.ContentIndex.AddDocument(Add(NewFile("Budget.txt", string.Empty, 0), folder).InfoObjectId, "Budget for Anna", 150);
+                Search(form, "anna");
+
+                TopicsItemsSplitPanelControl content = Pane(form, "ContentSearchResults");
+                content.ItemsControl.lstItems.Items.Cast<ListViewItem>().Single(row => row.Text == "Budget.txt").Selected = true;
+                Assert.Equal(new[] { "Files" }, Topics(content));
+                Assert.Equal("Harbour", content.TopicControl.GetTreeViewTopics().Nodes[0].Nodes.Cast<TreeNode>().Single().Text);
+
+                TopicsItemsSplitPanelControl email = Pane(form, "EmailToFromSearchResults");
+                email.ItemsControl.lstItems.Items[0].Selected = true;
+                Assert.Equal(new[] { "E-mail" }, Topics(email));
+            }, "/NOSCAN");
+        }
+
+        [Fact]
+        public void ContentSearch_RanksTheWordsStandingClose_First_WhenProximityIsDetected()
+        {
+            AppStart.DeleteDataFolder();
+            AppStart.Run(form =>
+            {
+                InfoObjectAkin topic = Add(new InfoObjectAkin(0, "Plans", null, null, string.Empty, InfoObjectTypes.Topic), null);
+                SearchIndexManager.ContentIndex.AddDocument(Add(NewFile("Far.txt", string.Empty, 0), topic).InfoObjectId, "harbour plans drawn up last year budget", 150);
+                SearchIndexManager.ContentIndex.AddDocument(Add(NewFile("Near.txt", string.Empty, 0), topic).InfoObjectId, "harbour budget plans drawn up last year", 150);
+                Search(form, "harbour budget");
+                Assert.Equal(new[] { "Near.txt", "Far.txt" }, Rows(Pane(form, "ContentSearchResults")));
+
+                Data.WriteDatabaseSettingValueToKey("FuzzyContentDetectProximity", "FALSE");
+                Search(form, "harbour budget");
+                Assert.Equal(new[] { "Far.txt", "Near.txt" }, Rows(Pane(form, "ContentSearchResults")));
             }, "/NOSCAN");
         }
 

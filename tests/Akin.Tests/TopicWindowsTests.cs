@@ -201,11 +201,12 @@ namespace DorneRix.Akin.Tests
         }
 
         [Fact]
-        public void TopicMenu_NewSubTopic_IsStoredUnderTheTopicClicked_AndAnEmptyNameKeepsTheOldOne()
+        public void TopicMenu_NewSubTopic_IsStoredAndShownOnceUnderTheTopicClicked_AndAnEmptyNameKeepsTheOldOne()
         {
             AppStart.DeleteDataFolder();
             AppStart.Run(form =>
             {
+                AddTopic("News", WebTopicId);
                 using (Form window = new Form())
                 {
                     TopicControl topics = FactoryFormsAndControls.CreateTopicControl("topics", new Rectangle(0, 0, 200, 200), window, null, null, null, DataAccess.Instance);
@@ -224,7 +225,8 @@ namespace DorneRix.Akin.Tests
                     tree.SelectedNode.EndEdit(false);
 
                     Assert.Equal("Web", tree.SelectedNode.Parent.Text);
-                    Assert.Equal(new[] { "Reading" }, DataManager.Instance.GetChildTopics(DataManager.Instance.GetTopicById(WebTopicId, 0, 0, false, false, false).ContextRelationId, false, null, false).Select(t => t.CurrentValue));
+                    Assert.Equal(new[] { "News", "Reading" }, tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+                    Assert.Equal(new[] { "News", "Reading" }, DataManager.Instance.GetChildTopics(DataManager.Instance.GetTopicById(WebTopicId, 0, 0, false, false, false).ContextRelationId, false, null, false).Select(t => t.CurrentValue));
                 }
             }, "/NOSCAN");
         }

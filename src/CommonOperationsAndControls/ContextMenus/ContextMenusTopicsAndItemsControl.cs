@@ -64,11 +64,11 @@ namespace DorneRix.Akin.CommonOperationsAndControls.ContextMenus
         {
             TreeNode parentNode = this.tree.SelectedNode;
             InfoObjectAkin parent = SelectedTopic;
+            parentNode.Expand();
             InfoObjectAkin topic = new InfoObjectAkin(0, NewTopicName, null, null, string.Empty, InfoObjectTypes.Topic);
             topic.Relations.Add(new RelationMemberOfTopic(0, RelationTypes.MemberOfTopic, topic, parent, null, false, true, parent.ContextRelationId));
             DataManager.Instance.AddInfoObject(topic);
 
-            parentNode.Expand();
             TreeNode node = new TreeNode(topic.CurrentValue) { Tag = topic };
             parentNode.Nodes.Add(node);
             this.tree.SelectedNode = node;
