@@ -535,7 +535,12 @@ namespace DorneRix.Akin.Forms
         {
             SuggestHoverForm hover = new SuggestHoverForm(SetSelectedSuggestedObjectHandler, MoveNextHoverSuggestHandler);
             hover.Bounds = new Rectangle(screenPoint, new Size(width, 240));
+
+            // Mono's Show gives the shown form the focus whatever ShowWithoutActivation says; a
+            // disabled form takes none, so the box keeps it.
+            hover.Enabled = false;
             hover.Show(box.FindForm());
+            hover.Enabled = true;
             return hover;
         }
 

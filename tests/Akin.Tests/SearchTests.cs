@@ -131,25 +131,19 @@ namespace DorneRix.Akin.Tests
             AppStart.Run(form =>
             {
                 AddAnnaData();
-                Point box = form.txtFindTopics.PointToScreen(new Point(4, 4));
-                Cursor.Position = box;
-                try
-                {
-                    form.txtFindTopics.Focus();
-                    form.txtFindTopics.Text = "ann";
-                    typeof(frmMain).GetMethod("txtFindTopics_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form.txtFindTopics, new KeyEventArgs(Keys.A) });
-                    form.txtFindTopics.Text = "anna";
 
-                    Assert.True(WaitFor(() => Application.OpenForms.OfType<SuggestHoverForm>().Count() == 2 && SuggestionRows(1).Length > 0, 20000), "no suggestions");
-                    Assert.Contains("Anna Lind", SuggestionRows(0));
-                    Assert.Contains("Anna Projects", SuggestionRows(0));
-                    Assert.Equal(new[] { "Anna" }, SuggestionRows(1));
-                    Assert.Equal(form.txtFindTopics.Parent.PointToScreen(new Point(form.txtFindTopics.Left, form.txtFindTopics.Bottom)), Application.OpenForms.OfType<SuggestHoverForm>().First().Location);
-                }
-                finally
-                {
-                    Cursor.Position = new Point(Screen.PrimaryScreen.Bounds.Right - 1, Screen.PrimaryScreen.Bounds.Bottom - 1);
-                }
+                // The keys pressed while the list shows still go to the box.
+                form.txtFindTopics.Focus();
+                PressKeys("a");
+                Assert.True(WaitFor(() => Application.OpenForms.OfType<SuggestHoverForm>().Any()), "no list");
+                PressKeys("nna");
+                Assert.Equal("anna", form.txtFindTopics.Text);
+
+                Assert.True(WaitFor(() => Application.OpenForms.OfType<SuggestHoverForm>().Count() == 2 && SuggestionRows(1).Length > 0, 20000), "no suggestions");
+                Assert.Contains("Anna Lind", SuggestionRows(0));
+                Assert.Contains("Anna Projects", SuggestionRows(0));
+                Assert.Equal(new[] { "Anna" }, SuggestionRows(1));
+                Assert.Equal(form.txtFindTopics.Parent.PointToScreen(new Point(form.txtFindTopics.Left, form.txtFindTopics.Bottom)), Application.OpenForms.OfType<SuggestHoverForm>().First().Location);
             }, "/NOSCAN");
         }
 
@@ -334,6 +328,28 @@ namespace DorneRix.Akin.Tests
         private static string[] Topics(TopicsItemsSplitPanelControl pane)
         {
             return pane.TopicControl.GetTreeViewTopics().Nodes.Cast<TreeNode>().Select(node => node.Text).ToArray();
+        }
+
+        /// <summary>
+        ///   Presses the letters one by one in the control that has the keyboard focus, as the
+        ///   display's key events reach it (SendKeys needs the active window of a window manager).
+        /// </summary>
+        private static void PressKeys(string letters)
+        {
+            MethodInfo getFocus = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUI").GetMethod("GetFocus", BindingFlags.NonPublic | BindingFlags.Static);
+            foreach (char letter in letters)
+            {
+                IntPtr focus = (IntPtr)getFocus.Invoke(null, null);
+                Control focused = Control.FromChildHandle(focus);
+                foreach (Message key in new[] { Message.Create(focus, 0x100, (IntPtr)char.ToUpper(letter), IntPtr.Zero), Message.Create(focus, 0x102, (IntPtr)letter, IntPtr.Zero), Message.Create(focus, 0x101, (IntPtr)char.ToUpper(letter), IntPtr.Zero) })
+                {
+                    if (focused != null)
+                    {
+                        typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(focused, new object[] { key });
+                    }
+                }
+                WaitFor(() => false, 100);
+            }
         }
 
         private static string[] SuggestionRows(int hover)
