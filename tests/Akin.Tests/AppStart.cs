@@ -40,6 +40,7 @@ namespace DorneRix.Akin.Tests
         public static void Run(Action<frmMain> check, params string[] args)
         {
             frmMain.MainForm = null;
+            GlobalsAkin.ExitAllowed = false;
             // The update controller is a window of the program's thread: each start makes its own, as the
             // one process of a real start would.
             typeof(ProductUpdateController).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
