@@ -147,7 +147,7 @@ namespace DorneRix.Akin
         /// </summary>
         public static bool ProximityContentSearch
         {
-            get { return Convert.ToBoolean(Engine.Data.DataManager.Instance.GetFirstDatabaseSettingsForKey("FuzzyContentDetectProximity").Value); }
+            get { return CommonTypes.Settings.ScanSettingBase.ReadFlag("FuzzyContentDetectProximity", null); }
         }
 
         public static long MemoryStarting { get; set; }

@@ -37,8 +37,8 @@ namespace DorneRix.Akin.CommonTypes.Settings
         /// </summary>
         public bool OutlookContactsScanSelected
         {
-            get { return ReadFlag("OutlookContactsScanSelected"); }
-            set { WriteFlag("OutlookContactsScanSelected", value); }
+            get { return ScanSettingBase.ReadFlag("OutlookContactsScanSelected", null); }
+            set { ScanSettingBase.WriteFlag("OutlookContactsScanSelected", null, value); }
         }
 
         /// <summary>
@@ -46,8 +46,8 @@ namespace DorneRix.Akin.CommonTypes.Settings
         /// </summary>
         public bool OutlookCalendarScanSelected
         {
-            get { return ReadFlag("OutlookCalendarScanSelected"); }
-            set { WriteFlag("OutlookCalendarScanSelected", value); }
+            get { return ScanSettingBase.ReadFlag("OutlookCalendarScanSelected", null); }
+            set { ScanSettingBase.WriteFlag("OutlookCalendarScanSelected", null, value); }
         }
 
         /// <summary>
@@ -55,8 +55,8 @@ namespace DorneRix.Akin.CommonTypes.Settings
         /// </summary>
         public bool OutlookEmailScanSelected
         {
-            get { return ReadFlag("OutlookEmailScanSelected"); }
-            set { WriteFlag("OutlookEmailScanSelected", value); }
+            get { return ScanSettingBase.ReadFlag("OutlookEmailScanSelected", null); }
+            set { ScanSettingBase.WriteFlag("OutlookEmailScanSelected", null, value); }
         }
 
         /// <summary>
@@ -64,8 +64,8 @@ namespace DorneRix.Akin.CommonTypes.Settings
         /// </summary>
         public bool OutlookGALScanSelected
         {
-            get { return ReadFlag("OutlookGALScanSelected"); }
-            set { WriteFlag("OutlookGALScanSelected", value); }
+            get { return ScanSettingBase.ReadFlag("OutlookGALScanSelected", null); }
+            set { ScanSettingBase.WriteFlag("OutlookGALScanSelected", null, value); }
         }
 
         /// <summary>
@@ -73,8 +73,8 @@ namespace DorneRix.Akin.CommonTypes.Settings
         /// </summary>
         public bool OutlookTasksScanSelected
         {
-            get { return ReadFlag("OutlookTasksScanSelected"); }
-            set { WriteFlag("OutlookTasksScanSelected", value); }
+            get { return ScanSettingBase.ReadFlag("OutlookTasksScanSelected", null); }
+            set { ScanSettingBase.WriteFlag("OutlookTasksScanSelected", null, value); }
         }
 
         /// <summary>
@@ -82,8 +82,8 @@ namespace DorneRix.Akin.CommonTypes.Settings
         /// </summary>
         public bool OutlookNotesScanSelected
         {
-            get { return ReadFlag("OutlookNotesScanSelected"); }
-            set { WriteFlag("OutlookNotesScanSelected", value); }
+            get { return ScanSettingBase.ReadFlag("OutlookNotesScanSelected", null); }
+            set { ScanSettingBase.WriteFlag("OutlookNotesScanSelected", null, value); }
         }
 
         /// <summary>
@@ -135,17 +135,6 @@ namespace DorneRix.Akin.CommonTypes.Settings
         public ContentScanSettingOutlook FuzzyContentTasks
         {
             get { return new ContentScanSettingOutlook("FuzzyContentTasks", "FuzzyContentIndexTopNTerms", "FuzzyContentMaxNumTasks"); }
-        }
-
-        private static bool ReadFlag(string key)
-        {
-            DatabaseSetting setting = DataManager.Instance.GetFirstDatabaseSettingsForKey(key);
-            return setting != null && string.Equals(setting.Value, "TRUE", StringComparison.OrdinalIgnoreCase);
-        }
-
-        private static void WriteFlag(string key, bool value)
-        {
-            DataManager.Instance.WriteDatabaseSettingValueToKey(key, value ? "TRUE" : "FALSE");
         }
 
         private static int ReadNumber(string key)

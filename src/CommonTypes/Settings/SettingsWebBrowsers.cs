@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using DorneRix.Akin.Engine.Data;
 
 namespace DorneRix.Akin.CommonTypes.Settings
 {
@@ -28,8 +27,8 @@ namespace DorneRix.Akin.CommonTypes.Settings
         /// </summary>
         public bool IExplorerScanSelected
         {
-            get { return ReadFlag("IExplorerScanSelected"); }
-            set { WriteFlag("IExplorerScanSelected", value); }
+            get { return ScanSettingBase.ReadFlag("IExplorerScanSelected", null); }
+            set { ScanSettingBase.WriteFlag("IExplorerScanSelected", null, value); }
         }
 
         /// <summary>
@@ -37,8 +36,8 @@ namespace DorneRix.Akin.CommonTypes.Settings
         /// </summary>
         public bool ChromeScanSelected
         {
-            get { return ReadFlag("ChromeScanSelected"); }
-            set { WriteFlag("ChromeScanSelected", value); }
+            get { return ScanSettingBase.ReadFlag("ChromeScanSelected", null); }
+            set { ScanSettingBase.WriteFlag("ChromeScanSelected", null, value); }
         }
 
         /// <summary>
@@ -46,8 +45,8 @@ namespace DorneRix.Akin.CommonTypes.Settings
         /// </summary>
         public bool FireFoxScanSelected
         {
-            get { return ReadFlag("FireFoxScanSelected"); }
-            set { WriteFlag("FireFoxScanSelected", value); }
+            get { return ScanSettingBase.ReadFlag("FireFoxScanSelected", null); }
+            set { ScanSettingBase.WriteFlag("FireFoxScanSelected", null, value); }
         }
 
         /// <summary>
@@ -56,17 +55,6 @@ namespace DorneRix.Akin.CommonTypes.Settings
         public void Save()
         {
             this.save();
-        }
-
-        private static bool ReadFlag(string key)
-        {
-            DatabaseSetting setting = DataManager.Instance.GetFirstDatabaseSettingsForKey(key);
-            return setting != null && string.Equals(setting.Value, "TRUE", StringComparison.OrdinalIgnoreCase);
-        }
-
-        private static void WriteFlag(string key, bool value)
-        {
-            DataManager.Instance.WriteDatabaseSettingValueToKey(key, value ? "TRUE" : "FALSE");
         }
     }
 }

@@ -373,8 +373,7 @@ namespace DorneRix.Akin.Engine.AutomatedScan
 
         private static bool ReadFlag(string key)
         {
-            DatabaseSetting setting = DataManager.Instance.GetFirstDatabaseSettingsForKey(key);
-            return setting != null && string.Equals(setting.Value, "TRUE", StringComparison.OrdinalIgnoreCase);
+            return ScanSettingBase.ReadFlag(key, null);
         }
 
         private static int ReadNumber(string key, int fallback)
