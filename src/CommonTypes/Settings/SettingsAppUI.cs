@@ -9,17 +9,14 @@ namespace DorneRix.Akin.CommonTypes.Settings
     /// </summary>
     public class SettingsAppUI
     {
-        private readonly List<bool> values;
-
         private readonly Action save;
 
         /// <summary>
-        /// Keeps the positional values ([0] GroupEmails, [1] NotifyOfNewOnMax, [2] DontCloseToTray) and the
-        /// callback that persists the settings.
+        /// Keeps the callback that persists the settings.
         /// </summary>
+        /// <param name="values">the positional values Program.Main fills; not used: the values are the settings rows</param>
         public SettingsAppUI(List<bool> values, Action save)
         {
-            this.values = values;
             this.save = save;
         }
 

@@ -11,16 +11,14 @@ namespace DorneRix.Akin.CommonTypes.Settings
     /// </summary>
     public class SettingsOutlook
     {
-        private readonly List<bool> values;
-
         private readonly Action save;
 
         /// <summary>
-        /// Keeps the positional values ([0] Top, [1] Bottom, [2] External) and the save callback.
+        /// Keeps the callback that persists the settings.
         /// </summary>
+        /// <param name="values">the positional values Program.Main fills; not used: the values are the settings rows</param>
         public SettingsOutlook(List<bool> values, Action save)
         {
-            this.values = values;
             this.save = save;
         }
 

@@ -9,16 +9,14 @@ namespace DorneRix.Akin.CommonTypes.Settings
     /// </summary>
     public class SettingsWebBrowsers
     {
-        private readonly List<bool> values;
-
         private readonly Action save;
 
         /// <summary>
-        /// Keeps the positional values ([0] IE, [1] Chrome, [2] Firefox) and the save callback.
+        /// Keeps the callback that persists the settings.
         /// </summary>
+        /// <param name="values">the positional values Program.Main fills; not used: the values are the settings rows</param>
         public SettingsWebBrowsers(List<bool> values, Action save)
         {
-            this.values = values;
             this.save = save;
         }
 
