@@ -323,6 +323,7 @@ namespace DorneRix.Akin.Forms
                 {
                     this.lblScanStatus.Text = "Re-establishing Outlook communications. Please wait...";
                     this.btnInterrupt.Enabled = false;
+                    ScanManager.Instance.ScanManagerInitialized -= new Action(this.ScanManagerInitializedHandler);
                     ScanManager.Instance.ScanManagerInitialized += new Action(this.ScanManagerInitializedHandler);
                 }
                 else
@@ -724,6 +725,9 @@ namespace DorneRix.Akin.Forms
             ScanManager scanManager = ScanManager.Instance;
             scanManager.ScanCompletedCallBack = (ScanCompletedDelegate)Delegate.Combine((Delegate)scanManager.ScanCompletedCallBack, (Delegate)new ScanCompletedDelegate(this.ScanCompletedHandler));
             ProgressOfProcess scanProgress = ScanManager.Instance.ScanProgress;
+            // Load already added this form's progress handler: it is removed first so the form
+            // stays subscribed once and FormClosing's single Remove leaves none.
+            scanProgress.UpdateScanProgressCallBack = (UpdateProgressDelegate)Delegate.Remove((Delegate)scanProgress.UpdateScanProgressCallBack, (Delegate)new UpdateProgressDelegate(this.UpdateScanProgressHandler));
             scanProgress.UpdateScanProgressCallBack = (UpdateProgressDelegate)Delegate.Combine((Delegate)scanProgress.UpdateScanProgressCallBack, (Delegate)new UpdateProgressDelegate(this.UpdateScanProgressHandler));
             ScanManager mainScanManager = ScanManager.Instance;
             mainScanManager.ScanCompletedCallBack = (ScanCompletedDelegate)Delegate.Combine((Delegate)mainScanManager.ScanCompletedCallBack, (Delegate)new ScanCompletedDelegate(frmMain.MainForm.ScanCompletedHandler));
@@ -869,6 +873,7 @@ namespace DorneRix.Akin.Forms
                 ProgressOfProcess scanProgress = ScanManager.Instance.ScanProgress;
                 scanProgress.UpdateScanProgressCallBack = (UpdateProgressDelegate)Delegate.Remove((Delegate)scanProgress.UpdateScanProgressCallBack, (Delegate)new UpdateProgressDelegate(this.UpdateScanProgressHandler));
             }
+            ScanManager.Instance.ScanManagerInitialized -= new Action(this.ScanManagerInitializedHandler);
             this.Controls.Remove((Control)this.progressBar1);
             this.progressBar1.Dispose();
         }
@@ -1024,6 +1029,7 @@ namespace DorneRix.Akin.Forms
             ScanManager scanManager = ScanManager.Instance;
             scanManager.ScanCompletedCallBack = (ScanCompletedDelegate)Delegate.Combine((Delegate)scanManager.ScanCompletedCallBack, (Delegate)new ScanCompletedDelegate(this.ScanCompletedHandler));
             ProgressOfProcess scanProgress = ScanManager.Instance.ScanProgress;
+            scanProgress.UpdateScanProgressCallBack = (UpdateProgressDelegate)Delegate.Remove((Delegate)scanProgress.UpdateScanProgressCallBack, (Delegate)new UpdateProgressDelegate(this.UpdateScanProgressHandler));
             scanProgress.UpdateScanProgressCallBack = (UpdateProgressDelegate)Delegate.Combine((Delegate)scanProgress.UpdateScanProgressCallBack, (Delegate)new UpdateProgressDelegate(this.UpdateScanProgressHandler));
             ScanManager mainScanManager = ScanManager.Instance;
             mainScanManager.ScanCompletedCallBack = (ScanCompletedDelegate)Delegate.Combine((Delegate)mainScanManager.ScanCompletedCallBack, (Delegate)new ScanCompletedDelegate(frmMain.MainForm.ScanCompletedHandler));

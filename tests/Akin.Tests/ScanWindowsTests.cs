@@ -261,6 +261,86 @@ namespace DorneRix.Akin.Tests
             }, "/NOSCAN");
         }
 
+        // Scan Settings New (issue 19): its source boxes save at once, and a closed window leaves
+        // none of its handlers on the scan manager.
+        [Fact]
+        public void ScanSettingsNew_SourceCheckBoxesAndSelectAll_SaveTheirSettingAtOnce()
+        {
+            AppStart.DeleteDataFolder();
+            AppStart.Run(form =>
+            {
+                ScanItemsNew window = OpenScanSettingsNew(form);
+                Find<CheckBox>(window, "chkIEScan").Checked = false;
+                Find<CheckBox>(window, "chkEvernote").Checked = false;
+                Assert.Equal("FALSE", StoredValue("IExplorerScanSelected"));
+                Assert.Equal("FALSE", StoredValue("EvernoteScanSelected"));
+                Assert.False(ScanManager.Instance.ScanIExplorer);
+                Assert.False(Find<Button>(window, "btnScanIExplorer").Enabled);
+
+                Find<Button>(window, "btnSelectAll").PerformClick();
+                Assert.All(new[] { "IExplorerScanSelected", "ChromeScanSelected", "FireFoxScanSelected", "EvernoteScanSelected" }, key => Assert.Equal("TRUE", StoredValue(key)));
+                Assert.True(ScanManager.Instance.ScanIExplorer);
+                Find<Button>(window, "btnClose").PerformClick();
+            }, "/NOSCAN");
+        }
+
+        [Fact]
+        public void ScanSettingsNew_RunAndRebuild_ThenClose_LeaveNoProgressHandlerOfTheWindow()
+        {
+            AppStart.DeleteDataFolder();
+            string folder = NewFolder("alpha.txt", "zebra");
+            AppStart.Run(form =>
+            {
+                Assert.True(Data.CoreSettings.AddReplaceScanDirectory(folder, null));
+                ScanItemsNew window = OpenScanSettingsNew(form);
+                Find<Button>(window, "btnRunScan").PerformClick();
+                Assert.True(WaitFor(() => Find<Button>(window, "btnRunScan").Enabled, 20000), Find<Label>(window, "lblScanStatus").Text);
+                Assert.NotNull(Data.GetItemBasedOnFilePath(Path.Combine(folder, "alpha.txt"), false, true));
+                AnswerMessageBoxes("Yes", 1, caption => { });
+                Find<Button>(window, "btnRebuild").PerformClick();
+                Assert.True(WaitFor(() => Find<Button>(window, "btnRunScan").Enabled, 20000), Find<Label>(window, "lblScanStatus").Text);
+
+                Find<Button>(window, "btnClose").PerformClick();
+                Assert.DoesNotContain(window, Targets(ScanManager.Instance.ScanProgress.UpdateScanProgressCallBack));
+            }, "/NOSCAN");
+        }
+
+        [Fact]
+        public void ScanSettingsNew_OpenedWhileTheMailClientIsSilent_ThenClosed_LeavesNoHandlerOfTheWindow()
+        {
+            AppStart.DeleteDataFolder();
+            AppStart.Run(form =>
+            {
+                Data.WriteDatabaseSettingValueToKey("OutlookCommTimeout", "1");
+                Data.WriteDatabaseSettingValueToKey("OutlookCommAttempts", "4");
+                AkinWCFService.QryService.RegisterClientServiceInstance(new ClientServiceInstance { ClientId = "OutlookAddIn" });
+                ScanResult result = null;
+                ScanCompletedDelegate completed = r => result = r;
+                ScanManager.Instance.ScanCompletedCallBack += completed;
+                Assert.True(ScanManager.Instance.StartNewScan(new ScanSettings { ScanOutlookContacts = true }, true, true).Started);
+                Assert.True(WaitFor(() => ScanManager.Instance.ScanStatus.StatusType == ScanStatusTypes.OutlookReinit, 20000));
+
+                ScanItemsNew window = OpenScanSettingsNew(form);
+                Assert.Equal("Re-establishing Outlook communications. Please wait...", Find<Label>(window, "lblScanStatus").Text);
+                Find<Button>(window, "btnClose").PerformClick();
+                Action initialized = (Action)typeof(ScanManager).GetField("ScanManagerInitialized", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ScanManager.Instance);
+                Assert.DoesNotContain(window, Targets(initialized));
+                Assert.True(WaitFor(() => result != null, 20000), "the scan ended");
+                ScanManager.Instance.ScanCompletedCallBack -= completed;
+            }, "/NOSCAN");
+        }
+
+        private static ScanItemsNew OpenScanSettingsNew(frmMain form)
+        {
+            MenuItem(form, "scanSettingsNewToolStripMenuItem").PerformClick();
+            return Application.OpenForms.OfType<ScanItemsNew>().Single();
+        }
+
+        private static IEnumerable<object> Targets(Delegate handlers)
+        {
+            return handlers == null ? Enumerable.Empty<object>() : handlers.GetInvocationList().Select(d => d.Target);
+        }
+
         [Fact]
         public void FolderSettings_FromTheGrid_WriteContentOptionsFileTypesAndIgnoredSubFolders_IntoTheFolder()
         {
