@@ -402,7 +402,7 @@ namespace DorneRix.Akin.Forms
                 {
                     if (ex != null)
                     {
-
+                        FileOperationsCommon.TraceException(ex, "frmMain.GetSuggestions", "Error getting suggestions", true, GlobalsAkin.ProductVersion);
                     }
                 }
             }

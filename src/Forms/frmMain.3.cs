@@ -206,7 +206,7 @@ namespace DorneRix.Akin.Forms
             // check if after adding the space the results will change.
             string previousText = txtFindTopics.Text;
             // A result of -1 means no hover has focus. It falls into the contact-suggest branch,
-            // where index -2 throws.
+            // which then replaces the first word.
             int hoverIndex = GetSuggestHoverIndex();
 
             if (hoverIndex == 0)
@@ -307,15 +307,19 @@ namespace DorneRix.Akin.Forms
                 }
 
                 // Hover index 1 replaces the first word and 2 the second. If the text has fewer
-                // words than that, the first word is replaced. With no words at all, the indexing
-                // throws.
-                if (hoverIndex - 1 < currentWords.Count)
+                // words than that, or no hover has focus, the first word is replaced. With no
+                // words at all, the value becomes the only word.
+                if (hoverIndex > 0 && hoverIndex - 1 < currentWords.Count)
                 {
                     currentWords[hoverIndex - 1] = ((InfoValueString)selectedSuggestObject).CurrentValue;
                 }
-                else
+                else if (currentWords.Count > 0)
                 {
                     currentWords[0] = ((InfoValueString)selectedSuggestObject).CurrentValue;
+                }
+                else
+                {
+                    currentWords.Add(((InfoValueString)selectedSuggestObject).CurrentValue);
                 }
                 string updatedText = string.Empty;
                 foreach (string newWord in currentWords)

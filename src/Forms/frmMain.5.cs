@@ -517,7 +517,7 @@ namespace DorneRix.Akin.Forms
                                     // "[specifier:" marker in the item's current value.
                                     pass = parsedFilterRelevance.RelevantKeyWords.All(keyWordRef => item.KeyWords.ToUpperInvariant().Contains(keyWordRef) && item.CurrentValue.Contains("[" + parsedFilterRelevance.EmailReceivedOrSentSpecifier + ":"));
                                 }
-                                else if (item.CurrentValue.Contains("[" + parsedFilterRelevance.EmailReceivedOrSentSpecifier + ":") && item.KeyWords.ToUpperInvariant().Contains(parsedFilterRelevance.SearchText))
+                                else if (item.CurrentValue.Contains("[" + parsedFilterRelevance.EmailReceivedOrSentSpecifier + ":") && item.KeyWords.ToUpperInvariant().Contains(parsedFilterRelevance.SearchText.ToUpperInvariant()))
                                 {
                                     pass = true;
                                 }

@@ -173,8 +173,8 @@ namespace DorneRix.Akin.Forms
 
         /// <summary>
         /// Splits the title on spaces and punctuation and tests each piece against the list of
-        /// officer titles. The test is a substring check on the whole list string, so a piece
-        /// matches if it appears anywhere in it. For example, "Sr. VP, Sales" splits into "Sr", "",
+        /// officer titles. A piece matches only a whole entry of the list, so "R" or "RES" does
+        /// not. For example, "Sr. VP, Sales" splits into "Sr", "",
         /// "VP", "", "Sales"; empty pieces are skipped and "VP" matches, so the result is true.
         /// Matching ignores case because each piece is upper-cased first.
         /// </summary>
@@ -185,7 +185,7 @@ namespace DorneRix.Akin.Forms
             string[] titleParts = jobTitle.Split( new char[] { ' ', '.', ',', '\\', '/', '&' } );
             foreach ( string part in titleParts )
             {
-                if (!string.IsNullOrEmpty( part ) && corporateOfficerTitleCleaner.Contains( part.ToUpperInvariant() ) )
+                if (!string.IsNullOrEmpty( part ) && ( ", " + corporateOfficerTitleCleaner + "," ).Contains( ", " + part.ToUpperInvariant() + "," ) )
                 {
                     return true;
                 }
@@ -523,7 +523,12 @@ namespace DorneRix.Akin.Forms
 
         private void txtTextBoxGeneric_KeyDown(object sender, KeyEventArgs e)
         {
-            TextControlEnterGeneric((TextBox)sender, GetSenderTextBoxLabel((TextBox)sender));
+            // Only the hint is cleared before the key lands; typed text is not selected, or each
+            // key would replace it.
+            if (((TextBox)sender).Text == GetSenderTextBoxLabel((TextBox)sender))
+            {
+                TextControlEnterGeneric((TextBox)sender, GetSenderTextBoxLabel((TextBox)sender));
+            }
         }
         #endregion
 

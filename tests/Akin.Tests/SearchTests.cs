@@ -91,6 +91,12 @@ namespace DorneRix.Akin.Tests
                 {
                     GlobalFormOperations.IncludeFilter = null;
                 }
+
+                // A sender part keeps the e-mails tagged with the text, whatever its case.
+                InfoObjectAkin tagged = Add(new EmailItemAkin { CurrentValue = "Budget talk [From: Bob Stone]", KeyWords = "harbour" }, Data.GetTopicById(4, 0, 0, false, false, false));
+                SearchIndexManager.ContentIndex.AddDocument(tagged.InfoObjectId, "The harbour budget", 150);
+                Search(form, "from:Harbour");
+                Assert.Equal(new[] { "Budget talk [From: Bob Stone]" }, Rows(Pane(form, "ContentSearchResults")));
             }, "/NOSCAN");
         }
 
