@@ -411,16 +411,16 @@ namespace DorneRix.Akin.Forms
                         { sc.FileScanContentDirectories.Add(txtDir9.Text); }
                     }
                 }
-                // ScanFileDirs and ScanFileContent are set only inside this block. Without the
-                // extended options, ticking chkScanDir1 fills FileScanDirectories, but the flag
-                // that turns on directory scanning is never set.
-                if (chkScanDir1.Checked | chkScanDir6.Checked | chkScanDir7.Checked | chkScanDir8.Checked | chkScanDir9.Checked)
+            }
+
+            // ScanFileDirs and ScanFileContent are set after the extended block, so ticking
+            // chkScanDir1 alone also turns on directory scanning.
+            if (chkScanDir1.Checked | chkScanDir6.Checked | chkScanDir7.Checked | chkScanDir8.Checked | chkScanDir9.Checked)
+            {
+                sc.ScanFileDirs = true;
+                if (useContentScan)
                 {
-                    sc.ScanFileDirs = true;
-                    if (useContentScan)
-                    {
-                        sc.ScanFileContent = true;
-                    }
+                    sc.ScanFileContent = true;
                 }
             }
 
@@ -508,9 +508,10 @@ namespace DorneRix.Akin.Forms
                     ScanManager.Instance.ScanCompletedCallBack = null;
                 }
                 ScanManager.Instance.ScanCompletedCallBack += ScanCompletedHandler;
-                // The progress callback is not cleared like the completion callback. It is removed
-                // only when the form closes, so pressing Run again while this form stays open adds
-                // another subscription.
+                // The progress callback is not cleared like the completion callback, because other
+                // windows may listen too. This form's handler is removed before it is added, so
+                // pressing Run again while the form stays open keeps one subscription.
+                ScanManager.Instance.ScanProgress.UpdateScanProgressCallBack -= UpdateScanProgressHandler;
                 ScanManager.Instance.ScanProgress.UpdateScanProgressCallBack += UpdateScanProgressHandler;
                 // The main form is subscribed after this form, so the status label here is updated
                 // before the main form's handler runs.
@@ -669,8 +670,8 @@ namespace DorneRix.Akin.Forms
         }
 
         /// <summary>
-        /// Detaching both callbacks stops a scan that outlives the form from invoking onto a closed
-        /// form. The main form's completion handler stays subscribed.
+        /// Detaching both callbacks and the re-initialisation handler stops a scan that outlives the
+        /// form from invoking onto a closed form. The main form's completion handler stays subscribed.
         /// </summary>
         private void ScanForNewItemsForm_FormClosing(object sender, FormClosingEventArgs e)
         {
@@ -684,6 +685,8 @@ namespace DorneRix.Akin.Forms
             {
                 ScanManager.Instance.ScanProgress.UpdateScanProgressCallBack -= UpdateScanProgressHandler;
             }
+
+            ScanManager.Instance.ScanManagerInitialized -= ScanManagerInitializedHandler;
 
             // The progress bar is removed and disposed here so the IsDisposed check in the
             // progress handler stops late updates from touching it.

@@ -510,14 +510,23 @@ namespace DorneRix.Akin.Forms
                     }
 
                     // Cleared above, then added once, so repeated rebuilds do not stack this
-                    // form's completion handler.
+                    // form's completion handler. The progress handler is removed before it is
+                    // added for the same reason.
                     ScanManager.Instance.ScanCompletedCallBack += ScanCompletedHandler;
+                    ScanManager.Instance.ScanProgress.UpdateScanProgressCallBack -= UpdateScanProgressHandler;
                     ScanManager.Instance.ScanProgress.UpdateScanProgressCallBack += UpdateScanProgressHandler;
 
                     // re-add the main form update
                     ScanManager.Instance.ScanCompletedCallBack += frmMain.MainForm.ScanCompletedHandler;
 
                     #endregion
+                }
+                else
+                {
+                    // The buttons are put back as in btnRunScan_Click. The full-rebuild flag stays
+                    // set, since the database is already redeployed and the next scan must rebuild.
+                    ToggleButtonsForScanRunning(false);
+                    this.lblScanStatus.Text = "AKIN is not yet ready to start scanning. Please wait a moment and try again.";
                 }
             }
         }
@@ -530,7 +539,7 @@ namespace DorneRix.Akin.Forms
             this.folderBrowserDialog1.ShowDialog();
 
             bool wasChecked = false;
-            string previousDir = string.Empty;
+            string previousDir = this.txtDir6.Text;
             if (!string.IsNullOrEmpty(this.folderBrowserDialog1.SelectedPath))
             {
                 // Picking a different folder while the box is checked unchecks it first. If
@@ -617,7 +626,7 @@ namespace DorneRix.Akin.Forms
             this.folderBrowserDialog1.ShowDialog();
 
             bool wasChecked = false;
-            string previousDir = string.Empty;
+            string previousDir = this.txtDir7.Text;
             if (!string.IsNullOrEmpty(this.folderBrowserDialog1.SelectedPath))
             {
                 if (this.chkScanDir7.Checked)
@@ -687,7 +696,7 @@ namespace DorneRix.Akin.Forms
             this.folderBrowserDialog1.ShowDialog();
 
             bool wasChecked = false;
-            string previousDir = string.Empty;
+            string previousDir = this.txtDir8.Text;
             if (!string.IsNullOrEmpty(this.folderBrowserDialog1.SelectedPath))
             {
                 if (this.chkScanDir8.Checked)
@@ -792,7 +801,7 @@ namespace DorneRix.Akin.Forms
                         if (validationResult.IsValid)
                         {
                             // Watcher slot 5 belongs to optional folder 6. The folder is then
-                            // checked against the other optional folders it may contain.
+                            // checked against the watched optional folders it may lie inside.
                             FileOperations.StartFileSystemWatcher(this.txtDir6.Text, 5);
                             EvaluateIfDirPathEmcompassesOtherOptScanDirs(this.txtDir6.Text);
                         }

@@ -25,65 +25,54 @@ namespace DorneRix.Akin.Forms
         /// </summary>
         private void EvaluateIfDirPathEmcompassesOtherOptScanDirs(string path)
         {
+            // The directory just enabled (path) is the child when it lies inside a watched optional
+            // directory, and the child's own text box and checkbox are the ones turned off.
+            TextBox[] optDirTexts = { txtDir6, txtDir7, txtDir8, txtDir9 };
+            CheckBox[] optDirBoxes = { chkScanDir6, chkScanDir7, chkScanDir8, chkScanDir9 };
+            int child = Array.FindIndex(optDirTexts, text => text.Text == path);
+
             //First evaluate IF the user has actually selected the option to scan the respective opt directory:
-            if ((FileOperations.FileDirWatchers[5] != null && path != FileOperations.FileDirWatchers[5].Path) &&
+            if ((FileOperations.FileDirWatchers[5] != null && FileOperations.FileDirWatchers[5].EnableRaisingEvents && path != FileOperations.FileDirWatchers[5].Path) &&
                 (StringFeatures.GetCountOfBackSlashesInPath(path) > StringFeatures.GetCountOfBackSlashesInPath(FileOperations.FileDirWatchers[5].Path)))
             {
-                // Contains is a plain substring test, not a path-segment match, so C:\Data2\x also
-                // counts as inside C:\Data. The backslash count above only guarantees that path is
-                // deeper, not that it shares a folder boundary.
-                if (path.Contains(FileOperations.FileDirWatchers[5].Path))
+                // The watched path must be followed by a separator in path, so C:\Data2\x does not
+                // count as inside C:\Data.
+                if (path.StartsWith(FileOperations.FileDirWatchers[5].Path) && "\\/".IndexOf(path[FileOperations.FileDirWatchers[5].Path.Length]) >= 0)
                 {
                     //Then uncheck the box preventing that directory scan from happening:
-                    populatingControls = true;
-                    // The watcher is turned off before the checkbox is cleared. With
-                    // populatingControls set to true, chkScanDir6_CheckedChanged does not run its
-                    // save logic, so nothing else stops this watcher.
-                    FileOperations.FileDirWatchers[5].EnableRaisingEvents = false;
-                    // Because populatingControls suppresses the handler, the OptDir6ScanSelected
-                    // setting and ScanManager.Instance.ScanOptDir6 are left as they were. Only the
-                    // control and the watcher change here.
-                    chkScanDir6.Checked = false;
-                    // Clearing the text means a later recheck finds an empty path, so the
-                    // Save*Setting branch disables the scan button rather than re-saving this
-                    // child directory.
-                    txtDir6.Text = string.Empty;
-                    // This must be reset before leaving the block, or every later checkbox change
-                    // on the form would be silently ignored.
-                    populatingControls = false;
+                    // The text is cleared first, so a later recheck finds an empty path. Clearing
+                    // the box then runs the child's CheckedChanged, which stops its watcher, stores
+                    // it as not selected, clears its ScanManager flag and rewrites the user
+                    // directory file without it. The parent stays watched.
+                    optDirTexts[child].Text = string.Empty;
+                    optDirBoxes[child].Checked = false;
                 }                
             }
 
             // Slot 6 belongs to OptDir7. The same parent/child test is repeated for each optional
             // directory. The path that was just started is skipped by the inequality check, so a
-            // directory never disables its own watcher.
-            if ((FileOperations.FileDirWatchers[6] != null && path != FileOperations.FileDirWatchers[6].Path) &&
+            // directory is never taken as its own parent.
+            if ((FileOperations.FileDirWatchers[6] != null && FileOperations.FileDirWatchers[6].EnableRaisingEvents && path != FileOperations.FileDirWatchers[6].Path) &&
                 (StringFeatures.GetCountOfBackSlashesInPath(path) > StringFeatures.GetCountOfBackSlashesInPath(FileOperations.FileDirWatchers[6].Path)))
             {
-                if (path.Contains(FileOperations.FileDirWatchers[6].Path))
+                if (path.StartsWith(FileOperations.FileDirWatchers[6].Path) && "\\/".IndexOf(path[FileOperations.FileDirWatchers[6].Path.Length]) >= 0)
                 {
                     //Then uncheck the box preventing that directory scan from happening:
-                    populatingControls = true;
-                    FileOperations.FileDirWatchers[6].EnableRaisingEvents = false;
-                    chkScanDir7.Checked = false;
-                    txtDir7.Text = string.Empty;
-                    populatingControls = false;
+                    optDirTexts[child].Text = string.Empty;
+                    optDirBoxes[child].Checked = false;
                 }
             }
 
-            // Slot 7 belongs to OptDir8. Slots 5 to 7 are the only ones checked, so OptDir9's
-            // watcher in slot 8 is never disabled by this method.
-            if ((FileOperations.FileDirWatchers[7] != null && path != FileOperations.FileDirWatchers[7].Path) &&
+            // Slot 7 belongs to OptDir8. Slots 5 to 7 are the only ones checked, so OptDir9 (slot
+            // 8) is never taken as a parent by this method.
+            if ((FileOperations.FileDirWatchers[7] != null && FileOperations.FileDirWatchers[7].EnableRaisingEvents && path != FileOperations.FileDirWatchers[7].Path) &&
                 (StringFeatures.GetCountOfBackSlashesInPath(path) > StringFeatures.GetCountOfBackSlashesInPath(FileOperations.FileDirWatchers[7].Path)))
             {
-                if (path.Contains(FileOperations.FileDirWatchers[7].Path))
+                if (path.StartsWith(FileOperations.FileDirWatchers[7].Path) && "\\/".IndexOf(path[FileOperations.FileDirWatchers[7].Path.Length]) >= 0)
                 {
                     //Then uncheck the box preventing that directory scan from happening:
-                    populatingControls = true;
-                    FileOperations.FileDirWatchers[7].EnableRaisingEvents = false;
-                    chkScanDir8.Checked = false;
-                    txtDir8.Text = string.Empty;
-                    populatingControls = false;
+                    optDirTexts[child].Text = string.Empty;
+                    optDirBoxes[child].Checked = false;
                 }
             }
         }
@@ -139,9 +128,9 @@ namespace DorneRix.Akin.Forms
                             // Watcher slot 6 is tied to OptDir7. The array index is always one
                             // less than the directory number.
                             FileOperations.StartFileSystemWatcher(txtDir7.Text, 6);
-                            // This runs after the new watcher starts, so any other optional
-                            // directory that lies inside this one has its watcher disabled and its
-                            // box cleared.
+                            // This runs after the new watcher starts, so when this directory lies
+                            // inside another watched optional directory, its own watcher is
+                            // stopped and its box and text are cleared.
                             EvaluateIfDirPathEmcompassesOtherOptScanDirs(txtDir7.Text);
                         }
                         else
@@ -270,8 +259,9 @@ namespace DorneRix.Akin.Forms
         #region chkScanDir9_CheckedChanged
 
         /// <summary>
-        /// OptDir9 uses watcher slot 8. EvaluateIfDirPathEmcompassesOtherOptScanDirs only handles
-        /// slots 5 to 7, so this directory can disable others but is never disabled by them.
+        /// OptDir9 uses watcher slot 8. EvaluateIfDirPathEmcompassesOtherOptScanDirs only takes
+        /// slots 5 to 7 as parents, so this directory is turned off inside them, but a directory
+        /// inside this one is never turned off.
         /// </summary>
         private void SaveOptDir9Setting(bool checkedState, bool calledFromCheckedChanged)
         {

@@ -331,6 +331,7 @@ namespace DorneRix.Akin.Forms
         {
             ScanSettingsFullText scanSettingsForm = new ScanSettingsFullText();
             DialogResult result = scanSettingsForm.ShowDialog();
+            scanSettingsForm.Dispose();
             if (result == DialogResult.Yes)
             {
                 RunRebuild();
@@ -568,7 +569,7 @@ namespace DorneRix.Akin.Forms
             folderBrowserDialog1.ShowDialog();
             
             bool prevDirWasChecked = false;
-            string prevDirVal = string.Empty;
+            string prevDirVal = txtDir9.Text;
 
             // make sure we have a directory
             if (!String.IsNullOrEmpty(folderBrowserDialog1.SelectedPath))

@@ -364,10 +364,11 @@ namespace DorneRix.Akin.Forms
             else if (scanStatus.StatusType == ScanStatusTypes.LostOutlookContact)
             {
               // The interrupt button stays disabled while Outlook reconnects. The form subscribes
-              // to ScanManagerInitialized so that it checks the status again once the manager
-              // comes back up.
+              // to ScanManagerInitialized (once, however often the status is checked) so that it
+              // checks the status again once the manager comes back up.
               lblScanStatus.Text = "Re-establishing Outlook communications. Please wait...";
               btnInterrupt.Enabled = false;
+              ScanManager.Instance.ScanManagerInitialized -= ScanManagerInitializedHandler;
               ScanManager.Instance.ScanManagerInitialized += ScanManagerInitializedHandler;
             }
             else

@@ -234,6 +234,69 @@ namespace DorneRix.Akin.Tests
         }
 
         [Fact]
+        public void ScanSettings_RunAndRebuildAgain_KeepOneProgressHandlerOfTheWindow_UntilItCloses()
+        {
+            AppStart.DeleteDataFolder();
+            string folder = NewFolder("a.txt", "alpha");
+            AppStart.Run(form =>
+            {
+                UseAsMyDocuments(folder);
+                WhileModal<ScanItemsForm>(() => MenuItem(form, "scanForNewFilesToolStripMenuItem").PerformClick(), scan =>
+                {
+                    Label status = Find<Label>(scan, "lblScanStatus");
+                    AnswerMessageBoxes("Yes", 2, caption => { });
+                    foreach (string button in new[] { "btnRunScan", "btnRunScan", "btnRebuild", "btnRebuild" })
+                    {
+                        Find<Button>(scan, button).PerformClick();
+                        Assert.True(WaitFor(() => status.Text == "Scan completed successfully.", 20000), status.Text);
+                        Assert.Equal(1, ProgressHandlers().Count(d => d.Target == scan));
+                    }
+                });
+                Assert.DoesNotContain(ProgressHandlers(), d => d.Target is ScanItemsForm);
+            }, "/NOSCAN");
+        }
+
+        [Fact]
+        public void ScanSettings_OptionalFolderInsideAWatchedOne_IsTurnedOff_AndTheWatchedOneStays()
+        {
+            AppStart.DeleteDataFolder();
+            string folder = NewFolder("inside/a.txt", "alpha");
+            string inside = Path.Combine(folder, "inside");
+            AppStart.Run(form => WhileModal<ScanItemsForm>(() => MenuItem(form, "scanForNewFilesToolStripMenuItem").PerformClick(), scan =>
+            {
+                TypeOptionalFolder(scan, folder);
+                TypeOptionalFolder(scan, inside, "7");
+
+                Assert.True(Find<CheckBox>(scan, "chkScanDir6").Checked);
+                Assert.Equal(folder, Find<TextBox>(scan, "txtDir6").Text);
+                Assert.True(FileOperations.FileDirWatchers[5].EnableRaisingEvents);
+                Assert.False(Find<CheckBox>(scan, "chkScanDir7").Checked);
+                Assert.Equal(string.Empty, Find<TextBox>(scan, "txtDir7").Text);
+                Assert.False(FileOperations.FileDirWatchers[6].EnableRaisingEvents);
+            }), "/NOSCAN");
+        }
+
+        [Fact]
+        public void ScanSettings_BrowsingToAFolderThatFailsValidation_KeepsThePathOfTheUncheckedFolder()
+        {
+            AppStart.DeleteDataFolder();
+            string folder = NewFolder();
+            string missing = Path.Combine(folder, "missing");
+            AppStart.Run(form => WhileModal<ScanItemsForm>(() => MenuItem(form, "scanForNewFilesToolStripMenuItem").PerformClick(), scan =>
+            {
+                TypeOptionalFolder(scan, folder, "9");
+                Find<CheckBox>(scan, "chkScanDir9").Checked = false;
+
+                ChooseInFolderDialog(scan, missing);
+                WhenOpen<UserMessage>(message => message.Close());
+                Handler(scan, "btnBrowse9_Click");
+
+                Assert.Equal(folder, Find<TextBox>(scan, "txtDir9").Text);
+                Assert.Equal(folder, StoredValue("FileDirectoryToWatch", "OptDir9"));
+            }), "/NOSCAN");
+        }
+
+        [Fact]
         public void ScanSettingsNew_FolderTypedIntoTheGrid_IsAdded_AndItsXRemovesIt()
         {
             AppStart.DeleteDataFolder();
@@ -438,11 +501,36 @@ namespace DorneRix.Akin.Tests
             }
         }
 
-        private static void TypeOptionalFolder(ScanItemsForm scan, string folder)
+        private static void TypeOptionalFolder(ScanItemsForm scan, string folder, string number = "6")
         {
-            Handler(scan, "txtDir6_Enter");
-            Find<TextBox>(scan, "txtDir6").Text = folder;
-            Handler(scan, "txtDir6_Leave");
+            Handler(scan, "txtDir" + number + "_Enter");
+            Find<TextBox>(scan, "txtDir" + number).Text = folder;
+            Handler(scan, "txtDir" + number + "_Leave");
+        }
+
+        private static Delegate[] ProgressHandlers()
+        {
+            UpdateProgressDelegate handlers = ScanManager.Instance.ScanProgress.UpdateScanProgressCallBack;
+            return handlers == null ? new Delegate[0] : handlers.GetInvocationList();
+        }
+
+        /// <summary>
+        ///   Picks the folder in the window's next folder dialog, as its tree would, and presses OK.
+        /// </summary>
+        private static void ChooseInFolderDialog(ScanItemsForm scan, string folder)
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm" && f.Visible);
+                if (dialog != null)
+                {
+                    timer.Dispose();
+                    ((FolderBrowserDialog)typeof(ScanItemsForm).GetField("folderBrowserDialog1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(scan)).SelectedPath = folder;
+                    dialog.DialogResult = DialogResult.OK;
+                }
+            };
+            timer.Start();
         }
 
         /// <summary>
