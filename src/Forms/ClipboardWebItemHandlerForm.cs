@@ -77,7 +77,8 @@ namespace DorneRix.Akin.Forms
            
             var navWebThread = new Thread(delegate()
                              {
-                                 webBrowser1.Navigate(webUrl);
+                                 // The browser belongs to the UI thread, so the navigation is run there.
+                                 frmMain.MainForm.BeginInvoke(new MethodInvoker(() => webBrowser1.Navigate(webUrl)));
                              });
             navWebThread.IsBackground = true;
             navWebThread.Start();

@@ -28,8 +28,8 @@ namespace DorneRix.Akin.ProductManagement
 
         private Forms.BusyWithOperationForm busyWithOperationFrm;
         /// <summary>
-        /// Set by CloseBusyWithOperationForm and never cleared in this class, so once it is set, a
-        /// later StartBusyWithOperationForm shows no busy form.
+        /// Set by CloseBusyWithOperationForm and cleared by StartBusyWithOperationForm, so a close
+        /// cancels only the busy form of the operation started before it.
         /// </summary>
         private bool cancelBusyOperationFrom;
 
@@ -59,6 +59,8 @@ namespace DorneRix.Akin.ProductManagement
 
         public void StartBusyWithOperationForm(string caption, string message)
         {
+            this.cancelBusyOperationFrom = false;
+
             // Invoke needs a handle. Creating one here binds this form to the calling thread if no
             // handle exists yet.
             if (!this.IsHandleCreated)
@@ -69,8 +71,8 @@ namespace DorneRix.Akin.ProductManagement
                 if (this.busyWithOperationFrm == null)
                 {
                     // Waits a second on the handle's thread before showing. If
-                    // CloseBusyWithOperationForm has already run, the flag is set and no busy form
-                    // appears.
+                    // CloseBusyWithOperationForm has run since this start, the flag is set and no
+                    // busy form appears.
                     Thread.Sleep(TimeSpan.FromSeconds(1.0));
                     if (!this.cancelBusyOperationFrom)
                     {
@@ -159,11 +161,13 @@ namespace DorneRix.Akin.ProductManagement
                                 // pressed. The dialog has no control box, so there is no other way
                                 // to close it.
                                 dialogDecision = productUpdateDialog.ShowDialog();
+                                productUpdateDialog.Dispose();
                             }
                             else
                             {
                                 ProductUpdateDialog productUpdateDialog = new ProductUpdateDialog("A product update is available. We strongly encourage you to install it.", updateVersion, releaseNotes);
                                 dialogDecision = productUpdateDialog.ShowDialog();
+                                productUpdateDialog.Dispose();
                             }
 
                             // Update if the user wants to

@@ -86,6 +86,24 @@ namespace DorneRix.Akin.Tests
         }
 
         [Fact]
+        public void BusyForm_ShowsForEachCheck_NotOnlyForTheFirst()
+        {
+            AppStart.Run(form =>
+            {
+                ProductUpdateController controller = ProductUpdateController.Instance;
+                for (int check = 0; check < 2; check++)
+                {
+                    controller.StartBusyWithOperationForm("Checking for Updates", "Looking for a newer version of AKIN...");
+                    Assert.Single(Application.OpenForms.OfType<BusyWithOperationForm>(), f => f.Visible);
+                    Assert.False(controller.Enabled);
+                    controller.CloseBusyWithOperationForm();
+                    Assert.Empty(Application.OpenForms.OfType<BusyWithOperationForm>());
+                    Assert.True(controller.Enabled);
+                }
+            }, "/NOSCAN");
+        }
+
+        [Fact]
         public void InstallProductUpdate_StartsTheUpdaterTheFeedNames_AndFailsWhenItCannotBeHad()
         {
             AppStart.DeleteDataFolder();
