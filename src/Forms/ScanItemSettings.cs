@@ -398,6 +398,7 @@ namespace DorneRix.Akin.Forms
                         this.grdFileTypeSpecificSettings.Rows[index].Cells[0].Value = setting.Enabled;
                         this.grdFileTypeSpecificSettings.Rows[index].Cells[1].Value = setting.Title;
                         this.grdFileTypeSpecificSettings.Rows[index].Cells[2].Value = setting.FileExtensions;
+                        this.grdFileTypeSpecificSettings.Rows[index].Tag = setting;
                         
                         // Locked settings get their delete cell, column 4, marked read-only.
                         if (setting.Locked)
@@ -577,6 +578,13 @@ namespace DorneRix.Akin.Forms
                     this.prevDirPathVal = null;
                 }
             }
+        }
+
+        private void grdFileDirs_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
+        {
+            // A cell that was already current when the grid got the focus, as the first row's is
+            // when the form opens, raises no CellEnter when clicked; its path is captured here.
+            this.grdFileDirs_CellEnter(sender, new DataGridViewCellEventArgs(e.ColumnIndex, e.RowIndex));
         }
 
         #endregion
@@ -864,6 +872,12 @@ namespace DorneRix.Akin.Forms
                     this.grdFileTypeSpecificSettings.Rows[e.RowIndex].Cells[2].Value = string.Empty;
                 }
             }
+
+            // The Enable box (column 0) of a listed type is written into that type's setting.
+            if (e.ColumnIndex == 0 && this.grdFileTypeSpecificSettings.Rows[e.RowIndex].Tag is FileScanSetting)
+            {
+                ((FileScanSetting)this.grdFileTypeSpecificSettings.Rows[e.RowIndex].Tag).Enabled = Convert.ToBoolean(this.grdFileTypeSpecificSettings.Rows[e.RowIndex].Cells[0].Value);
+            }
         }
 
         private void grdFileTypeSpecificSettings_Validating(object sender, CancelEventArgs e)
@@ -941,12 +955,12 @@ namespace DorneRix.Akin.Forms
 
         private void txtMaxNumItems_Leave(object sender, EventArgs e)
         {
-            if (!this.populatingControls && !string.IsNullOrEmpty(this.txtMaxNumItems.Text))
+            int num;
+            if (!this.populatingControls && Int32.TryParse(this.txtMaxNumItems.Text, out num))
             {
-                // The text must be a whole number within Int32 range, or Convert.ToInt32 throws
-                // FormatException or OverflowException. Empty text keeps the stored value. Zero
-                // means scan all items, as the form's label states.
-                this.settings.MaxNumItems = Convert.ToInt32(this.txtMaxNumItems.Text);
+                // Empty text, or text that is not a whole number within Int32 range, keeps the
+                // stored value. Zero means scan all items, as the form's label states.
+                this.settings.MaxNumItems = num;
 
                 // Do this hack because of the way the embedded settings are stored...
 
@@ -1026,71 +1040,72 @@ namespace DorneRix.Akin.Forms
 
         private void txtTopNTerms_Leave(object sender, EventArgs e)
         {
+            int num;
             if (!this.populatingControls)
             {
                 // Do this hack because of the way the embedded settings are stored...
 
                 if (this.settings is ScanDirSetting)
                 {
-                    if (!string.IsNullOrEmpty(this.txtTopNTerms.Text))
+                    if (Int32.TryParse(this.txtTopNTerms.Text, out num))
                     {
-                        ((ScanDirSetting)this.settings).FileScanSettingsAllTypesGeneric.ContentScanSettings.IndexTopNTerms = Convert.ToInt32(this.txtTopNTerms.Text);
+                        ((ScanDirSetting)this.settings).FileScanSettingsAllTypesGeneric.ContentScanSettings.IndexTopNTerms = num;
                     }
                 }
                 else if (this.settings is FileScanSettingMSExcel)
                 {
                     FileScanSettingMSExcel save = (FileScanSettingMSExcel)this.settings;
 
-                    // Empty text leaves IndexTopNTerms unchanged, and non-numeric text makes
-                    // Convert.ToInt32 throw. Zero means all terms, per the label.
-                    if (!string.IsNullOrEmpty(this.txtTopNTerms.Text))
+                    // Empty or non-numeric text leaves IndexTopNTerms unchanged. Zero means all
+                    // terms, per the label.
+                    if (Int32.TryParse(this.txtTopNTerms.Text, out num))
                     {
-                        save.ContentScanSettings.IndexTopNTerms = Convert.ToInt32(this.txtTopNTerms.Text);
+                        save.ContentScanSettings.IndexTopNTerms = num;
                     }
                 }
                 else if (this.settings is FileScanSettingMSWord)
                 {
                     FileScanSettingMSWord save = (FileScanSettingMSWord)this.settings;
 
-                    if (!string.IsNullOrEmpty(this.txtTopNTerms.Text))
+                    if (Int32.TryParse(this.txtTopNTerms.Text, out num))
                     {
-                        save.ContentScanSettings.IndexTopNTerms = Convert.ToInt32(this.txtTopNTerms.Text);
+                        save.ContentScanSettings.IndexTopNTerms = num;
                     }
                 }
                 else if (this.settings is FileScanSetting)
                 {
                     FileScanSetting save = (FileScanSetting)this.settings;
 
-                    if (!string.IsNullOrEmpty(this.txtTopNTerms.Text))
+                    if (Int32.TryParse(this.txtTopNTerms.Text, out num))
                     {
-                        save.ContentScanSettings.IndexTopNTerms = Convert.ToInt32(this.txtTopNTerms.Text);
+                        save.ContentScanSettings.IndexTopNTerms = num;
                     }
                 }
                 else if (this.settings is ContentScanSettingOutlookEmail)
                 {
                     ContentScanSettingOutlookEmail save = (ContentScanSettingOutlookEmail)this.settings;
 
-                    if (!string.IsNullOrEmpty(this.txtTopNTerms.Text))
+                    if (Int32.TryParse(this.txtTopNTerms.Text, out num))
                     {
-                        save.IndexTopNTerms = Convert.ToInt32(this.txtTopNTerms.Text);
+                        save.IndexTopNTerms = num;
                     }
                 }
                 else if (this.settings is ContentScanSettingOutlook)
                 {
                     ContentScanSettingOutlook save = (ContentScanSettingOutlook)this.settings;
 
-                    if (!string.IsNullOrEmpty(this.txtTopNTerms.Text))
+                    if (Int32.TryParse(this.txtTopNTerms.Text, out num))
                     {
-                        save.IndexTopNTerms = Convert.ToInt32(this.txtTopNTerms.Text);
+                        save.IndexTopNTerms = num;
                     }
                 }
                 else if (this.settings is ContentScanSetting)
                 {
                     ContentScanSetting save = (ContentScanSetting)this.settings;
 
-                    if (!string.IsNullOrEmpty(this.txtTopNTerms.Text))
+                    if (Int32.TryParse(this.txtTopNTerms.Text, out num))
                     {
-                        save.IndexTopNTerms = Convert.ToInt32(this.txtTopNTerms.Text);
+                        save.IndexTopNTerms = num;
                     }
                 }
             }
@@ -1098,6 +1113,7 @@ namespace DorneRix.Akin.Forms
 
         private void txtTopNRows_Leave(object sender, EventArgs e)
         {
+            int num;
             if (!this.populatingControls)
             {
                 // Do this hack because of the way the embedded settings are stored...
@@ -1107,10 +1123,10 @@ namespace DorneRix.Akin.Forms
                     FileScanSettingMSExcel save = (FileScanSettingMSExcel)this.settings;
 
                     // Only Excel settings have a top-N rows value. Zero means all, per the label,
-                    // and empty text keeps the stored value.
-                    if (!string.IsNullOrEmpty(this.txtTopNRows.Text))
+                    // and empty or non-numeric text keeps the stored value.
+                    if (Int32.TryParse(this.txtTopNRows.Text, out num))
                     {
-                        ((ContentScanSettingMSExcel)save.ContentScanSettings).IndexTopNRows = Convert.ToInt32(this.txtTopNRows.Text);
+                        ((ContentScanSettingMSExcel)save.ContentScanSettings).IndexTopNRows = num;
                     }
                 }
             }
@@ -1983,6 +1999,7 @@ namespace DorneRix.Akin.Forms
             this.grdIgnoreFileDirs.Size = new Size(660, 92);
             this.grdIgnoreFileDirs.StandardTab = true;
             this.grdIgnoreFileDirs.TabIndex = 14;
+            this.grdIgnoreFileDirs.CellBeginEdit += new DataGridViewCellCancelEventHandler(this.grdFileDirs_CellBeginEdit);
             this.grdIgnoreFileDirs.CellClick += new DataGridViewCellEventHandler(this.dataGridView1_CellClick);
             this.grdIgnoreFileDirs.CellEndEdit += new DataGridViewCellEventHandler(this.grdFileDirs_CellEndEdit);
             this.grdIgnoreFileDirs.CellEnter += new DataGridViewCellEventHandler(this.grdFileDirs_CellEnter);

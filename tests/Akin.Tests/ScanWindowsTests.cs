@@ -448,6 +448,57 @@ namespace DorneRix.Akin.Tests
         }
 
         [Fact]
+        public void FolderSettings_IgnoredSubFolderEditedAndRemoved_IgnoredTypeAdded_TypeSwitchedOff_AndNoNumberKept()
+        {
+            AppStart.DeleteDataFolder();
+            string folder = NewFolder();
+            string sub = Path.Combine(folder, "sub"), other = Path.Combine(folder, "other");
+            AppStart.Run(form =>
+            {
+                Assert.True(Data.CoreSettings.AddReplaceScanDirectory(folder, null));
+                ScanDirSetting setting = Data.CoreSettings.GetDirectorySetting(folder);
+                setting.IgnoreDirectories.Add(sub);
+                setting.MaxNumItems = 5;
+                MenuItem(form, "scanSettingsNewToolStripMenuItem").PerformClick();
+                ScanItemsNew window = Application.OpenForms.OfType<ScanItemsNew>().Single();
+                DataGridView grid = Find<DataGridView>(window, "grdFileDirs");
+                int row = grid.Rows.Cast<DataGridViewRow>().Single(r => folder.Equals(r.Cells[2].Value)).Index;
+
+                WhileModal<ScanItemSettings>(() => CellClick(grid, 4, row), settings =>
+                {
+                    DataGridView ignored = Find<DataGridView>(settings, "grdIgnoreFileDirs");
+                    ignored.CurrentCell = ignored.Rows[0].Cells[0];
+                    ignored.BeginEdit(false);
+                    ignored.EditingControl.Text = other;
+                    ignored.EndEdit();
+                    Assert.Equal(new[] { other }, setting.IgnoreDirectories);
+                    CellClick(ignored, 2, 0);
+                    Assert.Empty(setting.IgnoreDirectories);
+
+                    DataGridView types = Find<DataGridView>(settings, "grdExcludeFileTypes");
+                    types.Rows[0].Cells[0].Value = "tmp";
+                    typeof(DataGridView).GetMethod("OnCellEndEdit", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(types, new object[] { new DataGridViewCellEventArgs(0, 0) });
+                    Assert.Equal("TMP", setting.IgnoreFileTypes);
+
+                    DataGridView specific = Find<DataGridView>(settings, "grdFileTypeSpecificSettings");
+                    int word = specific.Rows.Cast<DataGridViewRow>().Single(r => "MS Word".Equals(r.Cells[1].Value)).Index;
+                    specific.Rows[word].Cells[0].Value = false;
+                    typeof(DataGridView).GetMethod("OnCellEndEdit", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(specific, new object[] { new DataGridViewCellEventArgs(0, word) });
+                    Assert.False(setting.FileScanSettingsSpecifcByType["DOCX"].Enabled);
+
+                    Find<TextBox>(settings, "txtMaxNumItems").Text = "many";
+                    Handler(settings, "txtMaxNumItems_Leave");
+                    Find<TextBox>(settings, "txtTopNTerms").Text = "99999999999";
+                    Handler(settings, "txtTopNTerms_Leave");
+                });
+
+                Assert.Equal(5, setting.MaxNumItems);
+                Assert.Equal(150, setting.FileScanSettingsAllTypesGeneric.ContentScanSettings.IndexTopNTerms);
+                window.Close();
+            }, "/NOSCAN");
+        }
+
+        [Fact]
         public void SourceTypeSettings_OfEvernote_AreSavedIntoItsContentSettings()
         {
             AppStart.DeleteDataFolder();

@@ -34,6 +34,7 @@ namespace DorneRix.Akin.CommonTypes.Settings
         public bool Enabled
         {
             get { return ReadFlag(this.enabledKey, this.enabledSecondaryKey); }
+            internal set { WriteFlag(this.enabledKey, this.enabledSecondaryKey, value); }
         }
 
         /// <summary>
