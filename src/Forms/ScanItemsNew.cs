@@ -1504,7 +1504,9 @@ namespace DorneRix.Akin.Forms
         private void btnFuzzyContentOptions_Click(object sender, EventArgs e)
         {
             ScanSettingsFullText scanSettingsFullText = new ScanSettingsFullText();
-            if (scanSettingsFullText.ShowDialog() != DialogResult.Yes)
+            DialogResult result = scanSettingsFullText.ShowDialog();
+            scanSettingsFullText.Dispose();
+            if (result != DialogResult.Yes)
                 return;
             this.RunRebuild();
         }

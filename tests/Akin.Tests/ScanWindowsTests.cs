@@ -297,6 +297,24 @@ namespace DorneRix.Akin.Tests
         }
 
         [Fact]
+        public void ContentIndexSettings_ClosedWithoutChanges_AreDisposed_SoThatNoFinalizerReachesTheClosedOwner()
+        {
+            AppStart.DeleteDataFolder();
+            AppStart.Run(form => WhileModal<ScanItemsForm>(() => MenuItem(form, "scanForNewFilesToolStripMenuItem").PerformClick(), scan =>
+            {
+                ScanSettingsFullText options = null;
+                WhenOpen<ScanSettingsFullText>(window =>
+                {
+                    options = window;
+                    Find<Button>(window, "btnSave").PerformClick();
+                });
+                Find<Button>(scan, "btnFuzzyContentOptions").PerformClick();
+
+                Assert.True(options.IsDisposed);
+            }), "/NOSCAN");
+        }
+
+        [Fact]
         public void ScanSettingsNew_FolderTypedIntoTheGrid_IsAdded_AndItsXRemovesIt()
         {
             AppStart.DeleteDataFolder();
