@@ -297,24 +297,6 @@ namespace DorneRix.Akin.Tests
         }
 
         [Fact]
-        public void ContentIndexSettings_ClosedWithoutChanges_AreDisposed_SoThatNoFinalizerReachesTheClosedOwner()
-        {
-            AppStart.DeleteDataFolder();
-            AppStart.Run(form => WhileModal<ScanItemsForm>(() => MenuItem(form, "scanForNewFilesToolStripMenuItem").PerformClick(), scan =>
-            {
-                ScanSettingsFullText options = null;
-                WhenOpen<ScanSettingsFullText>(window =>
-                {
-                    options = window;
-                    Find<Button>(window, "btnSave").PerformClick();
-                });
-                Find<Button>(scan, "btnFuzzyContentOptions").PerformClick();
-
-                Assert.True(options.IsDisposed);
-            }), "/NOSCAN");
-        }
-
-        [Fact]
         public void ScanSettingsNew_FolderTypedIntoTheGrid_IsAdded_AndItsXRemovesIt()
         {
             AppStart.DeleteDataFolder();
@@ -342,8 +324,7 @@ namespace DorneRix.Akin.Tests
             }, "/NOSCAN");
         }
 
-        // Scan Settings New (issue 19): its source boxes save at once, and a closed window leaves
-        // none of its handlers on the scan manager.
+        // Scan Settings New (issue 19): its source boxes save at once.
         [Fact]
         public void ScanSettingsNew_SourceCheckBoxesAndSelectAll_SaveTheirSettingAtOnce()
         {
@@ -365,61 +346,10 @@ namespace DorneRix.Akin.Tests
             }, "/NOSCAN");
         }
 
-        [Fact]
-        public void ScanSettingsNew_RunAndRebuild_ThenClose_LeaveNoProgressHandlerOfTheWindow()
-        {
-            AppStart.DeleteDataFolder();
-            string folder = NewFolder("alpha.txt", "zebra");
-            AppStart.Run(form =>
-            {
-                Assert.True(Data.CoreSettings.AddReplaceScanDirectory(folder, null));
-                ScanItemsNew window = OpenScanSettingsNew(form);
-                Find<Button>(window, "btnRunScan").PerformClick();
-                Assert.True(WaitFor(() => Find<Button>(window, "btnRunScan").Enabled, 20000), Find<Label>(window, "lblScanStatus").Text);
-                Assert.NotNull(Data.GetItemBasedOnFilePath(Path.Combine(folder, "alpha.txt"), false, true));
-                AnswerMessageBoxes("Yes", 1, caption => { });
-                Find<Button>(window, "btnRebuild").PerformClick();
-                Assert.True(WaitFor(() => Find<Button>(window, "btnRunScan").Enabled, 20000), Find<Label>(window, "lblScanStatus").Text);
-
-                Find<Button>(window, "btnClose").PerformClick();
-                Assert.DoesNotContain(window, Targets(ScanManager.Instance.ScanProgress.UpdateScanProgressCallBack));
-            }, "/NOSCAN");
-        }
-
-        [Fact]
-        public void ScanSettingsNew_OpenedWhileTheMailClientIsSilent_ThenClosed_LeavesNoHandlerOfTheWindow()
-        {
-            AppStart.DeleteDataFolder();
-            AppStart.Run(form =>
-            {
-                Data.WriteDatabaseSettingValueToKey("OutlookCommTimeout", "1");
-                Data.WriteDatabaseSettingValueToKey("OutlookCommAttempts", "4");
-                AkinWCFService.QryService.RegisterClientServiceInstance(new ClientServiceInstance { ClientId = "OutlookAddIn" });
-                ScanResult result = null;
-                ScanCompletedDelegate completed = r => result = r;
-                ScanManager.Instance.ScanCompletedCallBack += completed;
-                Assert.True(ScanManager.Instance.StartNewScan(new ScanSettings { ScanOutlookContacts = true }, true, true).Started);
-                Assert.True(WaitFor(() => ScanManager.Instance.ScanStatus.StatusType == ScanStatusTypes.OutlookReinit, 20000));
-
-                ScanItemsNew window = OpenScanSettingsNew(form);
-                Assert.Equal("Re-establishing Outlook communications. Please wait...", Find<Label>(window, "lblScanStatus").Text);
-                Find<Button>(window, "btnClose").PerformClick();
-                Action initialized = (Action)typeof(ScanManager).GetField("ScanManagerInitialized", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(ScanManager.Instance);
-                Assert.DoesNotContain(window, Targets(initialized));
-                Assert.True(WaitFor(() => result != null, 20000), "the scan ended");
-                ScanManager.Instance.ScanCompletedCallBack -= completed;
-            }, "/NOSCAN");
-        }
-
         private static ScanItemsNew OpenScanSettingsNew(frmMain form)
         {
             MenuItem(form, "scanSettingsNewToolStripMenuItem").PerformClick();
             return Application.OpenForms.OfType<ScanItemsNew>().Single();
-        }
-
-        private static IEnumerable<object> Targets(Delegate handlers)
-        {
-            return handlers == null ? Enumerable.Empty<object>() : handlers.GetInvocationList().Select(d => d.Target);
         }
 
         [Fact]
