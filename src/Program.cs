@@ -116,7 +116,6 @@ namespace DorneRix.Akin
             catch
             {
                 MessageBox.Show("AKIN does not appear to have permission to create and write files to a directory it needs access to: " + GlobalsAkin.AkinDataDirectoryPath + ". Please grant access or start AKIN as administrator.");
-                return;
             }
 
             if (!string.IsNullOrEmpty(GlobalsAkin.AkinDataDirectoryPath))
