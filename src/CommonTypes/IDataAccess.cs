@@ -11,6 +11,6 @@ namespace DorneRix.Akin.CommonTypes
 {
     public interface IDataAccess
     {
-        ICollection<SearchResultGeneric> SearchTopicsAndItems(string searchText, bool keywordSearch, SearchFilter exclude, SearchFilter include, bool b5, bool b6, bool b7, AkinFuzzyRelevanceType relevance = null);
+        ICollection<SearchResultGeneric> SearchTopicsAndItems(string searchText, bool keywordSearch, SearchFilter exclude, SearchFilter include, bool b5, bool searchTopics, bool b7, AkinFuzzyRelevanceType relevance = null);
     }
 }
