@@ -183,17 +183,17 @@ namespace DorneRix.Akin.Engine.SearchIndexes
         }
 
         /// <summary>
-        ///   The full names of the known persons whose first name is among a and last name among b,
-        ///   best first (score: the mean of the two parts' similarities).
+        ///   The full names of the known persons whose first name is among firstNames and last name
+        ///   among lastNames, best first (score: the mean of the two parts' similarities).
         /// </summary>
-        public static IEnumerable<ClusterItemPersonNameEvaluation> GetPersonNameSuggestionsFromSimilarNamePartsFound(List<ClusterItemPersonNameEvaluation> a, List<ClusterItemPersonNameEvaluation> b)
+        public static IEnumerable<ClusterItemPersonNameEvaluation> GetPersonNameSuggestionsFromSimilarNamePartsFound(List<ClusterItemPersonNameEvaluation> firstNames, List<ClusterItemPersonNameEvaluation> lastNames)
         {
             Dictionary<string, ClusterItemPersonNameEvaluation> byName = new Dictionary<string, ClusterItemPersonNameEvaluation>();
             lock (sync)
             {
-                foreach (ClusterItemPersonNameEvaluation first in a)
+                foreach (ClusterItemPersonNameEvaluation first in firstNames)
                 {
-                    foreach (ClusterItemPersonNameEvaluation last in b)
+                    foreach (ClusterItemPersonNameEvaluation last in lastNames)
                     {
                         double score = (first.Score + last.Score) / 2;
                         foreach (uint personId in first.PersonIds.Where(last.PersonIds.Contains))
