@@ -1,9 +1,4 @@
-using System;
 using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Threading;
-using System.Windows.Forms;
 using DorneRix.Akin.SearchMatch;
 using DorneRix.Akin.WCFSharedContracts;
 

@@ -1,9 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
-using System.IO;
-using System.Threading;
-using System.Windows.Forms;
 using DorneRix.Akin.CommonTypes.Settings;
 
 namespace DorneRix.Akin.CommonTypes.SortingAndCompare

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.IO;
-using System.Threading;
-using System.Windows.Forms;
 using DorneRix.Akin.Engine.AutomatedScan;
 
 namespace DorneRix.Akin.Engine.Data.FileSystem
