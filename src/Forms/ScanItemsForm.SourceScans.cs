@@ -59,7 +59,7 @@ namespace DorneRix.Akin.Forms
             DatabaseSetting ds_fuzzy = DataManager.Instance.GetFirstDatabaseSettingsForKey("UseAikinFuzzyContentSearch");
             bool fuzzyChecked = Convert.ToBoolean(ds_fuzzy.Value);
             ds_fuzzy = DataManager.Instance.GetFirstDatabaseSettingsForKey("FuzzyContentTasks");
-            bool scanNotesContent = Convert.ToBoolean(ds_fuzzy.Value);
+            bool scanTaskContent = Convert.ToBoolean(ds_fuzzy.Value);
 
             ScanSettings ss = new ScanSettings();
             ss.FileScanDirectories = new List<String>(3);
@@ -70,7 +70,7 @@ namespace DorneRix.Akin.Forms
 
                 if (fuzzyChecked)
                 {
-                    if (scanNotesContent)
+                    if (scanTaskContent)
                     {
                         ss.ScanTaskContent = true;
                     }
