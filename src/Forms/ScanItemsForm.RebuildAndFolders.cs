@@ -215,8 +215,7 @@ namespace DorneRix.Akin.Forms
         /// </summary>
         private void PopulateUserDirectoriesFromFile()
         {
-            // This local count limit is separate from the dirsToScan field of the form.
-            int dirsToScan = 4;
+            int maxUserDirectories = 4;
 
             string tempFile = GlobalsAkin.AkinDataDirectoryPath + Path.DirectorySeparatorChar + GlobalsAkin.UserSpecifiedDirectoriesFileName;
 
@@ -230,7 +229,7 @@ namespace DorneRix.Akin.Forms
                     foreach (string line in allLines)
                     {                       
                         // Stop after four lines, since only four boxes can take them.
-                        if (count >= dirsToScan)
+                        if (count >= maxUserDirectories)
                         {
                             break;
                         }
