@@ -491,8 +491,8 @@ namespace DorneRix.Akin.Forms
 
                 // The progress display and callbacks are set up only when the scan reports it
                 // started.
-                ScanResult result2 = ScanManager.Instance.StartAutomatedScanning(true);
-                if (result2 != null && result2.Started)
+                ScanResult scanResult = ScanManager.Instance.StartAutomatedScanning(true);
+                if (scanResult != null && scanResult.Started)
                 {
                     #region Setup Progress Bar
                     this.lblScanStatus.Text = "Scan in progress please wait...";
