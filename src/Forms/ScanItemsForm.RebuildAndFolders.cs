@@ -568,7 +568,7 @@ namespace DorneRix.Akin.Forms
                         {
                             // The message is shown by constructing it; the object is not used
                             // afterwards.
-                            UserMessage uw = new UserMessage("Warning!", message, true, false);
+                            new UserMessage("Warning!", message, true, false);
                         }
                     }
 
@@ -597,7 +597,7 @@ namespace DorneRix.Akin.Forms
                     {
                         foreach (string message in validationResult.ValidationMessages)
                         {
-                            UserMessage uw = new UserMessage("Invalid Directory!", message, true, false);
+                            new UserMessage("Invalid Directory!", message, true, false);
                         }
                     }
 
@@ -649,7 +649,7 @@ namespace DorneRix.Akin.Forms
                     {
                         foreach (string message in validationResult.ValidationMessages)
                         {
-                            UserMessage uw = new UserMessage("Warning!", message, true, false);
+                            new UserMessage("Warning!", message, true, false);
                         }
                     }
 
@@ -671,7 +671,7 @@ namespace DorneRix.Akin.Forms
                     {
                         foreach (string message in validationResult.ValidationMessages)
                         {
-                            UserMessage uw = new UserMessage("Invalid Directory!", message, true, false);
+                            new UserMessage("Invalid Directory!", message, true, false);
                         }
                     }
 
@@ -719,7 +719,7 @@ namespace DorneRix.Akin.Forms
                     {
                         foreach (string message in validationResult.ValidationMessages)
                         {
-                            UserMessage uw = new UserMessage("Warning!", message, true, false);
+                            new UserMessage("Warning!", message, true, false);
                         }
                     }
 
@@ -741,7 +741,7 @@ namespace DorneRix.Akin.Forms
                     {
                         foreach (string message in validationResult.ValidationMessages)
                         {
-                            UserMessage uw = new UserMessage("Invalid Directory!", message, true, false);
+                            new UserMessage("Invalid Directory!", message, true, false);
                         }
                     }
 
@@ -812,7 +812,7 @@ namespace DorneRix.Akin.Forms
                             {
                                 foreach (string message in validationResult.ValidationMessages)
                                 {
-                                    UserMessage uw = new UserMessage("Invalid Directory!", message, true, false);
+                                    new UserMessage("Invalid Directory!", message, true, false);
                                 }
                             }
                         }
