@@ -225,7 +225,7 @@ namespace DorneRix.Akin.Forms
 
       // get directories to watch and load them into my UI
 
-      DatabaseSetting myDocsDirSetting = null;
+      DatabaseSetting dirSetting = null;
 
       if (GlobalsAkin.GrabProxy)
       {
@@ -234,44 +234,44 @@ namespace DorneRix.Akin.Forms
       }
 
       // Each watched directory is looked up by its secondary key under FileDirectoryToWatch.
-      myDocsDirSetting = DataManager.Instance.GetDatabaseSettingHavingValueOrSecondaryKey("FileDirectoryToWatch", null, "My Documents");
-      myDocsDir = myDocsDirSetting.Value;
+      dirSetting = DataManager.Instance.GetDatabaseSettingHavingValueOrSecondaryKey("FileDirectoryToWatch", null, "My Documents");
+      myDocsDir = dirSetting.Value;
 
-      myDocsDirSetting = DataManager.Instance.GetDatabaseSettingHavingValueOrSecondaryKey("FileDirectoryToWatch", null, "Desktop");
-      desktopDir = myDocsDirSetting.Value;
+      dirSetting = DataManager.Instance.GetDatabaseSettingHavingValueOrSecondaryKey("FileDirectoryToWatch", null, "Desktop");
+      desktopDir = dirSetting.Value;
 
-      myDocsDirSetting = DataManager.Instance.GetDatabaseSettingHavingValueOrSecondaryKey("FileDirectoryToWatch", null, "MyMusic");
-      myMusicDir = myDocsDirSetting.Value;
+      dirSetting = DataManager.Instance.GetDatabaseSettingHavingValueOrSecondaryKey("FileDirectoryToWatch", null, "MyMusic");
+      myMusicDir = dirSetting.Value;
 
-      myDocsDirSetting = DataManager.Instance.GetDatabaseSettingHavingValueOrSecondaryKey("FileDirectoryToWatch", null, "MyPictures");
-      myPicturesDir = myDocsDirSetting.Value;
+      dirSetting = DataManager.Instance.GetDatabaseSettingHavingValueOrSecondaryKey("FileDirectoryToWatch", null, "MyPictures");
+      myPicturesDir = dirSetting.Value;
 
-      myDocsDirSetting = DataManager.Instance.GetDatabaseSettingHavingValueOrSecondaryKey("FileDirectoryToWatch", null, "MyVideos");
-      myVideosDir = myDocsDirSetting.Value;
+      dirSetting = DataManager.Instance.GetDatabaseSettingHavingValueOrSecondaryKey("FileDirectoryToWatch", null, "MyVideos");
+      myVideosDir = dirSetting.Value;
 
       if (GlobalsAkin.SuspendEncapsulation || GlobalsAkin.GrabProxy)
       {
         // The optional directories 6 to 9 are loaded and made editable only when
         // SuspendEncapsulation or GrabProxy is set. Otherwise their fields stay null.
-        myDocsDirSetting = DataManager.Instance.GetDatabaseSettingHavingValueOrSecondaryKey("FileDirectoryToWatch", null, "OptDir6");
-        optDir6= myDocsDirSetting.Value;
+        dirSetting = DataManager.Instance.GetDatabaseSettingHavingValueOrSecondaryKey("FileDirectoryToWatch", null, "OptDir6");
+        optDir6= dirSetting.Value;
         this.txtDir6.Enabled = true;
 
-        myDocsDirSetting = DataManager.Instance.GetDatabaseSettingHavingValueOrSecondaryKey("FileDirectoryToWatch", null, "OptDir7");
-        optDir7 = myDocsDirSetting.Value;
+        dirSetting = DataManager.Instance.GetDatabaseSettingHavingValueOrSecondaryKey("FileDirectoryToWatch", null, "OptDir7");
+        optDir7 = dirSetting.Value;
         this.txtDir7.Enabled = true;
 
-        myDocsDirSetting = DataManager.Instance.GetDatabaseSettingHavingValueOrSecondaryKey("FileDirectoryToWatch", null, "OptDir8");
-        optDir8 = myDocsDirSetting.Value;
+        dirSetting = DataManager.Instance.GetDatabaseSettingHavingValueOrSecondaryKey("FileDirectoryToWatch", null, "OptDir8");
+        optDir8 = dirSetting.Value;
         this.txtDir8.Enabled = true;
 
-        myDocsDirSetting = DataManager.Instance.GetDatabaseSettingHavingValueOrSecondaryKey("FileDirectoryToWatch", null, "OptDir9");
-        optDir9 = myDocsDirSetting.Value;
+        dirSetting = DataManager.Instance.GetDatabaseSettingHavingValueOrSecondaryKey("FileDirectoryToWatch", null, "OptDir9");
+        optDir9 = dirSetting.Value;
         this.txtDir9.Enabled = true;
       } 
 
-      myDocsDirSetting = DataManager.Instance.GetFirstDatabaseSettingsForKey("IEFavoritesDirectory");
-      ieWebFavDir = myDocsDirSetting.Value;
+      dirSetting = DataManager.Instance.GetFirstDatabaseSettingsForKey("IEFavoritesDirectory");
+      ieWebFavDir = dirSetting.Value;
 
       // Stored paths can hold a "[UserName]" placeholder, which is replaced with the current
       // Windows user name. Null or empty values are left as they are.
