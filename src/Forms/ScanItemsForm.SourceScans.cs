@@ -568,8 +568,8 @@ namespace DorneRix.Akin.Forms
             folderBrowserDialog1.SelectedPath = string.Empty;
             folderBrowserDialog1.ShowDialog();
             
-            bool prevDirWasChecked = false;
-            string prevDirVal = txtDir9.Text;
+            bool wasChecked = false;
+            string previousDir = txtDir9.Text;
 
             // make sure we have a directory
             if (!String.IsNullOrEmpty(folderBrowserDialog1.SelectedPath))
@@ -584,8 +584,8 @@ namespace DorneRix.Akin.Forms
                         chkScanDir9.Checked = false;
                     }
 
-                    prevDirWasChecked = true;
-                    prevDirVal = txtDir9.Text;
+                    wasChecked = true;
+                    previousDir = txtDir9.Text;
                 }
 
                 DirectoryValidationResult result = FileOperations.ValidateSelectedDirectory(folderBrowserDialog1.SelectedPath, true, true);
@@ -636,8 +636,8 @@ namespace DorneRix.Akin.Forms
                     }
 
                     // restore state of the textbox and checkbox
-                    txtDir9.Text = prevDirVal;
-                    chkScanDir9.Checked = prevDirWasChecked;
+                    txtDir9.Text = previousDir;
+                    chkScanDir9.Checked = wasChecked;
 
                     // Store txtDir9.Text now which will be the previous directory (restoration will have happened by this point)
                     DataManager.Instance.WriteDatabaseSettingForSpecificKeyAndSecondaryKey("FileDirectoryToWatch", txtDir9.Text, "OptDir9");
