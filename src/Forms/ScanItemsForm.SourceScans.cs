@@ -288,7 +288,7 @@ namespace DorneRix.Akin.Forms
 
             // Everything inside this lambda runs off the UI thread, so any control access must go
             // through Invoke.
-            Thread threadStart = new Thread(() =>
+            Thread repairThread = new Thread(() =>
             {
                 KeywordAutoRepairResult repairResult;
                 MethodInvoker setFormEnabledMethodInvoker = null;
@@ -319,8 +319,8 @@ namespace DorneRix.Akin.Forms
             });
             // A background thread does not keep the process alive, so closing the application does
             // not wait for the repair to end.
-            threadStart.IsBackground = true;
-            threadStart.Start();
+            repairThread.IsBackground = true;
+            repairThread.Start();
         }
 
         /// <summary>
