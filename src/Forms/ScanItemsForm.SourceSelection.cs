@@ -294,8 +294,8 @@ namespace DorneRix.Akin.Forms
                         else
                         {
                             txtDir9.Text = string.Empty;
-                            // Unchecking here depends on a chkScanDir9 CheckedChanged handler to
-                            // persist FALSE. None is defined in this class.
+                            // This re-enters chkScanDir9_CheckedChanged, which persists FALSE and
+                            // stops watcher slot 8.
                             chkScanDir9.Checked = false;
                             foreach (string message in directoryValidationResult.ValidationMessages)
                             {
