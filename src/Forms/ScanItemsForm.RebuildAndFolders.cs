@@ -215,8 +215,7 @@ namespace DorneRix.Akin.Forms
         /// </summary>
         private void PopulateUserDirectoriesFromFile()
         {
-            // This local count limit is separate from the dirsToScan field of the form.
-            int dirsToScan = 4;
+            int maxUserDirectories = 4;
 
             string tempFile = GlobalsAkin.AkinDataDirectoryPath + Path.DirectorySeparatorChar + GlobalsAkin.UserSpecifiedDirectoriesFileName;
 
@@ -230,7 +229,7 @@ namespace DorneRix.Akin.Forms
                     foreach (string line in allLines)
                     {                       
                         // Stop after four lines, since only four boxes can take them.
-                        if (count >= dirsToScan)
+                        if (count >= maxUserDirectories)
                         {
                             break;
                         }
@@ -492,8 +491,8 @@ namespace DorneRix.Akin.Forms
 
                 // The progress display and callbacks are set up only when the scan reports it
                 // started.
-                ScanResult result2 = ScanManager.Instance.StartAutomatedScanning(true);
-                if (result2 != null && result2.Started)
+                ScanResult scanResult = ScanManager.Instance.StartAutomatedScanning(true);
+                if (scanResult != null && scanResult.Started)
                 {
                     #region Setup Progress Bar
                     this.lblScanStatus.Text = "Scan in progress please wait...";
@@ -569,7 +568,7 @@ namespace DorneRix.Akin.Forms
                         {
                             // The message is shown by constructing it; the object is not used
                             // afterwards.
-                            UserMessage uw = new UserMessage("Warning!", message, true, false);
+                            new UserMessage("Warning!", message, true, false);
                         }
                     }
 
@@ -598,7 +597,7 @@ namespace DorneRix.Akin.Forms
                     {
                         foreach (string message in validationResult.ValidationMessages)
                         {
-                            UserMessage uw = new UserMessage("Invalid Directory!", message, true, false);
+                            new UserMessage("Invalid Directory!", message, true, false);
                         }
                     }
 
@@ -650,7 +649,7 @@ namespace DorneRix.Akin.Forms
                     {
                         foreach (string message in validationResult.ValidationMessages)
                         {
-                            UserMessage uw = new UserMessage("Warning!", message, true, false);
+                            new UserMessage("Warning!", message, true, false);
                         }
                     }
 
@@ -672,7 +671,7 @@ namespace DorneRix.Akin.Forms
                     {
                         foreach (string message in validationResult.ValidationMessages)
                         {
-                            UserMessage uw = new UserMessage("Invalid Directory!", message, true, false);
+                            new UserMessage("Invalid Directory!", message, true, false);
                         }
                     }
 
@@ -720,7 +719,7 @@ namespace DorneRix.Akin.Forms
                     {
                         foreach (string message in validationResult.ValidationMessages)
                         {
-                            UserMessage uw = new UserMessage("Warning!", message, true, false);
+                            new UserMessage("Warning!", message, true, false);
                         }
                     }
 
@@ -742,7 +741,7 @@ namespace DorneRix.Akin.Forms
                     {
                         foreach (string message in validationResult.ValidationMessages)
                         {
-                            UserMessage uw = new UserMessage("Invalid Directory!", message, true, false);
+                            new UserMessage("Invalid Directory!", message, true, false);
                         }
                     }
 
@@ -813,7 +812,7 @@ namespace DorneRix.Akin.Forms
                             {
                                 foreach (string message in validationResult.ValidationMessages)
                                 {
-                                    UserMessage uw = new UserMessage("Invalid Directory!", message, true, false);
+                                    new UserMessage("Invalid Directory!", message, true, false);
                                 }
                             }
                         }

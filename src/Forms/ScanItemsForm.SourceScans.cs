@@ -59,7 +59,7 @@ namespace DorneRix.Akin.Forms
             DatabaseSetting ds_fuzzy = DataManager.Instance.GetFirstDatabaseSettingsForKey("UseAikinFuzzyContentSearch");
             bool fuzzyChecked = Convert.ToBoolean(ds_fuzzy.Value);
             ds_fuzzy = DataManager.Instance.GetFirstDatabaseSettingsForKey("FuzzyContentTasks");
-            bool scanNotesContent = Convert.ToBoolean(ds_fuzzy.Value);
+            bool scanTaskContent = Convert.ToBoolean(ds_fuzzy.Value);
 
             ScanSettings ss = new ScanSettings();
             ss.FileScanDirectories = new List<String>(3);
@@ -70,7 +70,7 @@ namespace DorneRix.Akin.Forms
 
                 if (fuzzyChecked)
                 {
-                    if (scanNotesContent)
+                    if (scanTaskContent)
                     {
                         ss.ScanTaskContent = true;
                     }
@@ -288,7 +288,7 @@ namespace DorneRix.Akin.Forms
 
             // Everything inside this lambda runs off the UI thread, so any control access must go
             // through Invoke.
-            Thread threadStart = new Thread(() =>
+            Thread repairThread = new Thread(() =>
             {
                 KeywordAutoRepairResult repairResult;
                 MethodInvoker setFormEnabledMethodInvoker = null;
@@ -319,8 +319,8 @@ namespace DorneRix.Akin.Forms
             });
             // A background thread does not keep the process alive, so closing the application does
             // not wait for the repair to end.
-            threadStart.IsBackground = true;
-            threadStart.Start();
+            repairThread.IsBackground = true;
+            repairThread.Start();
         }
 
         /// <summary>
@@ -568,8 +568,8 @@ namespace DorneRix.Akin.Forms
             folderBrowserDialog1.SelectedPath = string.Empty;
             folderBrowserDialog1.ShowDialog();
             
-            bool prevDirWasChecked = false;
-            string prevDirVal = txtDir9.Text;
+            bool wasChecked = false;
+            string previousDir = txtDir9.Text;
 
             // make sure we have a directory
             if (!String.IsNullOrEmpty(folderBrowserDialog1.SelectedPath))
@@ -584,8 +584,8 @@ namespace DorneRix.Akin.Forms
                         chkScanDir9.Checked = false;
                     }
 
-                    prevDirWasChecked = true;
-                    prevDirVal = txtDir9.Text;
+                    wasChecked = true;
+                    previousDir = txtDir9.Text;
                 }
 
                 DirectoryValidationResult result = FileOperations.ValidateSelectedDirectory(folderBrowserDialog1.SelectedPath, true, true);
@@ -636,8 +636,8 @@ namespace DorneRix.Akin.Forms
                     }
 
                     // restore state of the textbox and checkbox
-                    txtDir9.Text = prevDirVal;
-                    chkScanDir9.Checked = prevDirWasChecked;
+                    txtDir9.Text = previousDir;
+                    chkScanDir9.Checked = wasChecked;
 
                     // Store txtDir9.Text now which will be the previous directory (restoration will have happened by this point)
                     DataManager.Instance.WriteDatabaseSettingForSpecificKeyAndSecondaryKey("FileDirectoryToWatch", txtDir9.Text, "OptDir9");
