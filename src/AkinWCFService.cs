@@ -533,9 +533,8 @@ namespace DorneRix.Akin
         public static ICollection<InfoObjectSearchCompareResult> SearchTopicsAndItems(string searchText, SearchFilter excludeFilter, SearchFilter includeFilter, 
             bool onlyFilterItems, bool searchTopics, bool searchItems, bool onlyGetFirstInstanceOfItems)
         {
-            // The flags are already bool, so the Convert.ToBoolean calls return them unchanged.
-            return DataAccess.Instance.SearchTopicsAndItemsCombinedResult(searchText, excludeFilter, includeFilter, Convert.ToBoolean(onlyFilterItems),
-                Convert.ToBoolean(searchTopics), Convert.ToBoolean(searchItems), onlyGetFirstInstanceOfItems);
+            return DataAccess.Instance.SearchTopicsAndItemsCombinedResult(searchText, excludeFilter, includeFilter, onlyFilterItems,
+                searchTopics, searchItems, onlyGetFirstInstanceOfItems);
         }
 
         public static void OpenItemInAkin(InfoObjectAkin itemToOpen)
