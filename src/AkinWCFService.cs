@@ -284,10 +284,8 @@ namespace DorneRix.Akin
         /// </summary>
         public static bool AddNewEmailsForIndexing(ICollection<EmailItemAkin> emails)
         {
-            bool retVal = false;
             CancellationToken cancelToken = ScanManager.Instance.GetCancellationToken();
-            retVal = ScanManager.Instance.AddNewBatchOfEmailsForIndexing(emails, cancelToken);
-            return retVal;
+            return ScanManager.Instance.AddNewBatchOfEmailsForIndexing(emails, cancelToken);
         }
 
         public static bool AddNewContactForIndexing(InfoObjectAkin contact)
@@ -297,10 +295,8 @@ namespace DorneRix.Akin
 
         public static bool AddNewContactsForIndexing(ICollection<InfoObjectAkin> contacts)
         {
-            bool retVal = false;
             CancellationToken cancelToken = ScanManager.Instance.GetCancellationToken();
-            retVal = ScanManager.Instance.AddNewBatchOfContactsForIndexing(contacts, cancelToken);
-            return retVal;
+            return ScanManager.Instance.AddNewBatchOfContactsForIndexing(contacts, cancelToken);
         }
 
         /// <summary>
@@ -309,11 +305,10 @@ namespace DorneRix.Akin
         /// </summary>
         public static bool UpdateIndexedContact(InfoObjectAkin contact)
         {
-            bool retVal = false;
             var origItem = DataManager.Instance.GetOutlookItemBasedOnEntryId(contact.OutlookEntryId);
             origItem.CurrentValue = contact.CurrentValue;
             DataManager.Instance.UpdateInfoObject(origItem);
-            return retVal;
+            return false;
         }
 
         public static bool AddNewTaskForIndexing(TaskItem task)
@@ -323,10 +318,8 @@ namespace DorneRix.Akin
 
         public static bool AddNewTasksForIndexing(ICollection<TaskItem> tasks)
         {
-            bool retVal = false;
             CancellationToken cancelToken = ScanManager.Instance.GetCancellationToken();
-            retVal = ScanManager.Instance.AddNewBatchOfTasksForIndexing(tasks, cancelToken);
-            return retVal;
+            return ScanManager.Instance.AddNewBatchOfTasksForIndexing(tasks, cancelToken);
         }
 
         /// <summary>
@@ -335,11 +328,10 @@ namespace DorneRix.Akin
         /// </summary>
         public static bool UpdateIndexedTask(TaskItem task)
         {
-            bool retVal = false;
             var origItem = DataManager.Instance.GetOutlookItemBasedOnEntryId(task.OutlookEntryId);
             origItem.CurrentValue = task.CurrentValue;
             DataManager.Instance.UpdateInfoObject(origItem);
-            return retVal;
+            return false;
         }
 
         public static bool AddNewNoteForIndexing(NoteItem note)
@@ -349,10 +341,8 @@ namespace DorneRix.Akin
 
         public static bool AddNewNotesForIndexing(ICollection<NoteItem> notes)
         {
-            bool retVal = false;
             CancellationToken cancelToken = ScanManager.Instance.GetCancellationToken();
-            retVal = ScanManager.Instance.AddNewBatchOfNotesForIndexing(notes, cancelToken);
-            return retVal;
+            return ScanManager.Instance.AddNewBatchOfNotesForIndexing(notes, cancelToken);
         }
 
         /// <summary>
@@ -361,11 +351,10 @@ namespace DorneRix.Akin
         /// </summary>
         public static bool UpdateIndexedNote(NoteItem note)
         {
-            bool retVal = false;
             var origItem = DataManager.Instance.GetOutlookItemBasedOnEntryId(note.OutlookEntryId);
             origItem.CurrentValue = note.CurrentValue;
             DataManager.Instance.UpdateInfoObject(origItem);
-            return retVal;
+            return false;
         }
 
         public static bool AddNewCalendarEventForIndexing(EventItem calendarEvent)
@@ -375,10 +364,8 @@ namespace DorneRix.Akin
 
         public static bool AddNewCalendarEventsForIndexing(ICollection<EventItem> calendarEvents)
         {
-            bool retVal = false;
             CancellationToken cancelToken = ScanManager.Instance.GetCancellationToken();
-            retVal = ScanManager.Instance.AddNewBatchOfCalendarEventsForIndexing(calendarEvents, cancelToken);
-            return retVal;
+            return ScanManager.Instance.AddNewBatchOfCalendarEventsForIndexing(calendarEvents, cancelToken);
         }
 
         /// <summary>
@@ -387,11 +374,10 @@ namespace DorneRix.Akin
         /// </summary>
         public static bool UpdateIndexedCalendarEvent(EventItem calendarEvent)
         {
-            bool retVal = false;
             var origItem = DataManager.Instance.GetOutlookItemBasedOnEntryId(calendarEvent.OutlookEntryId);
             origItem.CurrentValue = calendarEvent.CurrentValue;
             DataManager.Instance.UpdateInfoObject(origItem);
-            return retVal;
+            return false;
         }
 
         public static void NotifyOutlookScanProgress(int progressCount, string itemName)
