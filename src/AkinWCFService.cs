@@ -552,9 +552,6 @@ namespace DorneRix.Akin
         public static ICollection<InfoObjectAkin> GetAllMembersOfTopic(InfoObjectAkin topic, bool getCustomOrdering,
             bool itemsOnly, bool addTopicItemHybridAsSelfMember, out InfoObjectAkin newTopicInst)
         {
-            // The out parameter has to be assigned before return; the call on the next line
-            // overwrites it.
-            newTopicInst = null;
             return DataManager.Instance.GetAllMembersOfTopic(topic, getCustomOrdering, itemsOnly, addTopicItemHybridAsSelfMember, out newTopicInst, true);
         }
 
