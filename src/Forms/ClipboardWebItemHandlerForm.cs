@@ -103,7 +103,7 @@ namespace DorneRix.Akin.Forms
                     this.dataAccess
                 );
 
-            ((Control) topicControl).MouseMove += topicControl_MouseMove;
+            topicControl.MouseMove += topicControl_MouseMove;
             // Mouse events go to the child control under the pointer, so the tree view needs its
             // own handler to keep the pop-up open.
             topicControl.GetTreeViewTopics().MouseMove += TreeViewTopics_MouseMove;
@@ -348,14 +348,14 @@ namespace DorneRix.Akin.Forms
         {
             var senderTextBox = (TextBoxBase)sender;
 
-             TextControlLeave(senderTextBox, GetSenderTextBoxLabel((TextBoxBase)sender));
+             TextControlLeave(senderTextBox, GetSenderTextBoxLabel(senderTextBox));
         }
 
         private void txtTextBoxGeneric_MouseLeave(object sender, EventArgs e)
         {
             var senderTextBox = (TextBoxBase)sender;
 
-            TextControlLeave(senderTextBox, GetSenderTextBoxLabel((TextBoxBase)sender));
+            TextControlLeave(senderTextBox, GetSenderTextBoxLabel(senderTextBox));
         }
 
         private void txtTextBoxGeneric_KeyDown(object sender, KeyEventArgs e)
@@ -368,7 +368,7 @@ namespace DorneRix.Akin.Forms
             // appended to it.
             if (labelControlText == senderTextBox.Text)
             {
-                this.TextControlEnter((TextBoxBase)sender, GetSenderTextBoxLabel((TextBoxBase)sender));
+                this.TextControlEnter(senderTextBox, labelControlText);
             }
         }
 
