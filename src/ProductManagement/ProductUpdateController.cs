@@ -31,7 +31,7 @@ namespace DorneRix.Akin.ProductManagement
         /// Set by CloseBusyWithOperationForm and cleared by StartBusyWithOperationForm, so a close
         /// cancels only the busy form of the operation started before it.
         /// </summary>
-        private bool cancelBusyOperationFrom;
+        private bool cancelBusyOperationForm;
 
         #endregion
 
@@ -59,7 +59,7 @@ namespace DorneRix.Akin.ProductManagement
 
         public void StartBusyWithOperationForm(string caption, string message)
         {
-            this.cancelBusyOperationFrom = false;
+            this.cancelBusyOperationForm = false;
 
             // Invoke needs a handle. Creating one here binds this form to the calling thread if no
             // handle exists yet.
@@ -74,7 +74,7 @@ namespace DorneRix.Akin.ProductManagement
                     // CloseBusyWithOperationForm has run since this start, the flag is set and no
                     // busy form appears.
                     Thread.Sleep(TimeSpan.FromSeconds(1.0));
-                    if (!this.cancelBusyOperationFrom)
+                    if (!this.cancelBusyOperationForm)
                     {
                         busyWithOperationFrm = new Forms.BusyWithOperationForm(caption, message);
                         // This form stays disabled until CloseBusyWithOperationForm sets Enabled
@@ -103,7 +103,7 @@ namespace DorneRix.Akin.ProductManagement
                         {
                             // Set even when no busy form exists, so a start that has not shown its
                             // form yet will skip showing it.
-                            this.cancelBusyOperationFrom = true;
+                            this.cancelBusyOperationForm = true;
                             if (this.busyWithOperationFrm != null && !this.busyWithOperationFrm.IsDisposed)
                             {
                                 this.busyWithOperationFrm.Close();
