@@ -203,7 +203,7 @@ namespace DorneRix.Akin.ProductManagement
                                 
                                 // A non-zero return means the installer did not start. Zero goes
                                 // on without any message.
-                                int errDummy = Engine.ProductManagement.ProductUpdate.InstallProductUpdate();
+                                int installResult = Engine.ProductManagement.ProductUpdate.InstallProductUpdate();
                                 
                                 // Unblock UI
                                 if (blockUIWhileUpdating)
@@ -212,7 +212,7 @@ namespace DorneRix.Akin.ProductManagement
                                 }
 
                                 // Issue with update.
-                                if (errDummy != 0)
+                                if (installResult != 0)
                                 {
                                     // Only a blocking update shows the error text to the user; the
                                     // failure is traced either way.
