@@ -90,28 +90,23 @@ namespace DorneRix.Akin.ProductManagement
 
         public void CloseBusyWithOperationForm()
         {
-            MethodInvoker DisposeForm = null;
-
             if (!this.IsHandleCreated)
                 this.CreateHandle();
 
             if (this.IsHandleCreated)
             {
-                if (DisposeForm == null)
-                {
-                    DisposeForm = new MethodInvoker(() =>
+                MethodInvoker DisposeForm = new MethodInvoker(() =>
+                    {
+                        // Set even when no busy form exists, so a start that has not shown its
+                        // form yet will skip showing it.
+                        this.cancelBusyOperationForm = true;
+                        if (this.busyWithOperationFrm != null && !this.busyWithOperationFrm.IsDisposed)
                         {
-                            // Set even when no busy form exists, so a start that has not shown its
-                            // form yet will skip showing it.
-                            this.cancelBusyOperationForm = true;
-                            if (this.busyWithOperationFrm != null && !this.busyWithOperationFrm.IsDisposed)
-                            {
-                                this.busyWithOperationFrm.Close();
-                                this.busyWithOperationFrm = null;
-                            }
-                            this.Enabled = true;
-                        });
-                }
+                            this.busyWithOperationFrm.Close();
+                            this.busyWithOperationFrm = null;
+                        }
+                        this.Enabled = true;
+                    });
 
                 this.Invoke(DisposeForm);
             }
@@ -123,8 +118,6 @@ namespace DorneRix.Akin.ProductManagement
         /// </summary>
         public void StartUpdateDialog(bool blockUIWhileUpdating, UpdateStatusResultTypes updateCheckResult, string updateVersion, string releaseNotes)
         {
-            MethodInvoker DisplayDialog = null;
-            
             try
             {
                 if (!this.IsHandleCreated)
@@ -132,105 +125,102 @@ namespace DorneRix.Akin.ProductManagement
                 else
                     this.RecreateHandle();
 
-                if (DisplayDialog == null)
+                MethodInvoker DisplayDialog = new MethodInvoker(() =>
                 {
-                    DisplayDialog = new MethodInvoker(() =>
+                    if (updateCheckResult == UpdateStatusResultTypes.UpToDate)
                     {
-                        if (updateCheckResult == UpdateStatusResultTypes.UpToDate)
+                        if (blockUIWhileUpdating)
                         {
-                            if (blockUIWhileUpdating)
+                            // Only a blocking check reports up-to-date; a background check
+                            // stays silent.
+                            using (CommonOperationsAndControls.UserMessage userMessage = new CommonOperationsAndControls.UserMessage("AKIN Update Status", "AKIN is up-to-date."))
                             {
-                                // Only a blocking check reports up-to-date; a background check
-                                // stays silent.
-                                using (CommonOperationsAndControls.UserMessage userMessage = new CommonOperationsAndControls.UserMessage("AKIN Update Status", "AKIN is up-to-date."))
-                                {
-                                }
                             }
+                        }
+                    }
+                    else
+                    {
+                        DialogResult dialogDecision;
+
+                        // Create proper dialog
+                        if (updateCheckResult == UpdateStatusResultTypes.UpdateRequested)
+                        {
+                            // A null status keeps the designer's default question. Every other
+                            // result that is not UpToDate gets the stronger wording below.
+                            ProductUpdateDialog productUpdateDialog = new ProductUpdateDialog(null, updateVersion, releaseNotes);
+                            // ShowDialog blocks this thread until Install or Cancel is
+                            // pressed. The dialog has no control box, so there is no other way
+                            // to close it.
+                            dialogDecision = productUpdateDialog.ShowDialog();
+                            productUpdateDialog.Dispose();
                         }
                         else
                         {
-                            DialogResult dialogDecision;
+                            ProductUpdateDialog productUpdateDialog = new ProductUpdateDialog("A product update is available. We strongly encourage you to install it.", updateVersion, releaseNotes);
+                            dialogDecision = productUpdateDialog.ShowDialog();
+                            productUpdateDialog.Dispose();
+                        }
 
-                            // Create proper dialog
-                            if (updateCheckResult == UpdateStatusResultTypes.UpdateRequested)
+                        // Update if the user wants to
+                        if (dialogDecision == DialogResult.Yes)
+                        {
+                            // Tells FinalizeApplicationShutdown whether the main form's busy
+                            // block is active.
+                            bool appUIBlocked = false;
+
+                            // Block UI
+                            if (blockUIWhileUpdating)
                             {
-                                // A null status keeps the designer's default question. Every other
-                                // result that is not UpToDate gets the stronger wording below.
-                                ProductUpdateDialog productUpdateDialog = new ProductUpdateDialog(null, updateVersion, releaseNotes);
-                                // ShowDialog blocks this thread until Install or Cancel is
-                                // pressed. The dialog has no control box, so there is no other way
-                                // to close it.
-                                dialogDecision = productUpdateDialog.ShowDialog();
-                                productUpdateDialog.Dispose();
-                            }
-                            else
-                            {
-                                ProductUpdateDialog productUpdateDialog = new ProductUpdateDialog("A product update is available. We strongly encourage you to install it.", updateVersion, releaseNotes);
-                                dialogDecision = productUpdateDialog.ShowDialog();
-                                productUpdateDialog.Dispose();
+                                ((Forms.frmMain)Program.AppContext.MainForm).StartAppBusyWithOperationBlocking("Starting Update", "Initializing update process...");
+                                appUIBlocked = true;
                             }
 
-                            // Update if the user wants to
-                            if (dialogDecision == DialogResult.Yes)
+                            // If we are in the middle of a save, wait until that is complete.
+                            bool retrySaveShutdown = false;
+                            // retrySaveShutdown is true only if a save was running at this
+                            // point. The loop holds this thread until SavingDatabase turns
+                            // false.
+                            if (DataManager.Instance.SavingDatabase)
                             {
-                                // Tells FinalizeApplicationShutdown whether the main form's busy
-                                // block is active.
-                                bool appUIBlocked = false;
+                                while (DataManager.Instance.SavingDatabase)
+                                {
+                                    // Just wait
+                                }
+                                retrySaveShutdown = true;
+                            }
+                            
+                            // Shutdown data.
+                            DataManager.Instance.FinalizeApplicationShutdown(retrySaveShutdown, appUIBlocked);
+                            
+                            // A non-zero return means the installer did not start. Zero goes
+                            // on without any message.
+                            int installResult = Engine.ProductManagement.ProductUpdate.InstallProductUpdate();
+                            
+                            // Unblock UI
+                            if (blockUIWhileUpdating)
+                            {
+                                ((Forms.frmMain)Program.AppContext.MainForm).StopAppBusyWithOperationBlocking();
+                            }
 
-                                // Block UI
+                            // Issue with update.
+                            if (installResult != 0)
+                            {
+                                // Only a blocking update shows the error text to the user; the
+                                // failure is traced either way.
                                 if (blockUIWhileUpdating)
                                 {
-                                    ((Forms.frmMain)Program.AppContext.MainForm).StartAppBusyWithOperationBlocking("Starting Update", "Initializing update process...");
-                                    appUIBlocked = true;
+                                    new CommonOperationsAndControls.UserMessage("AKIN update error",
+                                        "We downloaded a new AKIN auto updater, but for some reason it failed to start. If the auto-update continues to fail, you should uninstall the current version and " +
+                                        "download the latest version from the website here: https://www.product-vendor.example/Products/Consumer/akinHyperSearch. You will need to manually install the new version " +
+                                        "and re-enter your activation code again. To see your activation code, you can log into your account here: https://www.product-vendor.example/OnlineStore, click " +
+                                        "on “Manage My Account”, and view the activation code associated with your purchase.");
                                 }
 
-                                // If we are in the middle of a save, wait until that is complete.
-                                bool retrySaveShutdown = false;
-                                // retrySaveShutdown is true only if a save was running at this
-                                // point. The loop holds this thread until SavingDatabase turns
-                                // false.
-                                if (DataManager.Instance.SavingDatabase)
-                                {
-                                    while (DataManager.Instance.SavingDatabase)
-                                    {
-                                        // Just wait
-                                    }
-                                    retrySaveShutdown = true;
-                                }
-                                
-                                // Shutdown data.
-                                DataManager.Instance.FinalizeApplicationShutdown(retrySaveShutdown, appUIBlocked);
-                                
-                                // A non-zero return means the installer did not start. Zero goes
-                                // on without any message.
-                                int installResult = Engine.ProductManagement.ProductUpdate.InstallProductUpdate();
-                                
-                                // Unblock UI
-                                if (blockUIWhileUpdating)
-                                {
-                                    ((Forms.frmMain)Program.AppContext.MainForm).StopAppBusyWithOperationBlocking();
-                                }
-
-                                // Issue with update.
-                                if (installResult != 0)
-                                {
-                                    // Only a blocking update shows the error text to the user; the
-                                    // failure is traced either way.
-                                    if (blockUIWhileUpdating)
-                                    {
-                                        new CommonOperationsAndControls.UserMessage("AKIN update error",
-                                            "We downloaded a new AKIN auto updater, but for some reason it failed to start. If the auto-update continues to fail, you should uninstall the current version and " +
-                                            "download the latest version from the website here: https://www.product-vendor.example/Products/Consumer/akinHyperSearch. You will need to manually install the new version " +
-                                            "and re-enter your activation code again. To see your activation code, you can log into your account here: https://www.product-vendor.example/OnlineStore, click " +
-                                            "on “Manage My Account”, and view the activation code associated with your purchase.");
-                                    }
-
-                                    FileOperationsCommon.TraceException(new Exception("Product update error"), "Product update", "Product update failed.", true, string.Empty);
-                                }
+                                FileOperationsCommon.TraceException(new Exception("Product update error"), "Product update", "Product update failed.", true, string.Empty);
                             }
                         }
-                    });
-                }
+                    }
+                });
 
                 this.Invoke(DisplayDialog);
             }
