@@ -437,9 +437,9 @@ namespace DorneRix.Akin
             {
                 // The form is marked as closing before Close so it really shuts down, and
                 // ExitAllowed is set before Application.Exit so the exit goes through.
-                frmMain dialog = AppContext.MainForm as frmMain;
-                dialog.AppIsClosing = true;
-                dialog.Close();
+                frmMain mainForm = AppContext.MainForm as frmMain;
+                mainForm.AppIsClosing = true;
+                mainForm.Close();
             }
 
             GlobalsAkin.ExitAllowed = true;
