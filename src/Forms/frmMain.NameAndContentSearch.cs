@@ -315,7 +315,7 @@ namespace DorneRix.Akin.Forms
                         {
                             contentCompRslt = new InfoObjectSearchCompareResult(rsltObj, doc.Score);
                             refSet.Source.StartOrPreviousValue = searchText;
-                            refSet.Target.StartOrPreviousValue = DorneRix.Akin.CommonAnalytics.StringNormalization.StripEmailItemRelatedTokensFromString((rsltObj).CurrentValue.ToUpperInvariant());
+                            refSet.Target.StartOrPreviousValue = DorneRix.Akin.CommonAnalytics.StringNormalization.StripEmailItemRelatedTokensFromString(rsltObj.CurrentValue.ToUpperInvariant());
                             // The relevance group comes from comparing the search text with the
                             // item's uppercased value, after e-mail-related tokens are stripped
                             // out.
@@ -415,7 +415,7 @@ namespace DorneRix.Akin.Forms
 							    if (itemsAlreadyAdded.Count == 0 || !itemsAlreadyAdded.Contains(rsltObj.InfoObjectId))
 								{
                                     refSet.Source.StartOrPreviousValue = searchText;
-									refSet.Target.StartOrPreviousValue = DorneRix.Akin.CommonAnalytics.StringNormalization.StripEmailItemRelatedTokensFromString((rsltObj).CurrentValue.ToUpperInvariant());
+									refSet.Target.StartOrPreviousValue = DorneRix.Akin.CommonAnalytics.StringNormalization.StripEmailItemRelatedTokensFromString(rsltObj.CurrentValue.ToUpperInvariant());
                                     AdjustRelevanceOfContentCompareResult(rslt, refSet, nameCompRslt);
 
                                     if (CheckItemPassesFilter(rsltObj, GlobalFormOperations.ExcludeFilter, GlobalFormOperations.IncludeFilter, parsedFilterRelevance))
@@ -489,7 +489,7 @@ namespace DorneRix.Akin.Forms
         {
             // The caller's nameCompRslt is filled and reused for every item. It is cleared at the
             // end so no values carry over to the next item.
-            nameCompRslt = AkinStringComparer.GetGenericStringSimilarity(compareRefSet, (nameCompRslt));
+            nameCompRslt = AkinStringComparer.GetGenericStringSimilarity(compareRefSet, nameCompRslt);
 
             // With similarity 0.85 and containment 0.60, the result goes to AbovePerfectRegex.
             // With similarity 0.45 and containment 0.60, it goes to Low.

@@ -293,7 +293,7 @@ namespace DorneRix.Akin.Forms
                             #endregion
                         }
                         else if (suggestedNames != null && suggestedNames.Count > 0 && responseCombined != null && responseCombined.Count > 0 
-                            && ((InfoValueString)responseCombined.ToList()[0].ResultInfoObject).CurrentValue.Length > searchText.Length * 1.6)
+                            && responseCombined.ToList()[0].ResultInfoObject.CurrentValue.Length > searchText.Length * 1.6)
                         {//Check for People Not Included.
                             //Response is longer
                             if (interruptHoverSuggest)

@@ -212,7 +212,7 @@ namespace DorneRix.Akin.Forms
             if (hoverIndex == 0)
             {
                 // updating from a search
-                txtFindTopics.Text = StringNormalization.StripEmailItemRelatedTokensFromString(((InfoValueString)selectedSuggestObject).CurrentValue);
+                txtFindTopics.Text = StringNormalization.StripEmailItemRelatedTokensFromString(selectedSuggestObject.CurrentValue);
                 SearchMain(txtFindTopics.Text, false, false);
 
                 // check results
@@ -226,7 +226,7 @@ namespace DorneRix.Akin.Forms
                 {
                     InfoObjectAkin filterInfoObject = selectedSuggestObject;
                     List<TokenCompareResult> closestMatchedTokens = AkinStringComparer.GetClosestCorrespondingTokensFromTarget(
-                        previousText, ((InfoValueString)filterInfoObject).CurrentValue,
+                        previousText, filterInfoObject.CurrentValue,
                         null, null, null).ToList();
 
                     if (closestMatchedTokens.Count > 0)
@@ -311,15 +311,15 @@ namespace DorneRix.Akin.Forms
                 // words at all, the value becomes the only word.
                 if (hoverIndex > 0 && hoverIndex - 1 < currentWords.Count)
                 {
-                    currentWords[hoverIndex - 1] = ((InfoValueString)selectedSuggestObject).CurrentValue;
+                    currentWords[hoverIndex - 1] = selectedSuggestObject.CurrentValue;
                 }
                 else if (currentWords.Count > 0)
                 {
-                    currentWords[0] = ((InfoValueString)selectedSuggestObject).CurrentValue;
+                    currentWords[0] = selectedSuggestObject.CurrentValue;
                 }
                 else
                 {
-                    currentWords.Add(((InfoValueString)selectedSuggestObject).CurrentValue);
+                    currentWords.Add(selectedSuggestObject.CurrentValue);
                 }
                 string updatedText = string.Empty;
                 foreach (string newWord in currentWords)

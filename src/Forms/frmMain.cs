@@ -263,15 +263,15 @@ namespace DorneRix.Akin.Forms
                                         // batch steps rather than 40 of the total.
                                         if (progress.BatchSteps > 0)
                                         {
-                                            progressBar1.Maximum = (int)progress.BatchSteps;
-                                            progressBar1.Value = (int)progress.BatchStepsCompleted;
+                                            progressBar1.Maximum = progress.BatchSteps;
+                                            progressBar1.Value = progress.BatchStepsCompleted;
                                         }
                                         else
                                         {
                                             progressBar1.Value = progress.StepsCompleted;
                                         }
                                     }
-                                    catch { progressBar1.Maximum = (int)progress.StepsCompleted; progressBar1.Value = (int)progress.StepsCompleted; }
+                                    catch { progressBar1.Maximum = progress.StepsCompleted; progressBar1.Value = progress.StepsCompleted; }
                                 }
                             })); //Set progressbar
                     }
