@@ -287,7 +287,6 @@ namespace DorneRix.Akin.Forms
         {
             new Thread(() =>
             {
-                ProcessStartInfo s = new ProcessStartInfo();
                 try
                 {
                     Process.Start("http://vendor.example/Products/Consumer/akinHyperSearch/Documentation.aspx");
@@ -491,7 +490,6 @@ namespace DorneRix.Akin.Forms
             {
                 new Thread(() =>
                 {
-                    ProcessStartInfo s = new ProcessStartInfo();
                     try
                     {
                         Process.Start(url);

@@ -409,7 +409,7 @@ namespace DorneRix.Akin.Forms
                 // show indication that filters are on
                 MethodInvoker changeCapAtCursorTextInvoker = delegate
                 {
-                    MessageTransient mt = new MessageTransient("Filters are on!", 3000,
+                    new MessageTransient("Filters are on!", 3000,
                        panelFormBody.PointToScreen(new Point(btnFilter.Location.X + 26, btnFilter.Location.Y + 5)),
                        new Size(90, 15));
                 };

@@ -295,9 +295,7 @@ namespace DorneRix.Akin.Forms
                     break;
             }
 
-            List<InfoObjectAkin> data = null;
-
-            return data;
+            return null;
         }
 
         private void radioSelectedTopic_Click(object sender, EventArgs e)
