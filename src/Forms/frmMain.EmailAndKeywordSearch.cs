@@ -181,16 +181,6 @@ namespace DorneRix.Akin.Forms
                 GlobalFormOperations.IncludeFilter = origIncludeFilter;
             }
 
-            if (emailToFromSearchResultsControl.TopicControl.GetTreeViewTopics().Nodes != null)
-            {
-                var topicCnt = emailToFromSearchResultsControl.TopicControl.GetTreeViewTopics().Nodes.Count;
-            }
-
-            if (emailToFromSearchResultsControl.ItemsControl.lstItems.Items != null)
-            {
-                var itemCnt = emailToFromSearchResultsControl.ItemsControl.lstItems.Items.Count;
-            }
-
             // The spinner is hidden only after the results have been loaded into the controls.
             this.Invoke(new MethodInvoker(() =>
             {
@@ -379,16 +369,6 @@ namespace DorneRix.Akin.Forms
             {
                 GlobalFormOperations.ExcludeFilter = origExcludeFilter;
                 GlobalFormOperations.IncludeFilter = origIncludeFilter;
-            }
-
-            if (keyWordSearchResultsControl.TopicControl.GetTreeViewTopics().Nodes != null)
-            {
-                var topicCnt = keyWordSearchResultsControl.TopicControl.GetTreeViewTopics().Nodes.Count;
-            }
-
-            if (keyWordSearchResultsControl.ItemsControl.lstItems.Items != null)
-            {
-                var itemCnt = keyWordSearchResultsControl.ItemsControl.lstItems.Items.Count;
             }
 
             this.Invoke(new MethodInvoker(() =>

@@ -184,16 +184,6 @@ namespace DorneRix.Akin.Forms
 					}
 				}
 			}
-			if (nameSearchResultsControl.TopicControl.GetTreeViewTopics().Nodes != null)
-			{
-				int topicsCount = nameSearchResultsControl.TopicControl.GetTreeViewTopics().Nodes.Count;
-			}
-
-			if (nameSearchResultsControl.ItemsControl.lstItems.Items != null)
-			{
-				int itemsCount = nameSearchResultsControl.ItemsControl.lstItems.Items.Count;
-			}
-
 
 			// The counter is shared by the four searches. The filters are restored only when the
 			// fourth one completes, so earlier searches still run with the changed filters.
@@ -454,16 +444,6 @@ namespace DorneRix.Akin.Forms
 	        }));
 
 	        contentSearchResultsControl.ItemsControl.Invoke(new MethodInvoker(delegate { contentSearchResultsControl.ItemsControl.lstItems.EndUpdate(); }));
-	        if (contentSearchResultsControl.TopicControl.GetTreeViewTopics().Nodes != null)
-			{
-				int topicsCount = contentSearchResultsControl.TopicControl.GetTreeViewTopics().Nodes.Count;
-			}
-
-			if (contentSearchResultsControl.ItemsControl.lstItems.Items != null)
-			{
-				int itemsCount = contentSearchResultsControl.ItemsControl.lstItems.Items.Count;
-			}
-
 
 			// Same shared completion count as in SearchNames. Whichever search finishes fourth
 			// restores the original filters.
