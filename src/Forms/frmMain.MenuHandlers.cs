@@ -159,13 +159,13 @@ namespace DorneRix.Akin.Forms
             shuttingDown = true;
             // Defaults to Yes, so with noPromptOnShutdown set the shutdown goes ahead without
             // asking.
-            DialogResult createNew = DialogResult.Yes; 
+            DialogResult shutdownAnswer = DialogResult.Yes; 
             if(!noPromptOnShutdown)
             {
-                createNew = MessageBox.Show(@"The AKIN process is meant to run constantly in order to monitor file directories and Outlook item changes. Shutting it down may cause it to miss some of these changes until the next time it runs an index scan.", @"Are you sure?", MessageBoxButtons.YesNo);
+                shutdownAnswer = MessageBox.Show(@"The AKIN process is meant to run constantly in order to monitor file directories and Outlook item changes. Shutting it down may cause it to miss some of these changes until the next time it runs an index scan.", @"Are you sure?", MessageBoxButtons.YesNo);
             }
                 
-            if(createNew == DialogResult.Yes)
+            if(shutdownAnswer == DialogResult.Yes)
             {
                 // The shutdown work runs on a background thread so the UI thread stays responsive
                 // while FinalizeApplicationShutdown runs. Being a background thread, it never

@@ -20,7 +20,7 @@ namespace DorneRix.Akin.Forms
         /// moved. Down arrow cycles main, then first additional, then second additional, then back
         /// to main; up arrow runs the reverse cycle. Lists that are null or disposed are skipped.
         /// </summary>
-        private bool MoveNextHoverSuggestHandler(bool moveDirection)
+        private bool MoveNextHoverSuggestHandler(bool moveForward)
         {
             //Returns True if moved to another list to be able to prevent other Arrow Key actions if needed.
             bool moved = false;
@@ -31,7 +31,7 @@ namespace DorneRix.Akin.Forms
             // selected below and false is returned.
             ListView itemsList = null;
 
-            if (moveDirection)
+            if (moveForward)
             {//Forward
 
                 #region Arrow Downs

@@ -407,13 +407,13 @@ namespace DorneRix.Akin.Forms
                 || origIncludeFilter != null && origIncludeFilter.TypesToFilter != null && origIncludeFilter.TypesToFilter.HasTypes())
             {
                 // show indication that filters are on
-                MethodInvoker changeCapAtCursorTextInvoker = delegate
+                MethodInvoker showFiltersOnInvoker = delegate
                 {
                     new MessageTransient("Filters are on!", 3000,
                        panelFormBody.PointToScreen(new Point(btnFilter.Location.X + 26, btnFilter.Location.Y + 5)),
                        new Size(90, 15));
                 };
-                Invoke(changeCapAtCursorTextInvoker);
+                Invoke(showFiltersOnInvoker);
             }
 
             // parse filter search if it is there
@@ -589,23 +589,23 @@ namespace DorneRix.Akin.Forms
             string[] tokens = searchText.Split(new char[] { ' ', ',', '.' }, StringSplitOptions.RemoveEmptyEntries);
             if (tokens.Length > 3)
             {
-                bool stopSearchToken = true;
-                StringBuilder tokenSearchTokens = new StringBuilder(20);
+                bool allLaterTokensShort = true;
+                StringBuilder joinedLaterTokens = new StringBuilder(20);
                 for (int i = 1; i < tokens.Length; i++)
                 {
                     if (tokens[i].Length > 4)
                     {
-                        stopSearchToken = false;
+                        allLaterTokensShort = false;
                         break;
                     }
                     else
                     {
-                        tokenSearchTokens.Append(tokens[i]);
+                        joinedLaterTokens.Append(tokens[i]);
                     }
                 }
-                if (stopSearchToken && tokenSearchTokens.Length > 0)
+                if (allLaterTokensShort && joinedLaterTokens.Length > 0)
                 {
-                    searchText = tokens[0] + " " + tokenSearchTokens.ToString();
+                    searchText = tokens[0] + " " + joinedLaterTokens.ToString();
                 }
             }
         }

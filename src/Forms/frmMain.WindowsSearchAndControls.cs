@@ -44,8 +44,8 @@ namespace DorneRix.Akin.Forms
             {
                 // The whole setup runs inside the try so that any COMException from Windows Search
                 // leads to the notice below rather than an exception.
-                CSearchManager SearchManager = new CSearchManager();
-                ISearchCatalogManager catalogManager = SearchManager.GetCatalog ("SystemIndex");
+                CSearchManager searchManager = new CSearchManager();
+                ISearchCatalogManager catalogManager = searchManager.GetCatalog ("SystemIndex");
                 ISearchQueryHelper queryHelper = catalogManager.GetQueryHelper();
 
                 queryHelper.QueryMaxResults = 200;
@@ -98,12 +98,12 @@ namespace DorneRix.Akin.Forms
                 // The notice is built inside a delegate and run through Invoke. This places it on
                 // the main form's UI thread, since this method may be called from elsewhere. It is
                 // placed just under the keyword results list.
-                MethodInvoker d = ( ) =>
+                MethodInvoker showNoticeInvoker = ( ) =>
                 {
                     new MessageTransient( "AKIN content search is not working (Windows Search Service is disabled)", 3000, keyWordSearchResultsControl.ItemsControl.PointToScreen( new Point( keyWordSearchResultsControl.ItemsControl.Left, keyWordSearchResultsControl.ItemsControl.Bounds.Bottom ) ), new Size( 400, 20 ) );
                 };
 
-                    MainForm.Invoke( d );
+                MainForm.Invoke( showNoticeInvoker );
             }
 
             return results;
@@ -180,12 +180,12 @@ namespace DorneRix.Akin.Forms
         /// </summary>
         private bool JobTitleContainsOfficerDesignation( string jobTitle ) 
         {
-            string corporateOfficerTitleCleaner = "CEO, COO, CFO, CTO, CIO, CCO, CDO, PRESIDENT, VP, TREASURY";
+            string corporateOfficerTitles = "CEO, COO, CFO, CTO, CIO, CCO, CDO, PRESIDENT, VP, TREASURY";
 
             string[] titleParts = jobTitle.Split( new char[] { ' ', '.', ',', '\\', '/', '&' } );
             foreach ( string part in titleParts )
             {
-                if (!string.IsNullOrEmpty( part ) && ( ", " + corporateOfficerTitleCleaner + "," ).Contains( ", " + part.ToUpperInvariant() + "," ) )
+                if (!string.IsNullOrEmpty( part ) && ( ", " + corporateOfficerTitles + "," ).Contains( ", " + part.ToUpperInvariant() + "," ) )
                 {
                     return true;
                 }
@@ -695,16 +695,16 @@ namespace DorneRix.Akin.Forms
         {
             ICollection <DatabaseSetting> dbSettings = DataManager.Instance.GetDatabaseSettingsForKey( "ManagedDatabase" );
 
-            string str;
+            string databaseName;
             foreach( DatabaseSetting setting in dbSettings )
             {
-                str = setting.Value;
+                databaseName = setting.Value;
                 // Names other than the default have the leading four characters, the length of
                 // "Akin", removed. For example, "AkinWork" becomes "Work". A managed name shorter
                 // than four characters would throw here.
-                if ( str != GlobalsAkin.DefaultUserDatabaseName )
+                if ( databaseName != GlobalsAkin.DefaultUserDatabaseName )
                 {
-                    str = str.Substring ( "Akin".Length, ( str.Length - "Akin".Length ) );
+                    databaseName = databaseName.Substring ( "Akin".Length, ( databaseName.Length - "Akin".Length ) );
                 }
             }
         }
