@@ -196,10 +196,10 @@ namespace DorneRix.Akin.Forms
             this.btnFilter.Size = new System.Drawing.Size(26, 26);
             this.btnFilter.TabIndex = 44;
             this.btnFilter.UseVisualStyleBackColor = false;
-            this.btnFilter.Click += new System.EventHandler(this.lblFilters_Click);
-            this.btnFilter.MouseEnter += new System.EventHandler(this.lblFilters_MouseEnter);
-            this.btnFilter.MouseLeave += new System.EventHandler(this.lblFilters_MouseLeave);
-            this.btnFilter.MouseMove += new System.Windows.Forms.MouseEventHandler(this.lblFilters_MouseMove);
+            this.btnFilter.Click += new System.EventHandler(this.btnFilter_Click);
+            this.btnFilter.MouseEnter += new System.EventHandler(this.btnFilter_MouseEnter);
+            this.btnFilter.MouseLeave += new System.EventHandler(this.btnFilter_MouseLeave);
+            this.btnFilter.MouseMove += new System.Windows.Forms.MouseEventHandler(this.btnFilter_MouseMove);
             // 
             // lblRecentItems
             // 
@@ -652,7 +652,7 @@ namespace DorneRix.Akin.Forms
             this.pictureBoxAppStatus.TabIndex = 56;
             this.pictureBoxAppStatus.TabStop = false;
             this.pictureBoxAppStatus.Click += new System.EventHandler(this.pictureBoxAppStatus_Click);
-            this.pictureBoxAppStatus.Paint += new System.Windows.Forms.PaintEventHandler(this.pictureBoxMenu_Paint);
+            this.pictureBoxAppStatus.Paint += new System.Windows.Forms.PaintEventHandler(this.pictureBoxAppStatus_Paint);
             // 
             // searchingGif2
             // 

@@ -117,7 +117,7 @@ namespace DorneRix.Akin.Forms
             aboutForm.ShowDialog();
         }
 
-        private void lblFilters_MouseLeave(object sender, EventArgs e)
+        private void btnFilter_MouseLeave(object sender, EventArgs e)
         {
 
         }
@@ -137,7 +137,7 @@ namespace DorneRix.Akin.Forms
             btnBrowse.ImageIndex = 0;
         }
 
-        private void lblFilters_MouseMove(object sender, MouseEventArgs e)
+        private void btnFilter_MouseMove(object sender, MouseEventArgs e)
         {
 
         }

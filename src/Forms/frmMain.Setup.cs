@@ -306,7 +306,7 @@ namespace DorneRix.Akin.Forms
             }
         }
 
-        private void pictureBoxMenu_Paint(object sender, PaintEventArgs e)
+        private void pictureBoxAppStatus_Paint(object sender, PaintEventArgs e)
         {
             if (!string.IsNullOrEmpty(appStatusText))
             {

@@ -772,7 +772,7 @@ namespace DorneRix.Akin.Forms
             }
         }
 
-        private void lblFilters_MouseEnter(object sender, EventArgs e)
+        private void btnFilter_MouseEnter(object sender, EventArgs e)
         {
             SetFilterItemsMenu();
 
@@ -788,7 +788,7 @@ namespace DorneRix.Akin.Forms
             focusArea_MouseEnter(sender, e);
         }
 
-        private void lblFilters_Click(object sender, EventArgs e)
+        private void btnFilter_Click(object sender, EventArgs e)
         {
             focusFilterRecentOpenMenuTimer.Stop();
             // Clicking toggles the popup: a visible popup is hidden, and otherwise the popup is
