@@ -616,12 +616,12 @@ namespace DorneRix.Akin.Forms
             });
         }
         protected override void Dispose(bool disposing)
-                {
-                    if (disposing && (this.components != null))
-                    {
-                        this.components.Dispose();
-                    }
-                    base.Dispose(disposing);
-                }
+        {
+            if (disposing && (this.components != null))
+            {
+                this.components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
     }
 }
