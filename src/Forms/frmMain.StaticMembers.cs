@@ -36,7 +36,7 @@ namespace DorneRix.Akin.Forms
         /// </summary>
         static int WM_QUERYENDSESSION = 0x11;
 
-        #region AdditionalSuggestHoverShowWindowsSelectionCode
+        #region Delegates
         /// <summary>
         /// Takes no arguments and returns nothing, so it can be passed to Invoke or BeginInvoke to
         /// run on the UI thread.

@@ -225,7 +225,7 @@ namespace DorneRix.Akin.Forms
         {
         }
 
-        #region Filters
+        #region To-do lists
         /// <summary>
         /// Every to-do list is cleared first, without the flag passed to ClearList, and then each
         /// deadline bucket is refilled. No topic is selected, so the lists are not filtered by
