@@ -228,8 +228,6 @@ namespace DorneRix.Akin.Forms
 
             if ((searchText.Contains(",")) || (searchText.Contains(";")))
             {
-                resultsList = new List<SearchResultGeneric>(4);
-                finalSet = new List<List<KeyValuePair<uint, double?>>>(2);
                 resultsList = DoMultiKeywordTagSearch(searchText, excludeFilter, null, searchTopics);
 
                 finalSet = GlobalFormOperations.IntersectAndMergeMultiQueryTopicItemResponsesSet(resultsList);
@@ -295,9 +293,6 @@ namespace DorneRix.Akin.Forms
 
                 if (doMultiQuery)
                 {
-                    resultsList = new List<SearchResultGeneric>(4);
-                    finalSet = new List<List<KeyValuePair<uint, double?>>>(2);
-
                     string multq = searchText.Replace(" ", ",");
                     resultsList = DoMultiKeywordTagSearch(multq, excludeFilter, null, searchTopics);
 
@@ -385,7 +380,6 @@ namespace DorneRix.Akin.Forms
         private List<SearchResultGeneric> DoMultiKeywordTagSearch(string searchText, SearchFilter excludeFilter, SearchFilter includeFilter, bool searchTopics)
         {
             List<SearchResultGeneric> queryResSetProc = new List<SearchResultGeneric>(4), queryResSet = null;
-            List<List<KeyValuePair<uint, double?>>> finalSet = new List<List<KeyValuePair<uint, double?>>>(2);
 
             string[] queryTerms = searchText.Split(new char[] { ',', ';' });
 
