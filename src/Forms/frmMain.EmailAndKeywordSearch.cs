@@ -181,16 +181,6 @@ namespace DorneRix.Akin.Forms
                 GlobalFormOperations.IncludeFilter = origIncludeFilter;
             }
 
-            if (emailToFromSearchResultsControl.TopicControl.GetTreeViewTopics().Nodes != null)
-            {
-                var topicCnt = emailToFromSearchResultsControl.TopicControl.GetTreeViewTopics().Nodes.Count;
-            }
-
-            if (emailToFromSearchResultsControl.ItemsControl.lstItems.Items != null)
-            {
-                var itemCnt = emailToFromSearchResultsControl.ItemsControl.lstItems.Items.Count;
-            }
-
             // The spinner is hidden only after the results have been loaded into the controls.
             this.Invoke(new MethodInvoker(() =>
             {
@@ -238,8 +228,6 @@ namespace DorneRix.Akin.Forms
 
             if ((searchText.Contains(",")) || (searchText.Contains(";")))
             {
-                resultsList = new List<SearchResultGeneric>(4);
-                finalSet = new List<List<KeyValuePair<uint, double?>>>(2);
                 resultsList = DoMultiKeywordTagSearch(searchText, excludeFilter, null, searchTopics);
 
                 finalSet = GlobalFormOperations.IntersectAndMergeMultiQueryTopicItemResponsesSet(resultsList);
@@ -305,9 +293,6 @@ namespace DorneRix.Akin.Forms
 
                 if (doMultiQuery)
                 {
-                    resultsList = new List<SearchResultGeneric>(4);
-                    finalSet = new List<List<KeyValuePair<uint, double?>>>(2);
-
                     string multq = searchText.Replace(" ", ",");
                     resultsList = DoMultiKeywordTagSearch(multq, excludeFilter, null, searchTopics);
 
@@ -381,16 +366,6 @@ namespace DorneRix.Akin.Forms
                 GlobalFormOperations.IncludeFilter = origIncludeFilter;
             }
 
-            if (keyWordSearchResultsControl.TopicControl.GetTreeViewTopics().Nodes != null)
-            {
-                var topicCnt = keyWordSearchResultsControl.TopicControl.GetTreeViewTopics().Nodes.Count;
-            }
-
-            if (keyWordSearchResultsControl.ItemsControl.lstItems.Items != null)
-            {
-                var itemCnt = keyWordSearchResultsControl.ItemsControl.lstItems.Items.Count;
-            }
-
             this.Invoke(new MethodInvoker(() =>
             {
                 this.searchingGif4.Visible = false;
@@ -405,7 +380,6 @@ namespace DorneRix.Akin.Forms
         private List<SearchResultGeneric> DoMultiKeywordTagSearch(string searchText, SearchFilter excludeFilter, SearchFilter includeFilter, bool searchTopics)
         {
             List<SearchResultGeneric> queryResSetProc = new List<SearchResultGeneric>(4), queryResSet = null;
-            List<List<KeyValuePair<uint, double?>>> finalSet = new List<List<KeyValuePair<uint, double?>>>(2);
 
             string[] queryTerms = searchText.Split(new char[] { ',', ';' });
 

@@ -20,7 +20,7 @@ namespace DorneRix.Akin.Forms
         /// moved. Down arrow cycles main, then first additional, then second additional, then back
         /// to main; up arrow runs the reverse cycle. Lists that are null or disposed are skipped.
         /// </summary>
-        private bool MoveNextHoverSuggestHandler(bool moveDirection)
+        private bool MoveNextHoverSuggestHandler(bool moveForward)
         {
             //Returns True if moved to another list to be able to prevent other Arrow Key actions if needed.
             bool moved = false;
@@ -31,7 +31,7 @@ namespace DorneRix.Akin.Forms
             // selected below and false is returned.
             ListView itemsList = null;
 
-            if (moveDirection)
+            if (moveForward)
             {//Forward
 
                 #region Arrow Downs
@@ -293,7 +293,7 @@ namespace DorneRix.Akin.Forms
                             #endregion
                         }
                         else if (suggestedNames != null && suggestedNames.Count > 0 && responseCombined != null && responseCombined.Count > 0 
-                            && ((InfoValueString)responseCombined.ToList()[0].ResultInfoObject).CurrentValue.Length > searchText.Length * 1.6)
+                            && responseCombined.ToList()[0].ResultInfoObject.CurrentValue.Length > searchText.Length * 1.6)
                         {//Check for People Not Included.
                             //Response is longer
                             if (interruptHoverSuggest)

@@ -117,7 +117,7 @@ namespace DorneRix.Akin.Forms
             aboutForm.ShowDialog();
         }
 
-        private void lblFilters_MouseLeave(object sender, EventArgs e)
+        private void btnFilter_MouseLeave(object sender, EventArgs e)
         {
 
         }
@@ -137,7 +137,7 @@ namespace DorneRix.Akin.Forms
             btnBrowse.ImageIndex = 0;
         }
 
-        private void lblFilters_MouseMove(object sender, MouseEventArgs e)
+        private void btnFilter_MouseMove(object sender, MouseEventArgs e)
         {
 
         }
@@ -159,13 +159,13 @@ namespace DorneRix.Akin.Forms
             shuttingDown = true;
             // Defaults to Yes, so with noPromptOnShutdown set the shutdown goes ahead without
             // asking.
-            DialogResult createNew = DialogResult.Yes; 
+            DialogResult shutdownAnswer = DialogResult.Yes; 
             if(!noPromptOnShutdown)
             {
-                createNew = MessageBox.Show(@"The AKIN process is meant to run constantly in order to monitor file directories and Outlook item changes. Shutting it down may cause it to miss some of these changes until the next time it runs an index scan.", @"Are you sure?", MessageBoxButtons.YesNo);
+                shutdownAnswer = MessageBox.Show(@"The AKIN process is meant to run constantly in order to monitor file directories and Outlook item changes. Shutting it down may cause it to miss some of these changes until the next time it runs an index scan.", @"Are you sure?", MessageBoxButtons.YesNo);
             }
                 
-            if(createNew == DialogResult.Yes)
+            if(shutdownAnswer == DialogResult.Yes)
             {
                 // The shutdown work runs on a background thread so the UI thread stays responsive
                 // while FinalizeApplicationShutdown runs. Being a background thread, it never
@@ -287,7 +287,6 @@ namespace DorneRix.Akin.Forms
         {
             new Thread(() =>
             {
-                ProcessStartInfo s = new ProcessStartInfo();
                 try
                 {
                     Process.Start("http://vendor.example/Products/Consumer/akinHyperSearch/Documentation.aspx");
@@ -491,7 +490,6 @@ namespace DorneRix.Akin.Forms
             {
                 new Thread(() =>
                 {
-                    ProcessStartInfo s = new ProcessStartInfo();
                     try
                     {
                         Process.Start(url);
@@ -618,12 +616,12 @@ namespace DorneRix.Akin.Forms
             });
         }
         protected override void Dispose(bool disposing)
-                {
-                    if (disposing && (this.components != null))
-                    {
-                        this.components.Dispose();
-                    }
-                    base.Dispose(disposing);
-                }
+        {
+            if (disposing && (this.components != null))
+            {
+                this.components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
     }
 }

@@ -184,16 +184,6 @@ namespace DorneRix.Akin.Forms
 					}
 				}
 			}
-			if (nameSearchResultsControl.TopicControl.GetTreeViewTopics().Nodes != null)
-			{
-				int topicsCount = nameSearchResultsControl.TopicControl.GetTreeViewTopics().Nodes.Count;
-			}
-
-			if (nameSearchResultsControl.ItemsControl.lstItems.Items != null)
-			{
-				int itemsCount = nameSearchResultsControl.ItemsControl.lstItems.Items.Count;
-			}
-
 
 			// The counter is shared by the four searches. The filters are restored only when the
 			// fourth one completes, so earlier searches still run with the changed filters.
@@ -315,7 +305,7 @@ namespace DorneRix.Akin.Forms
                         {
                             contentCompRslt = new InfoObjectSearchCompareResult(rsltObj, doc.Score);
                             refSet.Source.StartOrPreviousValue = searchText;
-                            refSet.Target.StartOrPreviousValue = DorneRix.Akin.CommonAnalytics.StringNormalization.StripEmailItemRelatedTokensFromString((rsltObj).CurrentValue.ToUpperInvariant());
+                            refSet.Target.StartOrPreviousValue = DorneRix.Akin.CommonAnalytics.StringNormalization.StripEmailItemRelatedTokensFromString(rsltObj.CurrentValue.ToUpperInvariant());
                             // The relevance group comes from comparing the search text with the
                             // item's uppercased value, after e-mail-related tokens are stripped
                             // out.
@@ -415,7 +405,7 @@ namespace DorneRix.Akin.Forms
 							    if (itemsAlreadyAdded.Count == 0 || !itemsAlreadyAdded.Contains(rsltObj.InfoObjectId))
 								{
                                     refSet.Source.StartOrPreviousValue = searchText;
-									refSet.Target.StartOrPreviousValue = DorneRix.Akin.CommonAnalytics.StringNormalization.StripEmailItemRelatedTokensFromString((rsltObj).CurrentValue.ToUpperInvariant());
+									refSet.Target.StartOrPreviousValue = DorneRix.Akin.CommonAnalytics.StringNormalization.StripEmailItemRelatedTokensFromString(rsltObj.CurrentValue.ToUpperInvariant());
                                     AdjustRelevanceOfContentCompareResult(rslt, refSet, nameCompRslt);
 
                                     if (CheckItemPassesFilter(rsltObj, GlobalFormOperations.ExcludeFilter, GlobalFormOperations.IncludeFilter, parsedFilterRelevance))
@@ -454,16 +444,6 @@ namespace DorneRix.Akin.Forms
 	        }));
 
 	        contentSearchResultsControl.ItemsControl.Invoke(new MethodInvoker(delegate { contentSearchResultsControl.ItemsControl.lstItems.EndUpdate(); }));
-	        if (contentSearchResultsControl.TopicControl.GetTreeViewTopics().Nodes != null)
-			{
-				int topicsCount = contentSearchResultsControl.TopicControl.GetTreeViewTopics().Nodes.Count;
-			}
-
-			if (contentSearchResultsControl.ItemsControl.lstItems.Items != null)
-			{
-				int itemsCount = contentSearchResultsControl.ItemsControl.lstItems.Items.Count;
-			}
-
 
 			// Same shared completion count as in SearchNames. Whichever search finishes fourth
 			// restores the original filters.
@@ -489,7 +469,7 @@ namespace DorneRix.Akin.Forms
         {
             // The caller's nameCompRslt is filled and reused for every item. It is cleared at the
             // end so no values carry over to the next item.
-            nameCompRslt = AkinStringComparer.GetGenericStringSimilarity(compareRefSet, (nameCompRslt));
+            nameCompRslt = AkinStringComparer.GetGenericStringSimilarity(compareRefSet, nameCompRslt);
 
             // With similarity 0.85 and containment 0.60, the result goes to AbovePerfectRegex.
             // With similarity 0.45 and containment 0.60, it goes to Low.

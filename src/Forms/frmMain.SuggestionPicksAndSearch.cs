@@ -212,7 +212,7 @@ namespace DorneRix.Akin.Forms
             if (hoverIndex == 0)
             {
                 // updating from a search
-                txtFindTopics.Text = StringNormalization.StripEmailItemRelatedTokensFromString(((InfoValueString)selectedSuggestObject).CurrentValue);
+                txtFindTopics.Text = StringNormalization.StripEmailItemRelatedTokensFromString(selectedSuggestObject.CurrentValue);
                 SearchMain(txtFindTopics.Text, false, false);
 
                 // check results
@@ -226,7 +226,7 @@ namespace DorneRix.Akin.Forms
                 {
                     InfoObjectAkin filterInfoObject = selectedSuggestObject;
                     List<TokenCompareResult> closestMatchedTokens = AkinStringComparer.GetClosestCorrespondingTokensFromTarget(
-                        previousText, ((InfoValueString)filterInfoObject).CurrentValue,
+                        previousText, filterInfoObject.CurrentValue,
                         null, null, null).ToList();
 
                     if (closestMatchedTokens.Count > 0)
@@ -311,15 +311,15 @@ namespace DorneRix.Akin.Forms
                 // words at all, the value becomes the only word.
                 if (hoverIndex > 0 && hoverIndex - 1 < currentWords.Count)
                 {
-                    currentWords[hoverIndex - 1] = ((InfoValueString)selectedSuggestObject).CurrentValue;
+                    currentWords[hoverIndex - 1] = selectedSuggestObject.CurrentValue;
                 }
                 else if (currentWords.Count > 0)
                 {
-                    currentWords[0] = ((InfoValueString)selectedSuggestObject).CurrentValue;
+                    currentWords[0] = selectedSuggestObject.CurrentValue;
                 }
                 else
                 {
-                    currentWords.Add(((InfoValueString)selectedSuggestObject).CurrentValue);
+                    currentWords.Add(selectedSuggestObject.CurrentValue);
                 }
                 string updatedText = string.Empty;
                 foreach (string newWord in currentWords)
@@ -407,13 +407,13 @@ namespace DorneRix.Akin.Forms
                 || origIncludeFilter != null && origIncludeFilter.TypesToFilter != null && origIncludeFilter.TypesToFilter.HasTypes())
             {
                 // show indication that filters are on
-                MethodInvoker changeCapAtCursorTextInvoker = delegate
+                MethodInvoker showFiltersOnInvoker = delegate
                 {
-                    MessageTransient mt = new MessageTransient("Filters are on!", 3000,
+                    new MessageTransient("Filters are on!", 3000,
                        panelFormBody.PointToScreen(new Point(btnFilter.Location.X + 26, btnFilter.Location.Y + 5)),
                        new Size(90, 15));
                 };
-                Invoke(changeCapAtCursorTextInvoker);
+                Invoke(showFiltersOnInvoker);
             }
 
             // parse filter search if it is there
@@ -589,23 +589,23 @@ namespace DorneRix.Akin.Forms
             string[] tokens = searchText.Split(new char[] { ' ', ',', '.' }, StringSplitOptions.RemoveEmptyEntries);
             if (tokens.Length > 3)
             {
-                bool stopSearchToken = true;
-                StringBuilder tokenSearchTokens = new StringBuilder(20);
+                bool allLaterTokensShort = true;
+                StringBuilder joinedLaterTokens = new StringBuilder(20);
                 for (int i = 1; i < tokens.Length; i++)
                 {
                     if (tokens[i].Length > 4)
                     {
-                        stopSearchToken = false;
+                        allLaterTokensShort = false;
                         break;
                     }
                     else
                     {
-                        tokenSearchTokens.Append(tokens[i]);
+                        joinedLaterTokens.Append(tokens[i]);
                     }
                 }
-                if (stopSearchToken && tokenSearchTokens.Length > 0)
+                if (allLaterTokensShort && joinedLaterTokens.Length > 0)
                 {
-                    searchText = tokens[0] + " " + tokenSearchTokens.ToString();
+                    searchText = tokens[0] + " " + joinedLaterTokens.ToString();
                 }
             }
         }
