@@ -231,7 +231,7 @@ namespace DorneRix.Akin.Forms
             }
         }
 
-        private void ScanForNewItemsForm_Load(object sender, EventArgs e)
+        private void ScanItemSettings_Load(object sender, EventArgs e)
         {
             // Automatic scanning is held off for as long as the dialog is open. FormClosing puts
             // back the value found here, so a parent window's suppression stays.
@@ -441,7 +441,7 @@ namespace DorneRix.Akin.Forms
         /// Click handler for grdIgnoreFileDirs, by column. Browse and delete also update the
         /// folder's list of ignored sub-directories.
         /// </summary>
-        private void dataGridView1_CellClick(object sender, DataGridViewCellEventArgs e)
+        private void grdIgnoreFileDirs_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             if (e.RowIndex < 0)
                 return;
@@ -500,7 +500,7 @@ namespace DorneRix.Akin.Forms
             }
         }
 
-        private void grdFileDirs_CellEndEdit(object sender, DataGridViewCellEventArgs e)
+        private void grdIgnoreFileDirs_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
         }
 
@@ -508,7 +508,7 @@ namespace DorneRix.Akin.Forms
         /// Pushes path edits to the folder's list of ignored sub-directories: a new path is added
         /// or replaces the one the cell held, an emptied cell removes it.
         /// </summary>
-        private void grdFileDirs_CellValueChanged(object sender, DataGridViewCellEventArgs e)
+        private void grdIgnoreFileDirs_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
             // Row index -1 is the header row, and rows filled by PopulateControls are no edits.
             if (e.RowIndex > -1 && !this.populatingControls)
@@ -562,7 +562,7 @@ namespace DorneRix.Akin.Forms
             }
         }
 
-        private void grdFileDirs_CellEnter(object sender, DataGridViewCellEventArgs e)
+        private void grdIgnoreFileDirs_CellEnter(object sender, DataGridViewCellEventArgs e)
         {
             if (e.ColumnIndex == ScanDirPathColIndex)
             {
@@ -580,11 +580,11 @@ namespace DorneRix.Akin.Forms
             }
         }
 
-        private void grdFileDirs_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
+        private void grdIgnoreFileDirs_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
         {
             // A cell that was already current when the grid got the focus, as the first row's is
             // when the form opens, raises no CellEnter when clicked; its path is captured here.
-            this.grdFileDirs_CellEnter(sender, new DataGridViewCellEventArgs(e.ColumnIndex, e.RowIndex));
+            this.grdIgnoreFileDirs_CellEnter(sender, new DataGridViewCellEventArgs(e.ColumnIndex, e.RowIndex));
         }
 
         #endregion
@@ -1999,11 +1999,11 @@ namespace DorneRix.Akin.Forms
             this.grdIgnoreFileDirs.Size = new Size(660, 92);
             this.grdIgnoreFileDirs.StandardTab = true;
             this.grdIgnoreFileDirs.TabIndex = 14;
-            this.grdIgnoreFileDirs.CellBeginEdit += new DataGridViewCellCancelEventHandler(this.grdFileDirs_CellBeginEdit);
-            this.grdIgnoreFileDirs.CellClick += new DataGridViewCellEventHandler(this.dataGridView1_CellClick);
-            this.grdIgnoreFileDirs.CellEndEdit += new DataGridViewCellEventHandler(this.grdFileDirs_CellEndEdit);
-            this.grdIgnoreFileDirs.CellEnter += new DataGridViewCellEventHandler(this.grdFileDirs_CellEnter);
-            this.grdIgnoreFileDirs.CellValueChanged += new DataGridViewCellEventHandler(this.grdFileDirs_CellValueChanged);
+            this.grdIgnoreFileDirs.CellBeginEdit += new DataGridViewCellCancelEventHandler(this.grdIgnoreFileDirs_CellBeginEdit);
+            this.grdIgnoreFileDirs.CellClick += new DataGridViewCellEventHandler(this.grdIgnoreFileDirs_CellClick);
+            this.grdIgnoreFileDirs.CellEndEdit += new DataGridViewCellEventHandler(this.grdIgnoreFileDirs_CellEndEdit);
+            this.grdIgnoreFileDirs.CellEnter += new DataGridViewCellEventHandler(this.grdIgnoreFileDirs_CellEnter);
+            this.grdIgnoreFileDirs.CellValueChanged += new DataGridViewCellEventHandler(this.grdIgnoreFileDirs_CellValueChanged);
             this.grdIgnoreFileDirs.Leave += new EventHandler(this.grdIgnoreFileDirs_Leave);
 
             // FileDirs
@@ -2063,7 +2063,7 @@ namespace DorneRix.Akin.Forms
             this.Name = "ScanItemSettings";
             this.Text = "Indexing & Scan Settings";
             this.FormClosing += new FormClosingEventHandler(this.ScanItemSettings_FormClosing);
-            this.Load += new EventHandler(this.ScanForNewItemsForm_Load);
+            this.Load += new EventHandler(this.ScanItemSettings_Load);
             this.panelFormBody.ResumeLayout(false);
             ((ISupportInitialize)this.pictureBox1).EndInit();
             this.panelHeader.ResumeLayout(false);
