@@ -427,7 +427,7 @@ namespace DorneRix.Akin.Forms
                 foreach (string dir in ignoredDirs)
                 {
                     int index = this.grdIgnoreFileDirs.Rows.Add();
-                    this.grdIgnoreFileDirs.Rows[index].Cells[0].Value = dir;
+                    this.grdIgnoreFileDirs.Rows[index].Cells[ScanDirPathColIndex].Value = dir;
                 }
             }
 

@@ -24,8 +24,8 @@ namespace DorneRix.Akin.Forms
     public class ScanItemsNew : AkinFormBase
     {
         /// <summary>
-        /// Mirror the literal indexes 1 and 2 used in PopulateFileDirs and the grid handlers;
-        /// changing a column position means changing those literals too.
+        /// Columns of grdFileDirs that PopulateFileDirs and the grid handlers read and write: the
+        /// Enable box and the directory path.
         /// </summary>
         private const int DirEnabledColIndex = 1;
         private const int ScanDirPathColIndex = 2;
@@ -558,8 +558,8 @@ namespace DorneRix.Akin.Forms
             foreach (ScanDirSetting scanDirSetting in list)
             {
                 int index = this.grdFileDirs.Rows.Add();
-                this.grdFileDirs.Rows[index].Cells[1].Value = (object)scanDirSetting.Enabled;
-                this.grdFileDirs.Rows[index].Cells[2].Value = (object)scanDirSetting.DirectoryPath;
+                this.grdFileDirs.Rows[index].Cells[DirEnabledColIndex].Value = (object)scanDirSetting.Enabled;
+                this.grdFileDirs.Rows[index].Cells[ScanDirPathColIndex].Value = (object)scanDirSetting.DirectoryPath;
             }
             this.grdFileDirs.Rows.Add();
             this.grdFileDirs.ClearSelection();
@@ -1658,7 +1658,7 @@ namespace DorneRix.Akin.Forms
                     // The current path is captured here because clicking the Browse button may not
                     // pass through column 2, so CellEnter would not have recorded it.
                     // CellValueChanged uses it as the old value to replace.
-                    object obj = this.grdFileDirs.Rows[e.RowIndex].Cells[2].Value;
+                    object obj = this.grdFileDirs.Rows[e.RowIndex].Cells[ScanDirPathColIndex].Value;
                     if (obj == null || obj.ToString() == string.Empty)
                         this.prevDirPathVal = (string)null;
                     else
@@ -1672,8 +1672,8 @@ namespace DorneRix.Akin.Forms
                     // The path is set before the enabled cell so CellValueChanged registers it
                     // through AddReplaceScanDirectory before the enable change reaches
                     // SetScanDirEnabled.
-                    this.grdFileDirs.Rows[e.RowIndex].Cells[2].Value = (object)this.folderBrowserDialog1.SelectedPath;
-                    this.grdFileDirs.Rows[e.RowIndex].Cells[1].Value = (object)true;
+                    this.grdFileDirs.Rows[e.RowIndex].Cells[ScanDirPathColIndex].Value = (object)this.folderBrowserDialog1.SelectedPath;
+                    this.grdFileDirs.Rows[e.RowIndex].Cells[DirEnabledColIndex].Value = (object)true;
                     // CellValueChanged may already have appended a blank row for this edit. In
                     // that case this row is no longer last and no second row is added.
                     if (e.RowIndex != this.grdFileDirs.Rows.Count - 1)
@@ -1682,8 +1682,8 @@ namespace DorneRix.Akin.Forms
                     break;
                 case 4:
                     string dirToFind = (string)null;
-                    if (this.grdFileDirs.Rows[e.RowIndex].Cells[2].Value != null)
-                        dirToFind = this.grdFileDirs.Rows[e.RowIndex].Cells[2].Value.ToString();
+                    if (this.grdFileDirs.Rows[e.RowIndex].Cells[ScanDirPathColIndex].Value != null)
+                        dirToFind = this.grdFileDirs.Rows[e.RowIndex].Cells[ScanDirPathColIndex].Value.ToString();
                     if (string.IsNullOrEmpty(dirToFind))
                         break;
                     // Settings open only for a path already known to core settings; an empty or
@@ -1697,8 +1697,8 @@ namespace DorneRix.Akin.Forms
                     // An empty row is removed from the grid only, with no settings call. A named
                     // directory is removed from settings first; if that fails the user is told,
                     // but the row is still removed.
-                    if (this.grdFileDirs.Rows[e.RowIndex].Cells[2].Value != null && this.grdFileDirs.Rows[e.RowIndex].Cells[2].Value.ToString() != string.Empty && !DataManager.Instance.CoreSettings.RemoveScanDirectory(this.grdFileDirs.Rows[e.RowIndex].Cells[2].Value.ToString()))
-                        MessageBox.Show("Directory not found! " + this.grdFileDirs.Rows[e.RowIndex].Cells[2].Value.ToString());
+                    if (this.grdFileDirs.Rows[e.RowIndex].Cells[ScanDirPathColIndex].Value != null && this.grdFileDirs.Rows[e.RowIndex].Cells[ScanDirPathColIndex].Value.ToString() != string.Empty && !DataManager.Instance.CoreSettings.RemoveScanDirectory(this.grdFileDirs.Rows[e.RowIndex].Cells[ScanDirPathColIndex].Value.ToString()))
+                        MessageBox.Show("Directory not found! " + this.grdFileDirs.Rows[e.RowIndex].Cells[ScanDirPathColIndex].Value.ToString());
                     this.grdFileDirs.Rows.Remove(this.grdFileDirs.Rows[e.RowIndex]);
                     // At least one row always remains so a new directory can be entered.
                     if (this.grdFileDirs.Rows.Count >= 1)
@@ -1725,19 +1725,19 @@ namespace DorneRix.Akin.Forms
                 return;
             switch (e.ColumnIndex)
             {
-                case 1:
+                case DirEnabledColIndex:
                     if ((bool)this.grdFileDirs.Rows[e.RowIndex].Cells[e.ColumnIndex].Value)
                     {
-                        if (this.grdFileDirs.Rows[e.RowIndex].Cells[2].Value == null || !(this.grdFileDirs.Rows[e.RowIndex].Cells[2].Value.ToString() != string.Empty) || DataManager.Instance.CoreSettings.SetScanDirEnabled(this.grdFileDirs.Rows[e.RowIndex].Cells[2].Value.ToString(), true))
+                        if (this.grdFileDirs.Rows[e.RowIndex].Cells[ScanDirPathColIndex].Value == null || !(this.grdFileDirs.Rows[e.RowIndex].Cells[ScanDirPathColIndex].Value.ToString() != string.Empty) || DataManager.Instance.CoreSettings.SetScanDirEnabled(this.grdFileDirs.Rows[e.RowIndex].Cells[ScanDirPathColIndex].Value.ToString(), true))
                             break;
                         MessageBox.Show("Directory not found!");
                         break;
                     }
-                    if ((bool)this.grdFileDirs.Rows[e.RowIndex].Cells[e.ColumnIndex].Value || this.grdFileDirs.Rows[e.RowIndex].Cells[2].Value == null || !(this.grdFileDirs.Rows[e.RowIndex].Cells[2].Value.ToString() != string.Empty) || DataManager.Instance.CoreSettings.SetScanDirEnabled(this.grdFileDirs.Rows[e.RowIndex].Cells[2].Value.ToString(), false))
+                    if ((bool)this.grdFileDirs.Rows[e.RowIndex].Cells[e.ColumnIndex].Value || this.grdFileDirs.Rows[e.RowIndex].Cells[ScanDirPathColIndex].Value == null || !(this.grdFileDirs.Rows[e.RowIndex].Cells[ScanDirPathColIndex].Value.ToString() != string.Empty) || DataManager.Instance.CoreSettings.SetScanDirEnabled(this.grdFileDirs.Rows[e.RowIndex].Cells[ScanDirPathColIndex].Value.ToString(), false))
                         break;
                     MessageBox.Show("Directory not found!");
                     break;
-                case 2:
+                case ScanDirPathColIndex:
                     if (this.populatingControls)
                         break;
                     // Clearing a path removes the previously recorded directory; a null previous
@@ -1773,7 +1773,7 @@ namespace DorneRix.Akin.Forms
         /// </summary>
         private void grdFileDirs_CellEnter(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex != 2)
+            if (e.ColumnIndex != ScanDirPathColIndex)
                 return;
             if (this.grdFileDirs.Rows[e.RowIndex].Cells[e.ColumnIndex].Value != null)
                 this.prevDirPathVal = this.grdFileDirs.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
