@@ -195,7 +195,7 @@ namespace DorneRix.Akin.Forms
             this.AllowResize = false;
         }
 
-        private void ScanForNewItemsForm_Load(object sender, EventArgs e)
+        private void ScanItemsNew_Load(object sender, EventArgs e)
         {
             this.CenterToScreen();
             // RemoveAt(2) relies on the designer adding the tabs as General, Scheduling, Server,
@@ -860,7 +860,7 @@ namespace DorneRix.Akin.Forms
         /// combined twice leaves one copy. The progress bar is disposed last; progress callbacks
         /// check IsDisposed and IsHandleCreated before using it.
         /// </summary>
-        private void ScanForNewItemsForm_FormClosing(object sender, FormClosingEventArgs e)
+        private void ScanItemsNew_FormClosing(object sender, FormClosingEventArgs e)
         {
             ScanManager.Instance.SuppressScan = false;
             if (ScanManager.Instance.ScanCompletedCallBack != null)
@@ -2832,8 +2832,8 @@ namespace DorneRix.Akin.Forms
             this.Name = nameof(ScanItemsNew);
             this.StartPosition = FormStartPosition.CenterParent;
             this.Text = "Indexing & Scan Settings";
-            this.FormClosing += new FormClosingEventHandler(this.ScanForNewItemsForm_FormClosing);
-            this.Load += new EventHandler(this.ScanForNewItemsForm_Load);
+            this.FormClosing += new FormClosingEventHandler(this.ScanItemsNew_FormClosing);
+            this.Load += new EventHandler(this.ScanItemsNew_Load);
             this.panelFormBody.ResumeLayout(false);
             ((ISupportInitialize)this.pictureBox1).EndInit();
             this.panelHeader.ResumeLayout(false);
