@@ -206,34 +206,34 @@ namespace DorneRix.Akin.Forms
             // Suppression stays on for the form's whole life and is turned off again in
             // FormClosing. Any path that closes the form must go through that handler.
             ScanManager.Instance.SuppressScan = true;
-            this.toolTip.SetToolTip((Control)this.btnRebuildEmailCache, "Rebuild the email cache.");
-            this.toolTip.SetToolTip((Control)this.btnRunScan, "This will search your directories and items looking for new things to add to the index. If you are having problems, try the 'Rebuild Indexes' button.");
-            this.toolTip.SetToolTip((Control)this.btnRebuild, "This will completely rebuild all indexes from scratch. Your items will not be available for search until they have been scanned again.");
-            this.toolTip.SetToolTip((Control)this.btnInterrupt, "This will interrupt and stop the scanning process.");
-            this.toolTip.SetToolTip((Control)this.btnEvernote, "Push this button if you ONLY want to scan items of this type or location.");
-            this.toolTip.SetToolTip((Control)this.btnScanIExplorer, "Push this button if you ONLY want to scan items of this type or location.");
-            this.toolTip.SetToolTip((Control)this.btnScanChrome, "Push this button if you ONLY want to scan items of this type or location.");
-            this.toolTip.SetToolTip((Control)this.btnScanFireFox, "Push this button if you ONLY want to scan items of this type or location.");
-            this.toolTip.SetToolTip((Control)this.btnScanContacts, "Push this button if you ONLY want to scan items of this type or location.");
-            this.toolTip.SetToolTip((Control)this.btnScanCalendar, "Push this button if you ONLY want to scan items of this type or location.");
-            this.toolTip.SetToolTip((Control)this.btnScanGAL, "Push this button if you ONLY want to scan items of this type or location.");
-            this.toolTip.SetToolTip((Control)this.btnScanTasks, "Push this button if you ONLY want to scan items of this type or location.");
-            this.toolTip.SetToolTip((Control)this.btnScanNotes, "Push this button if you ONLY want to scan items of this type or location.");
-            this.toolTip.SetToolTip((Control)this.btnScanEmail, "Push this button if you ONLY want to scan items of this type or location.");
-            this.toolTip.SetToolTip((Control)this.btnEvernoteSets, "Scan Settings for Evernote");
-            this.toolTip.SetToolTip((Control)this.btnContactsSets, "Scan Settings for Contacts");
-            this.toolTip.SetToolTip((Control)this.btnCalSets, "Scan Settings for Calendar");
-            this.toolTip.SetToolTip((Control)this.btnGlobalAddrSets, "Scan Settings for Global Address List");
-            this.toolTip.SetToolTip((Control)this.btnTasksSets, "Scan Settings for Tasks");
-            this.toolTip.SetToolTip((Control)this.btnNotesSets, "Scan Settings for Notes");
-            this.toolTip.SetToolTip((Control)this.btnEmailSets, "Scan Settings for Email");
+            this.toolTip.SetToolTip(this.btnRebuildEmailCache, "Rebuild the email cache.");
+            this.toolTip.SetToolTip(this.btnRunScan, "This will search your directories and items looking for new things to add to the index. If you are having problems, try the 'Rebuild Indexes' button.");
+            this.toolTip.SetToolTip(this.btnRebuild, "This will completely rebuild all indexes from scratch. Your items will not be available for search until they have been scanned again.");
+            this.toolTip.SetToolTip(this.btnInterrupt, "This will interrupt and stop the scanning process.");
+            this.toolTip.SetToolTip(this.btnEvernote, "Push this button if you ONLY want to scan items of this type or location.");
+            this.toolTip.SetToolTip(this.btnScanIExplorer, "Push this button if you ONLY want to scan items of this type or location.");
+            this.toolTip.SetToolTip(this.btnScanChrome, "Push this button if you ONLY want to scan items of this type or location.");
+            this.toolTip.SetToolTip(this.btnScanFireFox, "Push this button if you ONLY want to scan items of this type or location.");
+            this.toolTip.SetToolTip(this.btnScanContacts, "Push this button if you ONLY want to scan items of this type or location.");
+            this.toolTip.SetToolTip(this.btnScanCalendar, "Push this button if you ONLY want to scan items of this type or location.");
+            this.toolTip.SetToolTip(this.btnScanGAL, "Push this button if you ONLY want to scan items of this type or location.");
+            this.toolTip.SetToolTip(this.btnScanTasks, "Push this button if you ONLY want to scan items of this type or location.");
+            this.toolTip.SetToolTip(this.btnScanNotes, "Push this button if you ONLY want to scan items of this type or location.");
+            this.toolTip.SetToolTip(this.btnScanEmail, "Push this button if you ONLY want to scan items of this type or location.");
+            this.toolTip.SetToolTip(this.btnEvernoteSets, "Scan Settings for Evernote");
+            this.toolTip.SetToolTip(this.btnContactsSets, "Scan Settings for Contacts");
+            this.toolTip.SetToolTip(this.btnCalSets, "Scan Settings for Calendar");
+            this.toolTip.SetToolTip(this.btnGlobalAddrSets, "Scan Settings for Global Address List");
+            this.toolTip.SetToolTip(this.btnTasksSets, "Scan Settings for Tasks");
+            this.toolTip.SetToolTip(this.btnNotesSets, "Scan Settings for Notes");
+            this.toolTip.SetToolTip(this.btnEmailSets, "Scan Settings for Email");
             string userName = Environment.UserName;
             this.progressBar1 = new CustomProgressBar();
             this.progressBar1.ForeColor = Color.FromArgb(103, 145, 201);
             this.progressBar1.BackColor = Color.FromArgb(174, 202, 232);
             this.progressBar1.Maximum = 100;
             this.progressBar1.Value = 0;
-            this.panelStatus.Controls.Add((Control)this.progressBar1);
+            this.panelStatus.Controls.Add(this.progressBar1);
             // The bar sits flush with the bottom of panelStatus and is one pixel narrower than it.
             // With the designer's 671 x 66 panel that gives a 670-wide bar.
             this.progressBar1.Location = new Point(0, this.panelStatus.Height - this.progressBar1.Height);
@@ -243,15 +243,15 @@ namespace DorneRix.Akin.Forms
             this.lblProcessingTime.Text = ScanManager.Instance.LastScanTimeAndCount;
             // Each lookup's Value is used with no null check, so these settings must exist; a null
             // result throws NullReferenceException during Load.
-            DatabaseSetting myDocsSetting = DataManager.Instance.GetDatabaseSettingHavingValueOrSecondaryKey("FileDirectoryToWatch", (string)null, "My Documents");
+            DatabaseSetting myDocsSetting = DataManager.Instance.GetDatabaseSettingHavingValueOrSecondaryKey("FileDirectoryToWatch", null, "My Documents");
             this.myDocsDir = myDocsSetting.Value;
-            DatabaseSetting desktopSetting = DataManager.Instance.GetDatabaseSettingHavingValueOrSecondaryKey("FileDirectoryToWatch", (string)null, "Desktop");
+            DatabaseSetting desktopSetting = DataManager.Instance.GetDatabaseSettingHavingValueOrSecondaryKey("FileDirectoryToWatch", null, "Desktop");
             this.desktopDir = desktopSetting.Value;
-            DatabaseSetting myMusicSetting = DataManager.Instance.GetDatabaseSettingHavingValueOrSecondaryKey("FileDirectoryToWatch", (string)null, "MyMusic");
+            DatabaseSetting myMusicSetting = DataManager.Instance.GetDatabaseSettingHavingValueOrSecondaryKey("FileDirectoryToWatch", null, "MyMusic");
             this.myMusicDir = myMusicSetting.Value;
-            DatabaseSetting myPicturesSetting = DataManager.Instance.GetDatabaseSettingHavingValueOrSecondaryKey("FileDirectoryToWatch", (string)null, "MyPictures");
+            DatabaseSetting myPicturesSetting = DataManager.Instance.GetDatabaseSettingHavingValueOrSecondaryKey("FileDirectoryToWatch", null, "MyPictures");
             this.myPicturesDir = myPicturesSetting.Value;
-            DatabaseSetting myVideosSetting = DataManager.Instance.GetDatabaseSettingHavingValueOrSecondaryKey("FileDirectoryToWatch", (string)null, "MyVideos");
+            DatabaseSetting myVideosSetting = DataManager.Instance.GetDatabaseSettingHavingValueOrSecondaryKey("FileDirectoryToWatch", null, "MyVideos");
             this.myVideosDir = myVideosSetting.Value;
             DatabaseSetting ieFavoritesSetting = DataManager.Instance.GetFirstDatabaseSettingsForKey("IEFavoritesDirectory");
             this.ieWebFavDir = ieFavoritesSetting.Value;
@@ -284,7 +284,7 @@ namespace DorneRix.Akin.Forms
             // The count runs on a background thread so Load is not held up; only the label write
             // is marshalled back with Invoke. "#,##0" formats 1234567 as "1,234,567". IsBackground
             // lets the process exit without waiting for it.
-            new Thread((ThreadStart)(() => this.lblTotalIndexed.Invoke((Delegate)(MethodInvoker)(() => this.lblTotalIndexed.Text = "Indexed Items Count: " + DataManager.Instance.GetCountOfUniqueItemsInMemory().ToString("#,##0"))))) { IsBackground = true }.Start();
+            new Thread(() => this.lblTotalIndexed.Invoke((MethodInvoker)(() => this.lblTotalIndexed.Text = "Indexed Items Count: " + DataManager.Instance.GetCountOfUniqueItemsInMemory().ToString("#,##0")))) { IsBackground = true }.Start();
             // A rebuild requested through the constructor starts only after controls and callbacks
             // are in place. RunRebuild then skips its confirmation because runRebuild is still
             // true.
@@ -308,7 +308,7 @@ namespace DorneRix.Akin.Forms
             this.scanStatus = ScanManager.Instance.ScanStatus;
             if (!this.IsHandleCreated)
                 return;
-            this.Invoke((Delegate)(MethodInvoker)(() =>
+            this.Invoke((MethodInvoker)(() =>
             {
                 // When idle, CheckNoProcessRunning has already reset the form and main window, so
                 // nothing else is done here.
@@ -350,7 +350,7 @@ namespace DorneRix.Akin.Forms
         {
             if (this.scanStatus.StatusType == ScanStatusTypes.None && (this.scanStatus.TaskStatus == TaskStatus.Canceled || this.scanStatus.TaskStatus == TaskStatus.Faulted || this.scanStatus.TaskStatus == TaskStatus.RanToCompletion))
             {
-                this.Invoke((Delegate)(MethodInvoker)(() =>
+                this.Invoke((MethodInvoker)(() =>
                 {
                     this.lblScanStatus.Text = "There is currently no scan in progress.";
                     this.lblScanStatus.ForeColor = this.noScanInProgressColor;
@@ -503,12 +503,12 @@ namespace DorneRix.Akin.Forms
             this.chkEvernote.Checked = Convert.ToBoolean(evernoteScanSetting.Value);
             if (GlobalsAkin.OutlookInstallIsGood)
             {
-                DatabaseSetting timeoutSetting = DataManager.Instance.GetDatabaseSettingHavingValueOrSecondaryKey("OutlookCommTimeout", (string)null, (string)null);
+                DatabaseSetting timeoutSetting = DataManager.Instance.GetDatabaseSettingHavingValueOrSecondaryKey("OutlookCommTimeout", null, null);
                 // The combo items are the strings "5", "7", "9", "12", "15", "20", so the stored
                 // value must match one of them as text, e.g. "12".
-                this.cmbOutlookTimeout.SelectedItem = (object)timeoutSetting.Value;
-                DatabaseSetting attemptsSetting = DataManager.Instance.GetDatabaseSettingHavingValueOrSecondaryKey("OutlookCommAttempts", (string)null, (string)null);
-                this.cmbOutlookAttempts.SelectedItem = (object)attemptsSetting.Value;
+                this.cmbOutlookTimeout.SelectedItem = timeoutSetting.Value;
+                DatabaseSetting attemptsSetting = DataManager.Instance.GetDatabaseSettingHavingValueOrSecondaryKey("OutlookCommAttempts", null, null);
+                this.cmbOutlookAttempts.SelectedItem = attemptsSetting.Value;
                 DatabaseSetting contactsScanSetting = DataManager.Instance.GetFirstDatabaseSettingsForKey("OutlookContactsScanSelected");
                 this.chkContactsScan.Checked = Convert.ToBoolean(contactsScanSetting.Value);
                 if (GlobalsAkin.SuspendEncapsulation || GlobalsAkin.GrabProxy)
@@ -554,12 +554,12 @@ namespace DorneRix.Akin.Forms
 
         private void PopulateFileDirs()
         {
-            List<ScanDirSetting> list = ((IEnumerable<ScanDirSetting>)DataManager.Instance.CoreSettings.ScanDirectoriesLookup.Values).ToList<ScanDirSetting>();
+            List<ScanDirSetting> list = DataManager.Instance.CoreSettings.ScanDirectoriesLookup.Values.ToList();
             foreach (ScanDirSetting scanDirSetting in list)
             {
                 int index = this.grdFileDirs.Rows.Add();
-                this.grdFileDirs.Rows[index].Cells[DirEnabledColIndex].Value = (object)scanDirSetting.Enabled;
-                this.grdFileDirs.Rows[index].Cells[ScanDirPathColIndex].Value = (object)scanDirSetting.DirectoryPath;
+                this.grdFileDirs.Rows[index].Cells[DirEnabledColIndex].Value = scanDirSetting.Enabled;
+                this.grdFileDirs.Rows[index].Cells[ScanDirPathColIndex].Value = scanDirSetting.DirectoryPath;
             }
             this.grdFileDirs.Rows.Add();
             this.grdFileDirs.ClearSelection();
@@ -626,8 +626,8 @@ namespace DorneRix.Akin.Forms
             ScanSettings scanSettings = new ScanSettings();
             ScanManager.Instance.UseTestFiles = this.chkUseTestFiles.Checked;
             scanSettings.UseTestFiles = this.chkUseTestFiles.Checked;
-            scanSettings.FileScanDirectories = (ICollection<string>)new List<string>(3);
-            scanSettings.FileScanContentDirectories = (ICollection<string>)new List<string>(3);
+            scanSettings.FileScanDirectories = new List<string>(3);
+            scanSettings.FileScanContentDirectories = new List<string>(3);
             bool useFuzzyContentSearch = DataManager.Instance.CoreSettings.UseAkinFuzzyContentSearch;
             if (DataManager.Instance.CoreSettings.ScanDirectories != null)
             {
@@ -721,7 +721,7 @@ namespace DorneRix.Akin.Forms
             // Setting the callback to null drops every subscriber, including the main window's and
             // the one added in Load. Both are therefore added back below.
             if (ScanManager.Instance.ScanCompletedCallBack != null)
-                ScanManager.Instance.ScanCompletedCallBack = (ScanCompletedDelegate)null;
+                ScanManager.Instance.ScanCompletedCallBack = null;
             ScanManager scanManager = ScanManager.Instance;
             scanManager.ScanCompletedCallBack = (ScanCompletedDelegate)Delegate.Combine((Delegate)scanManager.ScanCompletedCallBack, (Delegate)new ScanCompletedDelegate(this.ScanCompletedHandler));
             ProgressOfProcess scanProgress = ScanManager.Instance.ScanProgress;
@@ -740,7 +740,7 @@ namespace DorneRix.Akin.Forms
         /// </summary>
         private void ScanCompletedHandler(ScanResult result)
         {
-            this.lblScanStatus.Invoke((Delegate)(MethodInvoker)(() =>
+            this.lblScanStatus.Invoke((MethodInvoker)(() =>
             {
                 if (result.Error || !result.Finished)
                     this.lblScanStatus.Text = "An error occured while scanning and the job did not complete.";
@@ -772,7 +772,7 @@ namespace DorneRix.Akin.Forms
                 Label lblScanStatus = this.lblScanStatus;
                 if (lblScanStatus == null)
                     return;
-                lblScanStatus.Invoke((Delegate)(MethodInvoker)(() =>
+                lblScanStatus.Invoke((MethodInvoker)(() =>
                 {
                     this.btnRebuild.Enabled = false;
                     this.btnRunScan.Enabled = false;
@@ -790,13 +790,13 @@ namespace DorneRix.Akin.Forms
                     return;
                 Label statusLabel = this.lblScanStatus;
                 if (statusLabel != null)
-                    statusLabel.Invoke((Delegate)(MethodInvoker)(() => this.lblScanStatus.Text = progress.UpdateMessage));
+                    statusLabel.Invoke((MethodInvoker)(() => this.lblScanStatus.Text = progress.UpdateMessage));
                 if (this.progressBar1.IsDisposed)
                     return;
                 CustomProgressBar progressBar1 = this.progressBar1;
                 if (progressBar1 == null)
                     return;
-                progressBar1.Invoke((Delegate)(MethodInvoker)(() =>
+                progressBar1.Invoke((MethodInvoker)(() =>
                 {
                     // progress.Cancelled is read again when the delegate runs on the UI thread, so
                     // it can differ from the outer check.
@@ -845,7 +845,7 @@ namespace DorneRix.Akin.Forms
                 CustomProgressBar progressBar1 = this.progressBar1;
                 if (progressBar1 == null)
                     return;
-                progressBar1.Invoke((Delegate)(MethodInvoker)(() =>
+                progressBar1.Invoke((MethodInvoker)(() =>
                 {
                     if (string.IsNullOrEmpty(progress.ProcessingTime))
                         return;
@@ -874,7 +874,7 @@ namespace DorneRix.Akin.Forms
                 scanProgress.UpdateScanProgressCallBack = (UpdateProgressDelegate)Delegate.Remove((Delegate)scanProgress.UpdateScanProgressCallBack, (Delegate)new UpdateProgressDelegate(this.UpdateScanProgressHandler));
             }
             ScanManager.Instance.ScanManagerInitialized -= new Action(this.ScanManagerInitializedHandler);
-            this.Controls.Remove((Control)this.progressBar1);
+            this.Controls.Remove(this.progressBar1);
             this.progressBar1.Dispose();
         }
 
@@ -885,12 +885,12 @@ namespace DorneRix.Akin.Forms
         /// </summary>
         private void btnInterrupt_Click(object sender, EventArgs e)
         {
-            ThreadStart start = (ThreadStart)(() =>
+            ThreadStart start = () =>
             {
                 frmMain.MainForm.StartAppBusyWithOperationBlocking("Cancelling, please wait...",  "Cancelling the scan process. Please wait...");
                 ScanManager.Instance.InterruptScan();
                 frmMain.MainForm.StopAppBusyWithOperationBlocking();
-            });
+            };
             new Thread(start) { IsBackground = true }.Start();
         }
 
@@ -1025,7 +1025,7 @@ namespace DorneRix.Akin.Forms
             // Same callback reset as the incremental scan: clearing to null drops the main
             // window's handler, so it is added back after this form's.
             if (ScanManager.Instance.ScanCompletedCallBack != null)
-                ScanManager.Instance.ScanCompletedCallBack = (ScanCompletedDelegate)null;
+                ScanManager.Instance.ScanCompletedCallBack = null;
             ScanManager scanManager = ScanManager.Instance;
             scanManager.ScanCompletedCallBack = (ScanCompletedDelegate)Delegate.Combine((Delegate)scanManager.ScanCompletedCallBack, (Delegate)new ScanCompletedDelegate(this.ScanCompletedHandler));
             ProgressOfProcess scanProgress = ScanManager.Instance.ScanProgress;
@@ -1254,8 +1254,8 @@ namespace DorneRix.Akin.Forms
             bool useFuzzyContentSearch = Convert.ToBoolean(fuzzySearchSetting.Value);
             DatabaseSetting myDocsContentSetting = DataManager.Instance.GetFirstDatabaseSettingsForKey("FuzzyContentMyDocsDir");
             bool myDocsContent = Convert.ToBoolean(myDocsContentSetting.Value);
-            scanSettings.FileScanDirectories = (ICollection<string>)new List<string>(3);
-            scanSettings.FileScanContentDirectories = (ICollection<string>)new List<string>(3);
+            scanSettings.FileScanDirectories = new List<string>(3);
+            scanSettings.FileScanContentDirectories = new List<string>(3);
         }
 
         /// <summary>
@@ -1267,7 +1267,7 @@ namespace DorneRix.Akin.Forms
         {
             this.ToggleButtonsForScanRunning(true);
             ScanSettings scanSettings = new ScanSettings();
-            scanSettings.FileScanDirectories = (ICollection<string>)new List<string>(3);
+            scanSettings.FileScanDirectories = new List<string>(3);
             if (!this.chkIEScan.Checked)
                 return;
             scanSettings.IEFavoritesScanDirectory = this.ieWebFavDir;
@@ -1284,7 +1284,7 @@ namespace DorneRix.Akin.Forms
         {
             this.ToggleButtonsForScanRunning(true);
             ScanSettings scanSettings = new ScanSettings();
-            scanSettings.FileScanDirectories = (ICollection<string>)new List<string>(3);
+            scanSettings.FileScanDirectories = new List<string>(3);
             if (!this.chkChromeScan.Checked)
                 return;
             scanSettings.ScanChromeFavorites = true;
@@ -1299,7 +1299,7 @@ namespace DorneRix.Akin.Forms
         {
             this.ToggleButtonsForScanRunning(true);
             ScanSettings scanSettings = new ScanSettings();
-            scanSettings.FileScanDirectories = (ICollection<string>)new List<string>(3);
+            scanSettings.FileScanDirectories = new List<string>(3);
             if (!this.chkFirefoxScan.Checked)
                 return;
             scanSettings.ScanFirefoxFavorites = true;
@@ -1314,7 +1314,7 @@ namespace DorneRix.Akin.Forms
         {
             this.ToggleButtonsForScanRunning(true);
             ScanSettings scanSettings = new ScanSettings();
-            scanSettings.FileScanDirectories = (ICollection<string>)new List<string>(3);
+            scanSettings.FileScanDirectories = new List<string>(3);
             if (!this.chkContactsScan.Checked)
                 return;
             scanSettings.ScanOutlookContacts = true;
@@ -1338,7 +1338,7 @@ namespace DorneRix.Akin.Forms
             DatabaseSetting calendarContentSetting = DataManager.Instance.GetFirstDatabaseSettingsForKey("FuzzyContentCalendar");
             bool calendarContent = Convert.ToBoolean(calendarContentSetting.Value);
             ScanSettings scanSettings = new ScanSettings();
-            scanSettings.FileScanDirectories = (ICollection<string>)new List<string>(3);
+            scanSettings.FileScanDirectories = new List<string>(3);
             if (!this.chkOutlookCalendar.Checked)
                 return;
             scanSettings.ScanOutlookCalendar = true;
@@ -1355,7 +1355,7 @@ namespace DorneRix.Akin.Forms
         {
             this.ToggleButtonsForScanRunning(true);
             ScanSettings scanSettings = new ScanSettings();
-            scanSettings.FileScanDirectories = (ICollection<string>)new List<string>(3);
+            scanSettings.FileScanDirectories = new List<string>(3);
             if (!this.chkGlobalAddressListScan.Checked)
                 return;
             scanSettings.ScanOutlookGlobalAddressList = true;
@@ -1374,7 +1374,7 @@ namespace DorneRix.Akin.Forms
             DatabaseSetting tasksContentSetting = DataManager.Instance.GetFirstDatabaseSettingsForKey("FuzzyContentTasks");
             bool tasksContent = Convert.ToBoolean(tasksContentSetting.Value);
             ScanSettings scanSettings = new ScanSettings();
-            scanSettings.FileScanDirectories = (ICollection<string>)new List<string>(3);
+            scanSettings.FileScanDirectories = new List<string>(3);
             if (!this.chkTasksScan.Checked)
                 return;
             scanSettings.ScanOutlookTasks = true;
@@ -1395,7 +1395,7 @@ namespace DorneRix.Akin.Forms
             DatabaseSetting notesContentSetting = DataManager.Instance.GetFirstDatabaseSettingsForKey("FuzzyContentNotes");
             bool notesContent = Convert.ToBoolean(notesContentSetting.Value);
             ScanSettings scanSettings = new ScanSettings();
-            scanSettings.FileScanDirectories = (ICollection<string>)new List<string>(3);
+            scanSettings.FileScanDirectories = new List<string>(3);
             if (!this.chkOutlookNotes.Checked)
                 return;
             scanSettings.ScanOutlookNotes = true;
@@ -1433,8 +1433,8 @@ namespace DorneRix.Akin.Forms
             }
             DatabaseSetting emailContentSetting = DataManager.Instance.GetFirstDatabaseSettingsForKey("FuzzyContentEmail");
             bool emailContent = Convert.ToBoolean(emailContentSetting.Value);
-            scanSettings.FileScanDirectories = (ICollection<string>)new List<string>(3);
-            scanSettings.FileScanContentDirectories = (ICollection<string>)new List<string>(3);
+            scanSettings.FileScanDirectories = new List<string>(3);
+            scanSettings.FileScanContentDirectories = new List<string>(3);
             if (!this.chkEmailScan.Checked)
                 return;
             scanSettings.ScanOutlookEmail = true;
@@ -1486,16 +1486,16 @@ namespace DorneRix.Akin.Forms
         private void btnKeywordAutoRepair_Click(object sender, EventArgs e)
         {
             this.Enabled = false;
-            new Thread((ThreadStart)(() =>
+            new Thread(() =>
             {
                 frmMain.MainForm.StartAppBusyWithOperationBlocking("Keyword Auto-Repair",  "Attempting to fix broken keyword associations.");
                 KeywordAutoRepairResult repairResult = DataManager.Instance.AttemptKeyWordAutoRepair(true);
                 frmMain.MainForm.StopAppBusyWithOperationBlocking();
-                new UserMessage("Auto-Repair Results", string.Format("Items Fixed Confident: {0}\r\n Items Fixed Probable: {1}\r\n Items Fixed Possible: {2}\r\n", (object)repairResult.ItemsFixedConfidentCount, (object)repairResult.ItemsFixedProbableCount, (object)repairResult.ItemsFixedPossibleCount), true, false);
+                new UserMessage("Auto-Repair Results", string.Format("Items Fixed Confident: {0}\r\n Items Fixed Probable: {1}\r\n Items Fixed Possible: {2}\r\n", repairResult.ItemsFixedConfidentCount, repairResult.ItemsFixedProbableCount, repairResult.ItemsFixedPossibleCount), true, false);
                 if (this.IsDisposed || !this.IsHandleCreated)
                     return;
-                this.Invoke((Delegate)(MethodInvoker)(() => this.Enabled = true));
-            })) { IsBackground = true }.Start();
+                this.Invoke((MethodInvoker)(() => this.Enabled = true));
+            }) { IsBackground = true }.Start();
         }
 
         /// <summary>
@@ -1540,8 +1540,8 @@ namespace DorneRix.Akin.Forms
             bool emailContent = this.outlookSettings.FuzzyContentEmail.EnableContentScan;
             DataManager.Instance.CoreSettings.RebuildEmailCacheFileRequired = true;
             DataManager.Instance.SaveDatabaseSettings();
-            scanSettings.FileScanDirectories = (ICollection<string>)new List<string>(3);
-            scanSettings.FileScanContentDirectories = (ICollection<string>)new List<string>(3);
+            scanSettings.FileScanDirectories = new List<string>(3);
+            scanSettings.FileScanContentDirectories = new List<string>(3);
             scanSettings.ScanOutlookCalendar = this.chkOutlookCalendar.Checked;
             scanSettings.ScanOutlookNotes = this.chkOutlookNotes.Checked;
             scanSettings.ScanOutlookTasks = this.chkTasksScan.Checked;
@@ -1602,7 +1602,7 @@ namespace DorneRix.Akin.Forms
             ScanSettings scanSettings = new ScanSettings();
             DatabaseSetting evernoteContentSetting = DataManager.Instance.GetFirstDatabaseSettingsForKey("FuzzyContentEvernote");
             bool evernoteContent = Convert.ToBoolean(evernoteContentSetting.Value);
-            scanSettings.FileScanDirectories = (ICollection<string>)new List<string>(3);
+            scanSettings.FileScanDirectories = new List<string>(3);
             if (!this.chkEvernote.Checked)
                 return;
             scanSettings.ScanEvernote = true;
@@ -1660,7 +1660,7 @@ namespace DorneRix.Akin.Forms
                     // CellValueChanged uses it as the old value to replace.
                     object obj = this.grdFileDirs.Rows[e.RowIndex].Cells[ScanDirPathColIndex].Value;
                     if (obj == null || obj.ToString() == string.Empty)
-                        this.prevDirPathVal = (string)null;
+                        this.prevDirPathVal = null;
                     else
                         this.prevDirPathVal = obj.ToString();
                     // SelectedPath is cleared so a cancelled dialog leaves it empty and the row
@@ -1672,8 +1672,8 @@ namespace DorneRix.Akin.Forms
                     // The path is set before the enabled cell so CellValueChanged registers it
                     // through AddReplaceScanDirectory before the enable change reaches
                     // SetScanDirEnabled.
-                    this.grdFileDirs.Rows[e.RowIndex].Cells[ScanDirPathColIndex].Value = (object)this.folderBrowserDialog1.SelectedPath;
-                    this.grdFileDirs.Rows[e.RowIndex].Cells[DirEnabledColIndex].Value = (object)true;
+                    this.grdFileDirs.Rows[e.RowIndex].Cells[ScanDirPathColIndex].Value = this.folderBrowserDialog1.SelectedPath;
+                    this.grdFileDirs.Rows[e.RowIndex].Cells[DirEnabledColIndex].Value = true;
                     // CellValueChanged may already have appended a blank row for this edit. In
                     // that case this row is no longer last and no second row is added.
                     if (e.RowIndex != this.grdFileDirs.Rows.Count - 1)
@@ -1681,7 +1681,7 @@ namespace DorneRix.Akin.Forms
                     this.grdFileDirs.Rows.Add();
                     break;
                 case 4:
-                    string dirToFind = (string)null;
+                    string dirToFind = null;
                     if (this.grdFileDirs.Rows[e.RowIndex].Cells[ScanDirPathColIndex].Value != null)
                         dirToFind = this.grdFileDirs.Rows[e.RowIndex].Cells[ScanDirPathColIndex].Value.ToString();
                     if (string.IsNullOrEmpty(dirToFind))
@@ -1691,7 +1691,7 @@ namespace DorneRix.Akin.Forms
                     ScanDirSetting directorySetting = DataManager.Instance.CoreSettings.GetDirectorySetting(dirToFind);
                     if (directorySetting == null)
                         break;
-                    new ScanItemSettings(directorySetting, (string)null).ShowDialog();
+                    new ScanItemSettings(directorySetting, null).ShowDialog();
                     break;
                 case 5:
                     // An empty row is removed from the grid only, with no settings call. A named
@@ -1778,7 +1778,7 @@ namespace DorneRix.Akin.Forms
             if (this.grdFileDirs.Rows[e.RowIndex].Cells[e.ColumnIndex].Value != null)
                 this.prevDirPathVal = this.grdFileDirs.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
             else
-                this.prevDirPathVal = (string)null;
+                this.prevDirPathVal = null;
         }
 
         private void btnEvernoteSets_Click(object sender, EventArgs e)
