@@ -274,12 +274,10 @@ namespace DorneRix.Akin.Forms
             // was already running when it opened. The window handle exists by Load, so its Invoke
             // can run.
             this.HandleScanStatus();
-            ScanManager scanManager = ScanManager.Instance;
-            // Delegate.Combine appends to the invocation list. FormClosing removes exactly one
-            // entry per handler, so every extra Combine for this form must be matched.
-            scanManager.ScanCompletedCallBack = (ScanCompletedDelegate)Delegate.Combine((Delegate)scanManager.ScanCompletedCallBack, (Delegate)new ScanCompletedDelegate(this.ScanCompletedHandler));
-            ProgressOfProcess scanProgress = ScanManager.Instance.ScanProgress;
-            scanProgress.UpdateScanProgressCallBack = (UpdateProgressDelegate)Delegate.Combine((Delegate)scanProgress.UpdateScanProgressCallBack, (Delegate)new UpdateProgressDelegate(this.UpdateScanProgressHandler));
+            // += appends to the invocation list. FormClosing removes exactly one entry per
+            // handler, so every extra += for this form must be matched.
+            ScanManager.Instance.ScanCompletedCallBack += new ScanCompletedDelegate(this.ScanCompletedHandler);
+            ScanManager.Instance.ScanProgress.UpdateScanProgressCallBack += new UpdateProgressDelegate(this.UpdateScanProgressHandler);
             this.PopulateControls();
             // The count runs on a background thread so Load is not held up; only the label write
             // is marshalled back with Invoke. "#,##0" formats 1234567 as "1,234,567". IsBackground
@@ -722,15 +720,12 @@ namespace DorneRix.Akin.Forms
             // the one added in Load. Both are therefore added back below.
             if (ScanManager.Instance.ScanCompletedCallBack != null)
                 ScanManager.Instance.ScanCompletedCallBack = null;
-            ScanManager scanManager = ScanManager.Instance;
-            scanManager.ScanCompletedCallBack = (ScanCompletedDelegate)Delegate.Combine((Delegate)scanManager.ScanCompletedCallBack, (Delegate)new ScanCompletedDelegate(this.ScanCompletedHandler));
-            ProgressOfProcess scanProgress = ScanManager.Instance.ScanProgress;
+            ScanManager.Instance.ScanCompletedCallBack += new ScanCompletedDelegate(this.ScanCompletedHandler);
             // Load already added this form's progress handler: it is removed first so the form
             // stays subscribed once and FormClosing's single Remove leaves none.
-            scanProgress.UpdateScanProgressCallBack = (UpdateProgressDelegate)Delegate.Remove((Delegate)scanProgress.UpdateScanProgressCallBack, (Delegate)new UpdateProgressDelegate(this.UpdateScanProgressHandler));
-            scanProgress.UpdateScanProgressCallBack = (UpdateProgressDelegate)Delegate.Combine((Delegate)scanProgress.UpdateScanProgressCallBack, (Delegate)new UpdateProgressDelegate(this.UpdateScanProgressHandler));
-            ScanManager mainScanManager = ScanManager.Instance;
-            mainScanManager.ScanCompletedCallBack = (ScanCompletedDelegate)Delegate.Combine((Delegate)mainScanManager.ScanCompletedCallBack, (Delegate)new ScanCompletedDelegate(frmMain.MainForm.ScanCompletedHandler));
+            ScanManager.Instance.ScanProgress.UpdateScanProgressCallBack -= new UpdateProgressDelegate(this.UpdateScanProgressHandler);
+            ScanManager.Instance.ScanProgress.UpdateScanProgressCallBack += new UpdateProgressDelegate(this.UpdateScanProgressHandler);
+            ScanManager.Instance.ScanCompletedCallBack += new ScanCompletedDelegate(frmMain.MainForm.ScanCompletedHandler);
         }
 
         /// <summary>
@@ -855,7 +850,7 @@ namespace DorneRix.Akin.Forms
         }
 
         /// <summary>
-        /// Delegate.Remove matches by target and method, so a new delegate for the same method
+        /// -= matches by target and method, so a new delegate for the same method
         /// removes an existing entry. It removes only the last matching entry, so a handler
         /// combined twice leaves one copy. The progress bar is disposed last; progress callbacks
         /// check IsDisposed and IsHandleCreated before using it.
@@ -865,13 +860,11 @@ namespace DorneRix.Akin.Forms
             ScanManager.Instance.SuppressScan = false;
             if (ScanManager.Instance.ScanCompletedCallBack != null)
             {
-                ScanManager instance = ScanManager.Instance;
-                instance.ScanCompletedCallBack = (ScanCompletedDelegate)Delegate.Remove((Delegate)instance.ScanCompletedCallBack, (Delegate)new ScanCompletedDelegate(this.ScanCompletedHandler));
+                ScanManager.Instance.ScanCompletedCallBack -= new ScanCompletedDelegate(this.ScanCompletedHandler);
             }
             if (ScanManager.Instance.ScanProgress.UpdateScanProgressCallBack != null)
             {
-                ProgressOfProcess scanProgress = ScanManager.Instance.ScanProgress;
-                scanProgress.UpdateScanProgressCallBack = (UpdateProgressDelegate)Delegate.Remove((Delegate)scanProgress.UpdateScanProgressCallBack, (Delegate)new UpdateProgressDelegate(this.UpdateScanProgressHandler));
+                ScanManager.Instance.ScanProgress.UpdateScanProgressCallBack -= new UpdateProgressDelegate(this.UpdateScanProgressHandler);
             }
             ScanManager.Instance.ScanManagerInitialized -= new Action(this.ScanManagerInitializedHandler);
             this.Controls.Remove(this.progressBar1);
@@ -1026,13 +1019,10 @@ namespace DorneRix.Akin.Forms
             // window's handler, so it is added back after this form's.
             if (ScanManager.Instance.ScanCompletedCallBack != null)
                 ScanManager.Instance.ScanCompletedCallBack = null;
-            ScanManager scanManager = ScanManager.Instance;
-            scanManager.ScanCompletedCallBack = (ScanCompletedDelegate)Delegate.Combine((Delegate)scanManager.ScanCompletedCallBack, (Delegate)new ScanCompletedDelegate(this.ScanCompletedHandler));
-            ProgressOfProcess scanProgress = ScanManager.Instance.ScanProgress;
-            scanProgress.UpdateScanProgressCallBack = (UpdateProgressDelegate)Delegate.Remove((Delegate)scanProgress.UpdateScanProgressCallBack, (Delegate)new UpdateProgressDelegate(this.UpdateScanProgressHandler));
-            scanProgress.UpdateScanProgressCallBack = (UpdateProgressDelegate)Delegate.Combine((Delegate)scanProgress.UpdateScanProgressCallBack, (Delegate)new UpdateProgressDelegate(this.UpdateScanProgressHandler));
-            ScanManager mainScanManager = ScanManager.Instance;
-            mainScanManager.ScanCompletedCallBack = (ScanCompletedDelegate)Delegate.Combine((Delegate)mainScanManager.ScanCompletedCallBack, (Delegate)new ScanCompletedDelegate(frmMain.MainForm.ScanCompletedHandler));
+            ScanManager.Instance.ScanCompletedCallBack += new ScanCompletedDelegate(this.ScanCompletedHandler);
+            ScanManager.Instance.ScanProgress.UpdateScanProgressCallBack -= new UpdateProgressDelegate(this.UpdateScanProgressHandler);
+            ScanManager.Instance.ScanProgress.UpdateScanProgressCallBack += new UpdateProgressDelegate(this.UpdateScanProgressHandler);
+            ScanManager.Instance.ScanCompletedCallBack += new ScanCompletedDelegate(frmMain.MainForm.ScanCompletedHandler);
         }
 
         /// <summary>
