@@ -764,10 +764,7 @@ namespace DorneRix.Akin.Forms
             // is then refreshed so later steps skip it.
             if (ScanManager.Instance.ScanStatus.StatusType != ScanStatusTypes.None && this.lblScanStatus.IsHandleCreated)
             {
-                Label lblScanStatus = this.lblScanStatus;
-                if (lblScanStatus == null)
-                    return;
-                lblScanStatus.Invoke((MethodInvoker)(() =>
+                this.lblScanStatus?.Invoke((MethodInvoker)(() =>
                 {
                     this.btnRebuild.Enabled = false;
                     this.btnRunScan.Enabled = false;
@@ -783,15 +780,10 @@ namespace DorneRix.Akin.Forms
             {
                 if (!this.lblScanStatus.IsHandleCreated)
                     return;
-                Label statusLabel = this.lblScanStatus;
-                if (statusLabel != null)
-                    statusLabel.Invoke((MethodInvoker)(() => this.lblScanStatus.Text = progress.UpdateMessage));
+                this.lblScanStatus?.Invoke((MethodInvoker)(() => this.lblScanStatus.Text = progress.UpdateMessage));
                 if (this.progressBar1.IsDisposed)
                     return;
-                CustomProgressBar progressBar1 = this.progressBar1;
-                if (progressBar1 == null)
-                    return;
-                progressBar1.Invoke((MethodInvoker)(() =>
+                this.progressBar1?.Invoke((MethodInvoker)(() =>
                 {
                     // progress.Cancelled is read again when the delegate runs on the UI thread, so
                     // it can differ from the outer check.
@@ -837,10 +829,7 @@ namespace DorneRix.Akin.Forms
                 // last value.
                 if (!this.progressBar1.IsHandleCreated)
                     return;
-                CustomProgressBar progressBar1 = this.progressBar1;
-                if (progressBar1 == null)
-                    return;
-                progressBar1.Invoke((MethodInvoker)(() =>
+                this.progressBar1?.Invoke((MethodInvoker)(() =>
                 {
                     if (string.IsNullOrEmpty(progress.ProcessingTime))
                         return;
@@ -1700,7 +1689,6 @@ namespace DorneRix.Akin.Forms
 
         private void grdFileDirs_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
-            int columnIndex = e.ColumnIndex;
         }
 
         /// <summary>
