@@ -1034,7 +1034,7 @@ namespace DorneRix.Akin.Forms
                 FileOperations.FileDirWatchers[6].EnableRaisingEvents = false;
                 this.populatingControls = false;
             }
-            if (FileOperations.FileDirWatchers[7] == null || !(path != FileOperations.FileDirWatchers[7].Path) || !(StringFeatures.GetCountOfBackSlashesInPath(path) > StringFeatures.GetCountOfBackSlashesInPath(FileOperations.FileDirWatchers[7].Path)) || !path.Contains(FileOperations.FileDirWatchers[7].Path))
+            if (FileOperations.FileDirWatchers[7] == null || path == FileOperations.FileDirWatchers[7].Path || StringFeatures.GetCountOfBackSlashesInPath(path) <= StringFeatures.GetCountOfBackSlashesInPath(FileOperations.FileDirWatchers[7].Path) || !path.Contains(FileOperations.FileDirWatchers[7].Path))
                 return;
             this.populatingControls = true;
             FileOperations.FileDirWatchers[7].EnableRaisingEvents = false;
@@ -1706,12 +1706,12 @@ namespace DorneRix.Akin.Forms
                 case DirEnabledColIndex:
                     if ((bool)this.grdFileDirs.Rows[e.RowIndex].Cells[e.ColumnIndex].Value)
                     {
-                        if (this.grdFileDirs.Rows[e.RowIndex].Cells[ScanDirPathColIndex].Value == null || !(this.grdFileDirs.Rows[e.RowIndex].Cells[ScanDirPathColIndex].Value.ToString() != string.Empty) || DataManager.Instance.CoreSettings.SetScanDirEnabled(this.grdFileDirs.Rows[e.RowIndex].Cells[ScanDirPathColIndex].Value.ToString(), true))
+                        if (this.grdFileDirs.Rows[e.RowIndex].Cells[ScanDirPathColIndex].Value == null || this.grdFileDirs.Rows[e.RowIndex].Cells[ScanDirPathColIndex].Value.ToString() == string.Empty || DataManager.Instance.CoreSettings.SetScanDirEnabled(this.grdFileDirs.Rows[e.RowIndex].Cells[ScanDirPathColIndex].Value.ToString(), true))
                             break;
                         MessageBox.Show("Directory not found!");
                         break;
                     }
-                    if ((bool)this.grdFileDirs.Rows[e.RowIndex].Cells[e.ColumnIndex].Value || this.grdFileDirs.Rows[e.RowIndex].Cells[ScanDirPathColIndex].Value == null || !(this.grdFileDirs.Rows[e.RowIndex].Cells[ScanDirPathColIndex].Value.ToString() != string.Empty) || DataManager.Instance.CoreSettings.SetScanDirEnabled(this.grdFileDirs.Rows[e.RowIndex].Cells[ScanDirPathColIndex].Value.ToString(), false))
+                    if ((bool)this.grdFileDirs.Rows[e.RowIndex].Cells[e.ColumnIndex].Value || this.grdFileDirs.Rows[e.RowIndex].Cells[ScanDirPathColIndex].Value == null || this.grdFileDirs.Rows[e.RowIndex].Cells[ScanDirPathColIndex].Value.ToString() == string.Empty || DataManager.Instance.CoreSettings.SetScanDirEnabled(this.grdFileDirs.Rows[e.RowIndex].Cells[ScanDirPathColIndex].Value.ToString(), false))
                         break;
                     MessageBox.Show("Directory not found!");
                     break;
