@@ -688,10 +688,10 @@ namespace DorneRix.Akin.Forms
                 {
                     // Taken before removal. If the removed row was the last one, a blank entry row
                     // is appended in its place.
-                    int rowCount = this.grdAllowFileTypes.Rows.Count - 1;
+                    int lastRowIndex = this.grdAllowFileTypes.Rows.Count - 1;
                     this.grdAllowFileTypes.Rows.Remove(this.grdAllowFileTypes.Rows[e.RowIndex]);
 
-                    if (rowCount == e.RowIndex)
+                    if (lastRowIndex == e.RowIndex)
                     {
                         this.grdAllowFileTypes.Rows.Add();
                     }
@@ -730,10 +730,10 @@ namespace DorneRix.Akin.Forms
             {
                 if (e.RowIndex > -1 && this.grdExcludeFileTypes.Rows[e.RowIndex].Cells[e.ColumnIndex].Value != null && this.grdExcludeFileTypes.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString() != string.Empty)
                 {
-                    int rowCount = this.grdExcludeFileTypes.Rows.Count - 1;
+                    int lastRowIndex = this.grdExcludeFileTypes.Rows.Count - 1;
                     this.grdExcludeFileTypes.Rows.Remove(this.grdExcludeFileTypes.Rows[e.RowIndex]);
 
-                    if (rowCount == e.RowIndex)
+                    if (lastRowIndex == e.RowIndex)
                     {
                         this.grdExcludeFileTypes.Rows.Add();
                     }
@@ -818,7 +818,7 @@ namespace DorneRix.Akin.Forms
             // added once the last row has a name.
             if (e.ColumnIndex == 1 || e.ColumnIndex == 2)
             {
-                bool go = false;
+                bool nameIsEmpty = false;
 
                 if (this.grdFileTypeSpecificSettings.Rows[e.RowIndex].Cells[1].Value != null && this.grdFileTypeSpecificSettings.Rows[e.RowIndex].Cells[1].Value.ToString() != string.Empty)
                 {
@@ -829,12 +829,12 @@ namespace DorneRix.Akin.Forms
                 }
                 else
                 {
-                    go = true;
+                    nameIsEmpty = true;
                 }
 
                 if (this.grdFileTypeSpecificSettings.Rows[e.RowIndex].Cells[2].Value != null && this.grdFileTypeSpecificSettings.Rows[e.RowIndex].Cells[2].Value.ToString() != string.Empty)
                 {
-                    if (go)
+                    if (nameIsEmpty)
                     {
                         this.grdFileTypeSpecificSettings.Focus();
                         this.grdFileTypeSpecificSettings.Select();
@@ -895,7 +895,7 @@ namespace DorneRix.Akin.Forms
             // including when both are empty.
             if (row >= 0 && col >= 0)
             {
-                bool go = false;
+                bool nameIsEmpty = false;
 
                 if (this.grdFileTypeSpecificSettings.Rows[row].Cells[1].Value != null && this.grdFileTypeSpecificSettings.Rows[row].Cells[1].Value.ToString() != string.Empty)
                 {
@@ -906,12 +906,12 @@ namespace DorneRix.Akin.Forms
                 }
                 else
                 {
-                    go = true;
+                    nameIsEmpty = true;
                 }
 
                 if (this.grdFileTypeSpecificSettings.Rows[row].Cells[2].Value != null && this.grdFileTypeSpecificSettings.Rows[row].Cells[2].Value.ToString() != string.Empty)
                 {
-                    if (go)
+                    if (nameIsEmpty)
                     {
                         e.Cancel = true;
                     }
