@@ -29,11 +29,11 @@ namespace DorneRix.Akin.Forms
         /// </summary>
         private const int DirEnabledColIndex = 1;
         private const int ScanDirPathColIndex = 2;
-        private DorneRix.Akin.CommonTypes.Settings.SettingsCore coreSettings;
-        private DorneRix.Akin.CommonTypes.Settings.SettingsAppUI appUISettings;
-        private DorneRix.Akin.CommonTypes.Settings.SettingsOutlook outlookSettings;
-        private DorneRix.Akin.CommonTypes.Settings.SettingsWebBrowsers webBrowserSettings;
-        private DorneRix.Akin.CommonTypes.Settings.SettingsServer serverSettings;
+        private SettingsCore coreSettings;
+        private SettingsAppUI appUISettings;
+        private SettingsOutlook outlookSettings;
+        private SettingsWebBrowsers webBrowserSettings;
+        private SettingsServer serverSettings;
         /// <summary>
         /// The row's path before the current edit or browse; null means the row had no path.
         /// </summary>
@@ -166,7 +166,7 @@ namespace DorneRix.Akin.Forms
         /// content reads and the Load step that removes a tab all use them later, so callers must
         /// pass non-null Outlook and browser settings when those sections are live.
         /// </summary>
-        public ScanItemsNew(bool setRunRebuild, bool rebuildEmailCache, DorneRix.Akin.CommonTypes.Settings.SettingsCore setCoreSettings, DorneRix.Akin.CommonTypes.Settings.SettingsAppUI setAppUISettings, DorneRix.Akin.CommonTypes.Settings.SettingsOutlook setOutlookSettings, DorneRix.Akin.CommonTypes.Settings.SettingsWebBrowsers setWebBrowserSettings, DorneRix.Akin.CommonTypes.Settings.SettingsServer setServerSettings, Action setSaveSettingsCallback)
+        public ScanItemsNew(bool setRunRebuild, bool rebuildEmailCache, SettingsCore setCoreSettings, SettingsAppUI setAppUISettings, SettingsOutlook setOutlookSettings, SettingsWebBrowsers setWebBrowserSettings, SettingsServer setServerSettings, Action setSaveSettingsCallback)
         {
             this.runRebuild = setRunRebuild;
             if (setCoreSettings == null)
