@@ -231,7 +231,7 @@ namespace DorneRix.Akin.Forms
             }
         }
 
-        private void ScanForNewItemsForm_Load(object sender, EventArgs e)
+        private void ScanItemSettings_Load(object sender, EventArgs e)
         {
             // Automatic scanning is held off for as long as the dialog is open. FormClosing puts
             // back the value found here, so a parent window's suppression stays.
@@ -427,7 +427,7 @@ namespace DorneRix.Akin.Forms
                 foreach (string dir in ignoredDirs)
                 {
                     int index = this.grdIgnoreFileDirs.Rows.Add();
-                    this.grdIgnoreFileDirs.Rows[index].Cells[0].Value = dir;
+                    this.grdIgnoreFileDirs.Rows[index].Cells[ScanDirPathColIndex].Value = dir;
                 }
             }
 
@@ -441,7 +441,7 @@ namespace DorneRix.Akin.Forms
         /// Click handler for grdIgnoreFileDirs, by column. Browse and delete also update the
         /// folder's list of ignored sub-directories.
         /// </summary>
-        private void dataGridView1_CellClick(object sender, DataGridViewCellEventArgs e)
+        private void grdIgnoreFileDirs_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             if (e.RowIndex < 0)
                 return;
@@ -500,7 +500,7 @@ namespace DorneRix.Akin.Forms
             }
         }
 
-        private void grdFileDirs_CellEndEdit(object sender, DataGridViewCellEventArgs e)
+        private void grdIgnoreFileDirs_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
         }
 
@@ -508,7 +508,7 @@ namespace DorneRix.Akin.Forms
         /// Pushes path edits to the folder's list of ignored sub-directories: a new path is added
         /// or replaces the one the cell held, an emptied cell removes it.
         /// </summary>
-        private void grdFileDirs_CellValueChanged(object sender, DataGridViewCellEventArgs e)
+        private void grdIgnoreFileDirs_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
             // Row index -1 is the header row, and rows filled by PopulateControls are no edits.
             if (e.RowIndex > -1 && !this.populatingControls)
@@ -562,7 +562,7 @@ namespace DorneRix.Akin.Forms
             }
         }
 
-        private void grdFileDirs_CellEnter(object sender, DataGridViewCellEventArgs e)
+        private void grdIgnoreFileDirs_CellEnter(object sender, DataGridViewCellEventArgs e)
         {
             if (e.ColumnIndex == ScanDirPathColIndex)
             {
@@ -580,11 +580,11 @@ namespace DorneRix.Akin.Forms
             }
         }
 
-        private void grdFileDirs_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
+        private void grdIgnoreFileDirs_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
         {
             // A cell that was already current when the grid got the focus, as the first row's is
             // when the form opens, raises no CellEnter when clicked; its path is captured here.
-            this.grdFileDirs_CellEnter(sender, new DataGridViewCellEventArgs(e.ColumnIndex, e.RowIndex));
+            this.grdIgnoreFileDirs_CellEnter(sender, new DataGridViewCellEventArgs(e.ColumnIndex, e.RowIndex));
         }
 
         #endregion
@@ -688,10 +688,10 @@ namespace DorneRix.Akin.Forms
                 {
                     // Taken before removal. If the removed row was the last one, a blank entry row
                     // is appended in its place.
-                    int rowCount = this.grdAllowFileTypes.Rows.Count - 1;
+                    int lastRowIndex = this.grdAllowFileTypes.Rows.Count - 1;
                     this.grdAllowFileTypes.Rows.Remove(this.grdAllowFileTypes.Rows[e.RowIndex]);
 
-                    if (rowCount == e.RowIndex)
+                    if (lastRowIndex == e.RowIndex)
                     {
                         this.grdAllowFileTypes.Rows.Add();
                     }
@@ -730,10 +730,10 @@ namespace DorneRix.Akin.Forms
             {
                 if (e.RowIndex > -1 && this.grdExcludeFileTypes.Rows[e.RowIndex].Cells[e.ColumnIndex].Value != null && this.grdExcludeFileTypes.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString() != string.Empty)
                 {
-                    int rowCount = this.grdExcludeFileTypes.Rows.Count - 1;
+                    int lastRowIndex = this.grdExcludeFileTypes.Rows.Count - 1;
                     this.grdExcludeFileTypes.Rows.Remove(this.grdExcludeFileTypes.Rows[e.RowIndex]);
 
-                    if (rowCount == e.RowIndex)
+                    if (lastRowIndex == e.RowIndex)
                     {
                         this.grdExcludeFileTypes.Rows.Add();
                     }
@@ -818,7 +818,7 @@ namespace DorneRix.Akin.Forms
             // added once the last row has a name.
             if (e.ColumnIndex == 1 || e.ColumnIndex == 2)
             {
-                bool go = false;
+                bool nameIsEmpty = false;
 
                 if (this.grdFileTypeSpecificSettings.Rows[e.RowIndex].Cells[1].Value != null && this.grdFileTypeSpecificSettings.Rows[e.RowIndex].Cells[1].Value.ToString() != string.Empty)
                 {
@@ -829,12 +829,12 @@ namespace DorneRix.Akin.Forms
                 }
                 else
                 {
-                    go = true;
+                    nameIsEmpty = true;
                 }
 
                 if (this.grdFileTypeSpecificSettings.Rows[e.RowIndex].Cells[2].Value != null && this.grdFileTypeSpecificSettings.Rows[e.RowIndex].Cells[2].Value.ToString() != string.Empty)
                 {
-                    if (go)
+                    if (nameIsEmpty)
                     {
                         this.grdFileTypeSpecificSettings.Focus();
                         this.grdFileTypeSpecificSettings.Select();
@@ -895,7 +895,7 @@ namespace DorneRix.Akin.Forms
             // including when both are empty.
             if (row >= 0 && col >= 0)
             {
-                bool go = false;
+                bool nameIsEmpty = false;
 
                 if (this.grdFileTypeSpecificSettings.Rows[row].Cells[1].Value != null && this.grdFileTypeSpecificSettings.Rows[row].Cells[1].Value.ToString() != string.Empty)
                 {
@@ -906,12 +906,12 @@ namespace DorneRix.Akin.Forms
                 }
                 else
                 {
-                    go = true;
+                    nameIsEmpty = true;
                 }
 
                 if (this.grdFileTypeSpecificSettings.Rows[row].Cells[2].Value != null && this.grdFileTypeSpecificSettings.Rows[row].Cells[2].Value.ToString() != string.Empty)
                 {
-                    if (go)
+                    if (nameIsEmpty)
                     {
                         e.Cancel = true;
                     }
@@ -1999,11 +1999,11 @@ namespace DorneRix.Akin.Forms
             this.grdIgnoreFileDirs.Size = new Size(660, 92);
             this.grdIgnoreFileDirs.StandardTab = true;
             this.grdIgnoreFileDirs.TabIndex = 14;
-            this.grdIgnoreFileDirs.CellBeginEdit += new DataGridViewCellCancelEventHandler(this.grdFileDirs_CellBeginEdit);
-            this.grdIgnoreFileDirs.CellClick += new DataGridViewCellEventHandler(this.dataGridView1_CellClick);
-            this.grdIgnoreFileDirs.CellEndEdit += new DataGridViewCellEventHandler(this.grdFileDirs_CellEndEdit);
-            this.grdIgnoreFileDirs.CellEnter += new DataGridViewCellEventHandler(this.grdFileDirs_CellEnter);
-            this.grdIgnoreFileDirs.CellValueChanged += new DataGridViewCellEventHandler(this.grdFileDirs_CellValueChanged);
+            this.grdIgnoreFileDirs.CellBeginEdit += new DataGridViewCellCancelEventHandler(this.grdIgnoreFileDirs_CellBeginEdit);
+            this.grdIgnoreFileDirs.CellClick += new DataGridViewCellEventHandler(this.grdIgnoreFileDirs_CellClick);
+            this.grdIgnoreFileDirs.CellEndEdit += new DataGridViewCellEventHandler(this.grdIgnoreFileDirs_CellEndEdit);
+            this.grdIgnoreFileDirs.CellEnter += new DataGridViewCellEventHandler(this.grdIgnoreFileDirs_CellEnter);
+            this.grdIgnoreFileDirs.CellValueChanged += new DataGridViewCellEventHandler(this.grdIgnoreFileDirs_CellValueChanged);
             this.grdIgnoreFileDirs.Leave += new EventHandler(this.grdIgnoreFileDirs_Leave);
 
             // FileDirs
@@ -2063,7 +2063,7 @@ namespace DorneRix.Akin.Forms
             this.Name = "ScanItemSettings";
             this.Text = "Indexing & Scan Settings";
             this.FormClosing += new FormClosingEventHandler(this.ScanItemSettings_FormClosing);
-            this.Load += new EventHandler(this.ScanForNewItemsForm_Load);
+            this.Load += new EventHandler(this.ScanItemSettings_Load);
             this.panelFormBody.ResumeLayout(false);
             ((ISupportInitialize)this.pictureBox1).EndInit();
             this.panelHeader.ResumeLayout(false);

@@ -24,16 +24,16 @@ namespace DorneRix.Akin.Forms
     public class ScanItemsNew : AkinFormBase
     {
         /// <summary>
-        /// Mirror the literal indexes 1 and 2 used in PopulateFileDirs and the grid handlers;
-        /// changing a column position means changing those literals too.
+        /// Columns of grdFileDirs that PopulateFileDirs and the grid handlers read and write: the
+        /// Enable box and the directory path.
         /// </summary>
         private const int DirEnabledColIndex = 1;
         private const int ScanDirPathColIndex = 2;
-        private DorneRix.Akin.CommonTypes.Settings.SettingsCore coreSettings;
-        private DorneRix.Akin.CommonTypes.Settings.SettingsAppUI appUISettings;
-        private DorneRix.Akin.CommonTypes.Settings.SettingsOutlook outlookSettings;
-        private DorneRix.Akin.CommonTypes.Settings.SettingsWebBrowsers webBrowserSettings;
-        private DorneRix.Akin.CommonTypes.Settings.SettingsServer serverSettings;
+        private SettingsCore coreSettings;
+        private SettingsAppUI appUISettings;
+        private SettingsOutlook outlookSettings;
+        private SettingsWebBrowsers webBrowserSettings;
+        private SettingsServer serverSettings;
         /// <summary>
         /// The row's path before the current edit or browse; null means the row had no path.
         /// </summary>
@@ -166,7 +166,7 @@ namespace DorneRix.Akin.Forms
         /// content reads and the Load step that removes a tab all use them later, so callers must
         /// pass non-null Outlook and browser settings when those sections are live.
         /// </summary>
-        public ScanItemsNew(bool setRunRebuild, bool rebuildEmailCache, DorneRix.Akin.CommonTypes.Settings.SettingsCore setCoreSettings, DorneRix.Akin.CommonTypes.Settings.SettingsAppUI setAppUISettings, DorneRix.Akin.CommonTypes.Settings.SettingsOutlook setOutlookSettings, DorneRix.Akin.CommonTypes.Settings.SettingsWebBrowsers setWebBrowserSettings, DorneRix.Akin.CommonTypes.Settings.SettingsServer setServerSettings, Action setSaveSettingsCallback)
+        public ScanItemsNew(bool setRunRebuild, bool rebuildEmailCache, SettingsCore setCoreSettings, SettingsAppUI setAppUISettings, SettingsOutlook setOutlookSettings, SettingsWebBrowsers setWebBrowserSettings, SettingsServer setServerSettings, Action setSaveSettingsCallback)
         {
             this.runRebuild = setRunRebuild;
             if (setCoreSettings == null)
@@ -195,7 +195,7 @@ namespace DorneRix.Akin.Forms
             this.AllowResize = false;
         }
 
-        private void ScanForNewItemsForm_Load(object sender, EventArgs e)
+        private void ScanItemsNew_Load(object sender, EventArgs e)
         {
             this.CenterToScreen();
             // RemoveAt(2) relies on the designer adding the tabs as General, Scheduling, Server,
@@ -206,34 +206,34 @@ namespace DorneRix.Akin.Forms
             // Suppression stays on for the form's whole life and is turned off again in
             // FormClosing. Any path that closes the form must go through that handler.
             ScanManager.Instance.SuppressScan = true;
-            this.toolTip.SetToolTip((Control)this.btnRebuildEmailCache, "Rebuild the email cache.");
-            this.toolTip.SetToolTip((Control)this.btnRunScan, "This will search your directories and items looking for new things to add to the index. If you are having problems, try the 'Rebuild Indexes' button.");
-            this.toolTip.SetToolTip((Control)this.btnRebuild, "This will completely rebuild all indexes from scratch. Your items will not be available for search until they have been scanned again.");
-            this.toolTip.SetToolTip((Control)this.btnInterrupt, "This will interrupt and stop the scanning process.");
-            this.toolTip.SetToolTip((Control)this.btnEvernote, "Push this button if you ONLY want to scan items of this type or location.");
-            this.toolTip.SetToolTip((Control)this.btnScanIExplorer, "Push this button if you ONLY want to scan items of this type or location.");
-            this.toolTip.SetToolTip((Control)this.btnScanChrome, "Push this button if you ONLY want to scan items of this type or location.");
-            this.toolTip.SetToolTip((Control)this.btnScanFireFox, "Push this button if you ONLY want to scan items of this type or location.");
-            this.toolTip.SetToolTip((Control)this.btnScanContacts, "Push this button if you ONLY want to scan items of this type or location.");
-            this.toolTip.SetToolTip((Control)this.btnScanCalendar, "Push this button if you ONLY want to scan items of this type or location.");
-            this.toolTip.SetToolTip((Control)this.btnScanGAL, "Push this button if you ONLY want to scan items of this type or location.");
-            this.toolTip.SetToolTip((Control)this.btnScanTasks, "Push this button if you ONLY want to scan items of this type or location.");
-            this.toolTip.SetToolTip((Control)this.btnScanNotes, "Push this button if you ONLY want to scan items of this type or location.");
-            this.toolTip.SetToolTip((Control)this.btnScanEmail, "Push this button if you ONLY want to scan items of this type or location.");
-            this.toolTip.SetToolTip((Control)this.btnEvernoteSets, "Scan Settings for Evernote");
-            this.toolTip.SetToolTip((Control)this.btnContactsSets, "Scan Settings for Contacts");
-            this.toolTip.SetToolTip((Control)this.btnCalSets, "Scan Settings for Calendar");
-            this.toolTip.SetToolTip((Control)this.btnGlobalAddrSets, "Scan Settings for Global Address List");
-            this.toolTip.SetToolTip((Control)this.btnTasksSets, "Scan Settings for Tasks");
-            this.toolTip.SetToolTip((Control)this.btnNotesSets, "Scan Settings for Notes");
-            this.toolTip.SetToolTip((Control)this.btnEmailSets, "Scan Settings for Email");
+            this.toolTip.SetToolTip(this.btnRebuildEmailCache, "Rebuild the email cache.");
+            this.toolTip.SetToolTip(this.btnRunScan, "This will search your directories and items looking for new things to add to the index. If you are having problems, try the 'Rebuild Indexes' button.");
+            this.toolTip.SetToolTip(this.btnRebuild, "This will completely rebuild all indexes from scratch. Your items will not be available for search until they have been scanned again.");
+            this.toolTip.SetToolTip(this.btnInterrupt, "This will interrupt and stop the scanning process.");
+            this.toolTip.SetToolTip(this.btnEvernote, "Push this button if you ONLY want to scan items of this type or location.");
+            this.toolTip.SetToolTip(this.btnScanIExplorer, "Push this button if you ONLY want to scan items of this type or location.");
+            this.toolTip.SetToolTip(this.btnScanChrome, "Push this button if you ONLY want to scan items of this type or location.");
+            this.toolTip.SetToolTip(this.btnScanFireFox, "Push this button if you ONLY want to scan items of this type or location.");
+            this.toolTip.SetToolTip(this.btnScanContacts, "Push this button if you ONLY want to scan items of this type or location.");
+            this.toolTip.SetToolTip(this.btnScanCalendar, "Push this button if you ONLY want to scan items of this type or location.");
+            this.toolTip.SetToolTip(this.btnScanGAL, "Push this button if you ONLY want to scan items of this type or location.");
+            this.toolTip.SetToolTip(this.btnScanTasks, "Push this button if you ONLY want to scan items of this type or location.");
+            this.toolTip.SetToolTip(this.btnScanNotes, "Push this button if you ONLY want to scan items of this type or location.");
+            this.toolTip.SetToolTip(this.btnScanEmail, "Push this button if you ONLY want to scan items of this type or location.");
+            this.toolTip.SetToolTip(this.btnEvernoteSets, "Scan Settings for Evernote");
+            this.toolTip.SetToolTip(this.btnContactsSets, "Scan Settings for Contacts");
+            this.toolTip.SetToolTip(this.btnCalSets, "Scan Settings for Calendar");
+            this.toolTip.SetToolTip(this.btnGlobalAddrSets, "Scan Settings for Global Address List");
+            this.toolTip.SetToolTip(this.btnTasksSets, "Scan Settings for Tasks");
+            this.toolTip.SetToolTip(this.btnNotesSets, "Scan Settings for Notes");
+            this.toolTip.SetToolTip(this.btnEmailSets, "Scan Settings for Email");
             string userName = Environment.UserName;
             this.progressBar1 = new CustomProgressBar();
             this.progressBar1.ForeColor = Color.FromArgb(103, 145, 201);
             this.progressBar1.BackColor = Color.FromArgb(174, 202, 232);
             this.progressBar1.Maximum = 100;
             this.progressBar1.Value = 0;
-            this.panelStatus.Controls.Add((Control)this.progressBar1);
+            this.panelStatus.Controls.Add(this.progressBar1);
             // The bar sits flush with the bottom of panelStatus and is one pixel narrower than it.
             // With the designer's 671 x 66 panel that gives a 670-wide bar.
             this.progressBar1.Location = new Point(0, this.panelStatus.Height - this.progressBar1.Height);
@@ -243,15 +243,15 @@ namespace DorneRix.Akin.Forms
             this.lblProcessingTime.Text = ScanManager.Instance.LastScanTimeAndCount;
             // Each lookup's Value is used with no null check, so these settings must exist; a null
             // result throws NullReferenceException during Load.
-            DatabaseSetting myDocsSetting = DataManager.Instance.GetDatabaseSettingHavingValueOrSecondaryKey("FileDirectoryToWatch", (string)null, "My Documents");
+            DatabaseSetting myDocsSetting = DataManager.Instance.GetDatabaseSettingHavingValueOrSecondaryKey("FileDirectoryToWatch", null, "My Documents");
             this.myDocsDir = myDocsSetting.Value;
-            DatabaseSetting desktopSetting = DataManager.Instance.GetDatabaseSettingHavingValueOrSecondaryKey("FileDirectoryToWatch", (string)null, "Desktop");
+            DatabaseSetting desktopSetting = DataManager.Instance.GetDatabaseSettingHavingValueOrSecondaryKey("FileDirectoryToWatch", null, "Desktop");
             this.desktopDir = desktopSetting.Value;
-            DatabaseSetting myMusicSetting = DataManager.Instance.GetDatabaseSettingHavingValueOrSecondaryKey("FileDirectoryToWatch", (string)null, "MyMusic");
+            DatabaseSetting myMusicSetting = DataManager.Instance.GetDatabaseSettingHavingValueOrSecondaryKey("FileDirectoryToWatch", null, "MyMusic");
             this.myMusicDir = myMusicSetting.Value;
-            DatabaseSetting myPicturesSetting = DataManager.Instance.GetDatabaseSettingHavingValueOrSecondaryKey("FileDirectoryToWatch", (string)null, "MyPictures");
+            DatabaseSetting myPicturesSetting = DataManager.Instance.GetDatabaseSettingHavingValueOrSecondaryKey("FileDirectoryToWatch", null, "MyPictures");
             this.myPicturesDir = myPicturesSetting.Value;
-            DatabaseSetting myVideosSetting = DataManager.Instance.GetDatabaseSettingHavingValueOrSecondaryKey("FileDirectoryToWatch", (string)null, "MyVideos");
+            DatabaseSetting myVideosSetting = DataManager.Instance.GetDatabaseSettingHavingValueOrSecondaryKey("FileDirectoryToWatch", null, "MyVideos");
             this.myVideosDir = myVideosSetting.Value;
             DatabaseSetting ieFavoritesSetting = DataManager.Instance.GetFirstDatabaseSettingsForKey("IEFavoritesDirectory");
             this.ieWebFavDir = ieFavoritesSetting.Value;
@@ -274,17 +274,15 @@ namespace DorneRix.Akin.Forms
             // was already running when it opened. The window handle exists by Load, so its Invoke
             // can run.
             this.HandleScanStatus();
-            ScanManager scanManager = ScanManager.Instance;
-            // Delegate.Combine appends to the invocation list. FormClosing removes exactly one
-            // entry per handler, so every extra Combine for this form must be matched.
-            scanManager.ScanCompletedCallBack = (ScanCompletedDelegate)Delegate.Combine((Delegate)scanManager.ScanCompletedCallBack, (Delegate)new ScanCompletedDelegate(this.ScanCompletedHandler));
-            ProgressOfProcess scanProgress = ScanManager.Instance.ScanProgress;
-            scanProgress.UpdateScanProgressCallBack = (UpdateProgressDelegate)Delegate.Combine((Delegate)scanProgress.UpdateScanProgressCallBack, (Delegate)new UpdateProgressDelegate(this.UpdateScanProgressHandler));
+            // += appends to the invocation list. FormClosing removes exactly one entry per
+            // handler, so every extra += for this form must be matched.
+            ScanManager.Instance.ScanCompletedCallBack += new ScanCompletedDelegate(this.ScanCompletedHandler);
+            ScanManager.Instance.ScanProgress.UpdateScanProgressCallBack += new UpdateProgressDelegate(this.UpdateScanProgressHandler);
             this.PopulateControls();
             // The count runs on a background thread so Load is not held up; only the label write
             // is marshalled back with Invoke. "#,##0" formats 1234567 as "1,234,567". IsBackground
             // lets the process exit without waiting for it.
-            new Thread((ThreadStart)(() => this.lblTotalIndexed.Invoke((Delegate)(MethodInvoker)(() => this.lblTotalIndexed.Text = "Indexed Items Count: " + DataManager.Instance.GetCountOfUniqueItemsInMemory().ToString("#,##0"))))) { IsBackground = true }.Start();
+            new Thread(() => this.lblTotalIndexed.Invoke((MethodInvoker)(() => this.lblTotalIndexed.Text = "Indexed Items Count: " + DataManager.Instance.GetCountOfUniqueItemsInMemory().ToString("#,##0")))) { IsBackground = true }.Start();
             // A rebuild requested through the constructor starts only after controls and callbacks
             // are in place. RunRebuild then skips its confirmation because runRebuild is still
             // true.
@@ -308,7 +306,7 @@ namespace DorneRix.Akin.Forms
             this.scanStatus = ScanManager.Instance.ScanStatus;
             if (!this.IsHandleCreated)
                 return;
-            this.Invoke((Delegate)(MethodInvoker)(() =>
+            this.Invoke((MethodInvoker)(() =>
             {
                 // When idle, CheckNoProcessRunning has already reset the form and main window, so
                 // nothing else is done here.
@@ -350,7 +348,7 @@ namespace DorneRix.Akin.Forms
         {
             if (this.scanStatus.StatusType == ScanStatusTypes.None && (this.scanStatus.TaskStatus == TaskStatus.Canceled || this.scanStatus.TaskStatus == TaskStatus.Faulted || this.scanStatus.TaskStatus == TaskStatus.RanToCompletion))
             {
-                this.Invoke((Delegate)(MethodInvoker)(() =>
+                this.Invoke((MethodInvoker)(() =>
                 {
                     this.lblScanStatus.Text = "There is currently no scan in progress.";
                     this.lblScanStatus.ForeColor = this.noScanInProgressColor;
@@ -503,12 +501,12 @@ namespace DorneRix.Akin.Forms
             this.chkEvernote.Checked = Convert.ToBoolean(evernoteScanSetting.Value);
             if (GlobalsAkin.OutlookInstallIsGood)
             {
-                DatabaseSetting timeoutSetting = DataManager.Instance.GetDatabaseSettingHavingValueOrSecondaryKey("OutlookCommTimeout", (string)null, (string)null);
+                DatabaseSetting timeoutSetting = DataManager.Instance.GetDatabaseSettingHavingValueOrSecondaryKey("OutlookCommTimeout", null, null);
                 // The combo items are the strings "5", "7", "9", "12", "15", "20", so the stored
                 // value must match one of them as text, e.g. "12".
-                this.cmbOutlookTimeout.SelectedItem = (object)timeoutSetting.Value;
-                DatabaseSetting attemptsSetting = DataManager.Instance.GetDatabaseSettingHavingValueOrSecondaryKey("OutlookCommAttempts", (string)null, (string)null);
-                this.cmbOutlookAttempts.SelectedItem = (object)attemptsSetting.Value;
+                this.cmbOutlookTimeout.SelectedItem = timeoutSetting.Value;
+                DatabaseSetting attemptsSetting = DataManager.Instance.GetDatabaseSettingHavingValueOrSecondaryKey("OutlookCommAttempts", null, null);
+                this.cmbOutlookAttempts.SelectedItem = attemptsSetting.Value;
                 DatabaseSetting contactsScanSetting = DataManager.Instance.GetFirstDatabaseSettingsForKey("OutlookContactsScanSelected");
                 this.chkContactsScan.Checked = Convert.ToBoolean(contactsScanSetting.Value);
                 if (GlobalsAkin.SuspendEncapsulation || GlobalsAkin.GrabProxy)
@@ -554,12 +552,12 @@ namespace DorneRix.Akin.Forms
 
         private void PopulateFileDirs()
         {
-            List<ScanDirSetting> list = ((IEnumerable<ScanDirSetting>)DataManager.Instance.CoreSettings.ScanDirectoriesLookup.Values).ToList<ScanDirSetting>();
+            List<ScanDirSetting> list = DataManager.Instance.CoreSettings.ScanDirectoriesLookup.Values.ToList();
             foreach (ScanDirSetting scanDirSetting in list)
             {
                 int index = this.grdFileDirs.Rows.Add();
-                this.grdFileDirs.Rows[index].Cells[1].Value = (object)scanDirSetting.Enabled;
-                this.grdFileDirs.Rows[index].Cells[2].Value = (object)scanDirSetting.DirectoryPath;
+                this.grdFileDirs.Rows[index].Cells[DirEnabledColIndex].Value = scanDirSetting.Enabled;
+                this.grdFileDirs.Rows[index].Cells[ScanDirPathColIndex].Value = scanDirSetting.DirectoryPath;
             }
             this.grdFileDirs.Rows.Add();
             this.grdFileDirs.ClearSelection();
@@ -626,8 +624,8 @@ namespace DorneRix.Akin.Forms
             ScanSettings scanSettings = new ScanSettings();
             ScanManager.Instance.UseTestFiles = this.chkUseTestFiles.Checked;
             scanSettings.UseTestFiles = this.chkUseTestFiles.Checked;
-            scanSettings.FileScanDirectories = (ICollection<string>)new List<string>(3);
-            scanSettings.FileScanContentDirectories = (ICollection<string>)new List<string>(3);
+            scanSettings.FileScanDirectories = new List<string>(3);
+            scanSettings.FileScanContentDirectories = new List<string>(3);
             bool useFuzzyContentSearch = DataManager.Instance.CoreSettings.UseAkinFuzzyContentSearch;
             if (DataManager.Instance.CoreSettings.ScanDirectories != null)
             {
@@ -721,16 +719,13 @@ namespace DorneRix.Akin.Forms
             // Setting the callback to null drops every subscriber, including the main window's and
             // the one added in Load. Both are therefore added back below.
             if (ScanManager.Instance.ScanCompletedCallBack != null)
-                ScanManager.Instance.ScanCompletedCallBack = (ScanCompletedDelegate)null;
-            ScanManager scanManager = ScanManager.Instance;
-            scanManager.ScanCompletedCallBack = (ScanCompletedDelegate)Delegate.Combine((Delegate)scanManager.ScanCompletedCallBack, (Delegate)new ScanCompletedDelegate(this.ScanCompletedHandler));
-            ProgressOfProcess scanProgress = ScanManager.Instance.ScanProgress;
+                ScanManager.Instance.ScanCompletedCallBack = null;
+            ScanManager.Instance.ScanCompletedCallBack += new ScanCompletedDelegate(this.ScanCompletedHandler);
             // Load already added this form's progress handler: it is removed first so the form
             // stays subscribed once and FormClosing's single Remove leaves none.
-            scanProgress.UpdateScanProgressCallBack = (UpdateProgressDelegate)Delegate.Remove((Delegate)scanProgress.UpdateScanProgressCallBack, (Delegate)new UpdateProgressDelegate(this.UpdateScanProgressHandler));
-            scanProgress.UpdateScanProgressCallBack = (UpdateProgressDelegate)Delegate.Combine((Delegate)scanProgress.UpdateScanProgressCallBack, (Delegate)new UpdateProgressDelegate(this.UpdateScanProgressHandler));
-            ScanManager mainScanManager = ScanManager.Instance;
-            mainScanManager.ScanCompletedCallBack = (ScanCompletedDelegate)Delegate.Combine((Delegate)mainScanManager.ScanCompletedCallBack, (Delegate)new ScanCompletedDelegate(frmMain.MainForm.ScanCompletedHandler));
+            ScanManager.Instance.ScanProgress.UpdateScanProgressCallBack -= new UpdateProgressDelegate(this.UpdateScanProgressHandler);
+            ScanManager.Instance.ScanProgress.UpdateScanProgressCallBack += new UpdateProgressDelegate(this.UpdateScanProgressHandler);
+            ScanManager.Instance.ScanCompletedCallBack += new ScanCompletedDelegate(frmMain.MainForm.ScanCompletedHandler);
         }
 
         /// <summary>
@@ -740,7 +735,7 @@ namespace DorneRix.Akin.Forms
         /// </summary>
         private void ScanCompletedHandler(ScanResult result)
         {
-            this.lblScanStatus.Invoke((Delegate)(MethodInvoker)(() =>
+            this.lblScanStatus.Invoke((MethodInvoker)(() =>
             {
                 if (result.Error || !result.Finished)
                     this.lblScanStatus.Text = "An error occured while scanning and the job did not complete.";
@@ -769,10 +764,7 @@ namespace DorneRix.Akin.Forms
             // is then refreshed so later steps skip it.
             if (ScanManager.Instance.ScanStatus.StatusType != ScanStatusTypes.None && this.lblScanStatus.IsHandleCreated)
             {
-                Label lblScanStatus = this.lblScanStatus;
-                if (lblScanStatus == null)
-                    return;
-                lblScanStatus.Invoke((Delegate)(MethodInvoker)(() =>
+                this.lblScanStatus?.Invoke((MethodInvoker)(() =>
                 {
                     this.btnRebuild.Enabled = false;
                     this.btnRunScan.Enabled = false;
@@ -788,15 +780,10 @@ namespace DorneRix.Akin.Forms
             {
                 if (!this.lblScanStatus.IsHandleCreated)
                     return;
-                Label statusLabel = this.lblScanStatus;
-                if (statusLabel != null)
-                    statusLabel.Invoke((Delegate)(MethodInvoker)(() => this.lblScanStatus.Text = progress.UpdateMessage));
+                this.lblScanStatus?.Invoke((MethodInvoker)(() => this.lblScanStatus.Text = progress.UpdateMessage));
                 if (this.progressBar1.IsDisposed)
                     return;
-                CustomProgressBar progressBar1 = this.progressBar1;
-                if (progressBar1 == null)
-                    return;
-                progressBar1.Invoke((Delegate)(MethodInvoker)(() =>
+                this.progressBar1?.Invoke((MethodInvoker)(() =>
                 {
                     // progress.Cancelled is read again when the delegate runs on the UI thread, so
                     // it can differ from the outer check.
@@ -842,10 +829,7 @@ namespace DorneRix.Akin.Forms
                 // last value.
                 if (!this.progressBar1.IsHandleCreated)
                     return;
-                CustomProgressBar progressBar1 = this.progressBar1;
-                if (progressBar1 == null)
-                    return;
-                progressBar1.Invoke((Delegate)(MethodInvoker)(() =>
+                this.progressBar1?.Invoke((MethodInvoker)(() =>
                 {
                     if (string.IsNullOrEmpty(progress.ProcessingTime))
                         return;
@@ -855,26 +839,24 @@ namespace DorneRix.Akin.Forms
         }
 
         /// <summary>
-        /// Delegate.Remove matches by target and method, so a new delegate for the same method
+        /// -= matches by target and method, so a new delegate for the same method
         /// removes an existing entry. It removes only the last matching entry, so a handler
         /// combined twice leaves one copy. The progress bar is disposed last; progress callbacks
         /// check IsDisposed and IsHandleCreated before using it.
         /// </summary>
-        private void ScanForNewItemsForm_FormClosing(object sender, FormClosingEventArgs e)
+        private void ScanItemsNew_FormClosing(object sender, FormClosingEventArgs e)
         {
             ScanManager.Instance.SuppressScan = false;
             if (ScanManager.Instance.ScanCompletedCallBack != null)
             {
-                ScanManager instance = ScanManager.Instance;
-                instance.ScanCompletedCallBack = (ScanCompletedDelegate)Delegate.Remove((Delegate)instance.ScanCompletedCallBack, (Delegate)new ScanCompletedDelegate(this.ScanCompletedHandler));
+                ScanManager.Instance.ScanCompletedCallBack -= new ScanCompletedDelegate(this.ScanCompletedHandler);
             }
             if (ScanManager.Instance.ScanProgress.UpdateScanProgressCallBack != null)
             {
-                ProgressOfProcess scanProgress = ScanManager.Instance.ScanProgress;
-                scanProgress.UpdateScanProgressCallBack = (UpdateProgressDelegate)Delegate.Remove((Delegate)scanProgress.UpdateScanProgressCallBack, (Delegate)new UpdateProgressDelegate(this.UpdateScanProgressHandler));
+                ScanManager.Instance.ScanProgress.UpdateScanProgressCallBack -= new UpdateProgressDelegate(this.UpdateScanProgressHandler);
             }
             ScanManager.Instance.ScanManagerInitialized -= new Action(this.ScanManagerInitializedHandler);
-            this.Controls.Remove((Control)this.progressBar1);
+            this.Controls.Remove(this.progressBar1);
             this.progressBar1.Dispose();
         }
 
@@ -885,12 +867,12 @@ namespace DorneRix.Akin.Forms
         /// </summary>
         private void btnInterrupt_Click(object sender, EventArgs e)
         {
-            ThreadStart start = (ThreadStart)(() =>
+            ThreadStart start = () =>
             {
                 frmMain.MainForm.StartAppBusyWithOperationBlocking("Cancelling, please wait...",  "Cancelling the scan process. Please wait...");
                 ScanManager.Instance.InterruptScan();
                 frmMain.MainForm.StopAppBusyWithOperationBlocking();
-            });
+            };
             new Thread(start) { IsBackground = true }.Start();
         }
 
@@ -1025,14 +1007,11 @@ namespace DorneRix.Akin.Forms
             // Same callback reset as the incremental scan: clearing to null drops the main
             // window's handler, so it is added back after this form's.
             if (ScanManager.Instance.ScanCompletedCallBack != null)
-                ScanManager.Instance.ScanCompletedCallBack = (ScanCompletedDelegate)null;
-            ScanManager scanManager = ScanManager.Instance;
-            scanManager.ScanCompletedCallBack = (ScanCompletedDelegate)Delegate.Combine((Delegate)scanManager.ScanCompletedCallBack, (Delegate)new ScanCompletedDelegate(this.ScanCompletedHandler));
-            ProgressOfProcess scanProgress = ScanManager.Instance.ScanProgress;
-            scanProgress.UpdateScanProgressCallBack = (UpdateProgressDelegate)Delegate.Remove((Delegate)scanProgress.UpdateScanProgressCallBack, (Delegate)new UpdateProgressDelegate(this.UpdateScanProgressHandler));
-            scanProgress.UpdateScanProgressCallBack = (UpdateProgressDelegate)Delegate.Combine((Delegate)scanProgress.UpdateScanProgressCallBack, (Delegate)new UpdateProgressDelegate(this.UpdateScanProgressHandler));
-            ScanManager mainScanManager = ScanManager.Instance;
-            mainScanManager.ScanCompletedCallBack = (ScanCompletedDelegate)Delegate.Combine((Delegate)mainScanManager.ScanCompletedCallBack, (Delegate)new ScanCompletedDelegate(frmMain.MainForm.ScanCompletedHandler));
+                ScanManager.Instance.ScanCompletedCallBack = null;
+            ScanManager.Instance.ScanCompletedCallBack += new ScanCompletedDelegate(this.ScanCompletedHandler);
+            ScanManager.Instance.ScanProgress.UpdateScanProgressCallBack -= new UpdateProgressDelegate(this.UpdateScanProgressHandler);
+            ScanManager.Instance.ScanProgress.UpdateScanProgressCallBack += new UpdateProgressDelegate(this.UpdateScanProgressHandler);
+            ScanManager.Instance.ScanCompletedCallBack += new ScanCompletedDelegate(frmMain.MainForm.ScanCompletedHandler);
         }
 
         /// <summary>
@@ -1055,7 +1034,7 @@ namespace DorneRix.Akin.Forms
                 FileOperations.FileDirWatchers[6].EnableRaisingEvents = false;
                 this.populatingControls = false;
             }
-            if (FileOperations.FileDirWatchers[7] == null || !(path != FileOperations.FileDirWatchers[7].Path) || !(StringFeatures.GetCountOfBackSlashesInPath(path) > StringFeatures.GetCountOfBackSlashesInPath(FileOperations.FileDirWatchers[7].Path)) || !path.Contains(FileOperations.FileDirWatchers[7].Path))
+            if (FileOperations.FileDirWatchers[7] == null || path == FileOperations.FileDirWatchers[7].Path || StringFeatures.GetCountOfBackSlashesInPath(path) <= StringFeatures.GetCountOfBackSlashesInPath(FileOperations.FileDirWatchers[7].Path) || !path.Contains(FileOperations.FileDirWatchers[7].Path))
                 return;
             this.populatingControls = true;
             FileOperations.FileDirWatchers[7].EnableRaisingEvents = false;
@@ -1254,8 +1233,8 @@ namespace DorneRix.Akin.Forms
             bool useFuzzyContentSearch = Convert.ToBoolean(fuzzySearchSetting.Value);
             DatabaseSetting myDocsContentSetting = DataManager.Instance.GetFirstDatabaseSettingsForKey("FuzzyContentMyDocsDir");
             bool myDocsContent = Convert.ToBoolean(myDocsContentSetting.Value);
-            scanSettings.FileScanDirectories = (ICollection<string>)new List<string>(3);
-            scanSettings.FileScanContentDirectories = (ICollection<string>)new List<string>(3);
+            scanSettings.FileScanDirectories = new List<string>(3);
+            scanSettings.FileScanContentDirectories = new List<string>(3);
         }
 
         /// <summary>
@@ -1267,7 +1246,7 @@ namespace DorneRix.Akin.Forms
         {
             this.ToggleButtonsForScanRunning(true);
             ScanSettings scanSettings = new ScanSettings();
-            scanSettings.FileScanDirectories = (ICollection<string>)new List<string>(3);
+            scanSettings.FileScanDirectories = new List<string>(3);
             if (!this.chkIEScan.Checked)
                 return;
             scanSettings.IEFavoritesScanDirectory = this.ieWebFavDir;
@@ -1284,7 +1263,7 @@ namespace DorneRix.Akin.Forms
         {
             this.ToggleButtonsForScanRunning(true);
             ScanSettings scanSettings = new ScanSettings();
-            scanSettings.FileScanDirectories = (ICollection<string>)new List<string>(3);
+            scanSettings.FileScanDirectories = new List<string>(3);
             if (!this.chkChromeScan.Checked)
                 return;
             scanSettings.ScanChromeFavorites = true;
@@ -1299,7 +1278,7 @@ namespace DorneRix.Akin.Forms
         {
             this.ToggleButtonsForScanRunning(true);
             ScanSettings scanSettings = new ScanSettings();
-            scanSettings.FileScanDirectories = (ICollection<string>)new List<string>(3);
+            scanSettings.FileScanDirectories = new List<string>(3);
             if (!this.chkFirefoxScan.Checked)
                 return;
             scanSettings.ScanFirefoxFavorites = true;
@@ -1314,7 +1293,7 @@ namespace DorneRix.Akin.Forms
         {
             this.ToggleButtonsForScanRunning(true);
             ScanSettings scanSettings = new ScanSettings();
-            scanSettings.FileScanDirectories = (ICollection<string>)new List<string>(3);
+            scanSettings.FileScanDirectories = new List<string>(3);
             if (!this.chkContactsScan.Checked)
                 return;
             scanSettings.ScanOutlookContacts = true;
@@ -1338,7 +1317,7 @@ namespace DorneRix.Akin.Forms
             DatabaseSetting calendarContentSetting = DataManager.Instance.GetFirstDatabaseSettingsForKey("FuzzyContentCalendar");
             bool calendarContent = Convert.ToBoolean(calendarContentSetting.Value);
             ScanSettings scanSettings = new ScanSettings();
-            scanSettings.FileScanDirectories = (ICollection<string>)new List<string>(3);
+            scanSettings.FileScanDirectories = new List<string>(3);
             if (!this.chkOutlookCalendar.Checked)
                 return;
             scanSettings.ScanOutlookCalendar = true;
@@ -1355,7 +1334,7 @@ namespace DorneRix.Akin.Forms
         {
             this.ToggleButtonsForScanRunning(true);
             ScanSettings scanSettings = new ScanSettings();
-            scanSettings.FileScanDirectories = (ICollection<string>)new List<string>(3);
+            scanSettings.FileScanDirectories = new List<string>(3);
             if (!this.chkGlobalAddressListScan.Checked)
                 return;
             scanSettings.ScanOutlookGlobalAddressList = true;
@@ -1374,7 +1353,7 @@ namespace DorneRix.Akin.Forms
             DatabaseSetting tasksContentSetting = DataManager.Instance.GetFirstDatabaseSettingsForKey("FuzzyContentTasks");
             bool tasksContent = Convert.ToBoolean(tasksContentSetting.Value);
             ScanSettings scanSettings = new ScanSettings();
-            scanSettings.FileScanDirectories = (ICollection<string>)new List<string>(3);
+            scanSettings.FileScanDirectories = new List<string>(3);
             if (!this.chkTasksScan.Checked)
                 return;
             scanSettings.ScanOutlookTasks = true;
@@ -1395,7 +1374,7 @@ namespace DorneRix.Akin.Forms
             DatabaseSetting notesContentSetting = DataManager.Instance.GetFirstDatabaseSettingsForKey("FuzzyContentNotes");
             bool notesContent = Convert.ToBoolean(notesContentSetting.Value);
             ScanSettings scanSettings = new ScanSettings();
-            scanSettings.FileScanDirectories = (ICollection<string>)new List<string>(3);
+            scanSettings.FileScanDirectories = new List<string>(3);
             if (!this.chkOutlookNotes.Checked)
                 return;
             scanSettings.ScanOutlookNotes = true;
@@ -1433,8 +1412,8 @@ namespace DorneRix.Akin.Forms
             }
             DatabaseSetting emailContentSetting = DataManager.Instance.GetFirstDatabaseSettingsForKey("FuzzyContentEmail");
             bool emailContent = Convert.ToBoolean(emailContentSetting.Value);
-            scanSettings.FileScanDirectories = (ICollection<string>)new List<string>(3);
-            scanSettings.FileScanContentDirectories = (ICollection<string>)new List<string>(3);
+            scanSettings.FileScanDirectories = new List<string>(3);
+            scanSettings.FileScanContentDirectories = new List<string>(3);
             if (!this.chkEmailScan.Checked)
                 return;
             scanSettings.ScanOutlookEmail = true;
@@ -1486,16 +1465,16 @@ namespace DorneRix.Akin.Forms
         private void btnKeywordAutoRepair_Click(object sender, EventArgs e)
         {
             this.Enabled = false;
-            new Thread((ThreadStart)(() =>
+            new Thread(() =>
             {
                 frmMain.MainForm.StartAppBusyWithOperationBlocking("Keyword Auto-Repair",  "Attempting to fix broken keyword associations.");
                 KeywordAutoRepairResult repairResult = DataManager.Instance.AttemptKeyWordAutoRepair(true);
                 frmMain.MainForm.StopAppBusyWithOperationBlocking();
-                new UserMessage("Auto-Repair Results", string.Format("Items Fixed Confident: {0}\r\n Items Fixed Probable: {1}\r\n Items Fixed Possible: {2}\r\n", (object)repairResult.ItemsFixedConfidentCount, (object)repairResult.ItemsFixedProbableCount, (object)repairResult.ItemsFixedPossibleCount), true, false);
+                new UserMessage("Auto-Repair Results", string.Format("Items Fixed Confident: {0}\r\n Items Fixed Probable: {1}\r\n Items Fixed Possible: {2}\r\n", repairResult.ItemsFixedConfidentCount, repairResult.ItemsFixedProbableCount, repairResult.ItemsFixedPossibleCount), true, false);
                 if (this.IsDisposed || !this.IsHandleCreated)
                     return;
-                this.Invoke((Delegate)(MethodInvoker)(() => this.Enabled = true));
-            })) { IsBackground = true }.Start();
+                this.Invoke((MethodInvoker)(() => this.Enabled = true));
+            }) { IsBackground = true }.Start();
         }
 
         /// <summary>
@@ -1540,8 +1519,8 @@ namespace DorneRix.Akin.Forms
             bool emailContent = this.outlookSettings.FuzzyContentEmail.EnableContentScan;
             DataManager.Instance.CoreSettings.RebuildEmailCacheFileRequired = true;
             DataManager.Instance.SaveDatabaseSettings();
-            scanSettings.FileScanDirectories = (ICollection<string>)new List<string>(3);
-            scanSettings.FileScanContentDirectories = (ICollection<string>)new List<string>(3);
+            scanSettings.FileScanDirectories = new List<string>(3);
+            scanSettings.FileScanContentDirectories = new List<string>(3);
             scanSettings.ScanOutlookCalendar = this.chkOutlookCalendar.Checked;
             scanSettings.ScanOutlookNotes = this.chkOutlookNotes.Checked;
             scanSettings.ScanOutlookTasks = this.chkTasksScan.Checked;
@@ -1602,7 +1581,7 @@ namespace DorneRix.Akin.Forms
             ScanSettings scanSettings = new ScanSettings();
             DatabaseSetting evernoteContentSetting = DataManager.Instance.GetFirstDatabaseSettingsForKey("FuzzyContentEvernote");
             bool evernoteContent = Convert.ToBoolean(evernoteContentSetting.Value);
-            scanSettings.FileScanDirectories = (ICollection<string>)new List<string>(3);
+            scanSettings.FileScanDirectories = new List<string>(3);
             if (!this.chkEvernote.Checked)
                 return;
             scanSettings.ScanEvernote = true;
@@ -1658,9 +1637,9 @@ namespace DorneRix.Akin.Forms
                     // The current path is captured here because clicking the Browse button may not
                     // pass through column 2, so CellEnter would not have recorded it.
                     // CellValueChanged uses it as the old value to replace.
-                    object obj = this.grdFileDirs.Rows[e.RowIndex].Cells[2].Value;
+                    object obj = this.grdFileDirs.Rows[e.RowIndex].Cells[ScanDirPathColIndex].Value;
                     if (obj == null || obj.ToString() == string.Empty)
-                        this.prevDirPathVal = (string)null;
+                        this.prevDirPathVal = null;
                     else
                         this.prevDirPathVal = obj.ToString();
                     // SelectedPath is cleared so a cancelled dialog leaves it empty and the row
@@ -1672,8 +1651,8 @@ namespace DorneRix.Akin.Forms
                     // The path is set before the enabled cell so CellValueChanged registers it
                     // through AddReplaceScanDirectory before the enable change reaches
                     // SetScanDirEnabled.
-                    this.grdFileDirs.Rows[e.RowIndex].Cells[2].Value = (object)this.folderBrowserDialog1.SelectedPath;
-                    this.grdFileDirs.Rows[e.RowIndex].Cells[1].Value = (object)true;
+                    this.grdFileDirs.Rows[e.RowIndex].Cells[ScanDirPathColIndex].Value = this.folderBrowserDialog1.SelectedPath;
+                    this.grdFileDirs.Rows[e.RowIndex].Cells[DirEnabledColIndex].Value = true;
                     // CellValueChanged may already have appended a blank row for this edit. In
                     // that case this row is no longer last and no second row is added.
                     if (e.RowIndex != this.grdFileDirs.Rows.Count - 1)
@@ -1681,9 +1660,9 @@ namespace DorneRix.Akin.Forms
                     this.grdFileDirs.Rows.Add();
                     break;
                 case 4:
-                    string dirToFind = (string)null;
-                    if (this.grdFileDirs.Rows[e.RowIndex].Cells[2].Value != null)
-                        dirToFind = this.grdFileDirs.Rows[e.RowIndex].Cells[2].Value.ToString();
+                    string dirToFind = null;
+                    if (this.grdFileDirs.Rows[e.RowIndex].Cells[ScanDirPathColIndex].Value != null)
+                        dirToFind = this.grdFileDirs.Rows[e.RowIndex].Cells[ScanDirPathColIndex].Value.ToString();
                     if (string.IsNullOrEmpty(dirToFind))
                         break;
                     // Settings open only for a path already known to core settings; an empty or
@@ -1691,14 +1670,14 @@ namespace DorneRix.Akin.Forms
                     ScanDirSetting directorySetting = DataManager.Instance.CoreSettings.GetDirectorySetting(dirToFind);
                     if (directorySetting == null)
                         break;
-                    new ScanItemSettings(directorySetting, (string)null).ShowDialog();
+                    new ScanItemSettings(directorySetting, null).ShowDialog();
                     break;
                 case 5:
                     // An empty row is removed from the grid only, with no settings call. A named
                     // directory is removed from settings first; if that fails the user is told,
                     // but the row is still removed.
-                    if (this.grdFileDirs.Rows[e.RowIndex].Cells[2].Value != null && this.grdFileDirs.Rows[e.RowIndex].Cells[2].Value.ToString() != string.Empty && !DataManager.Instance.CoreSettings.RemoveScanDirectory(this.grdFileDirs.Rows[e.RowIndex].Cells[2].Value.ToString()))
-                        MessageBox.Show("Directory not found! " + this.grdFileDirs.Rows[e.RowIndex].Cells[2].Value.ToString());
+                    if (this.grdFileDirs.Rows[e.RowIndex].Cells[ScanDirPathColIndex].Value != null && this.grdFileDirs.Rows[e.RowIndex].Cells[ScanDirPathColIndex].Value.ToString() != string.Empty && !DataManager.Instance.CoreSettings.RemoveScanDirectory(this.grdFileDirs.Rows[e.RowIndex].Cells[ScanDirPathColIndex].Value.ToString()))
+                        MessageBox.Show("Directory not found! " + this.grdFileDirs.Rows[e.RowIndex].Cells[ScanDirPathColIndex].Value.ToString());
                     this.grdFileDirs.Rows.Remove(this.grdFileDirs.Rows[e.RowIndex]);
                     // At least one row always remains so a new directory can be entered.
                     if (this.grdFileDirs.Rows.Count >= 1)
@@ -1710,7 +1689,6 @@ namespace DorneRix.Akin.Forms
 
         private void grdFileDirs_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
-            int columnIndex = e.ColumnIndex;
         }
 
         /// <summary>
@@ -1725,19 +1703,19 @@ namespace DorneRix.Akin.Forms
                 return;
             switch (e.ColumnIndex)
             {
-                case 1:
+                case DirEnabledColIndex:
                     if ((bool)this.grdFileDirs.Rows[e.RowIndex].Cells[e.ColumnIndex].Value)
                     {
-                        if (this.grdFileDirs.Rows[e.RowIndex].Cells[2].Value == null || !(this.grdFileDirs.Rows[e.RowIndex].Cells[2].Value.ToString() != string.Empty) || DataManager.Instance.CoreSettings.SetScanDirEnabled(this.grdFileDirs.Rows[e.RowIndex].Cells[2].Value.ToString(), true))
+                        if (this.grdFileDirs.Rows[e.RowIndex].Cells[ScanDirPathColIndex].Value == null || this.grdFileDirs.Rows[e.RowIndex].Cells[ScanDirPathColIndex].Value.ToString() == string.Empty || DataManager.Instance.CoreSettings.SetScanDirEnabled(this.grdFileDirs.Rows[e.RowIndex].Cells[ScanDirPathColIndex].Value.ToString(), true))
                             break;
                         MessageBox.Show("Directory not found!");
                         break;
                     }
-                    if ((bool)this.grdFileDirs.Rows[e.RowIndex].Cells[e.ColumnIndex].Value || this.grdFileDirs.Rows[e.RowIndex].Cells[2].Value == null || !(this.grdFileDirs.Rows[e.RowIndex].Cells[2].Value.ToString() != string.Empty) || DataManager.Instance.CoreSettings.SetScanDirEnabled(this.grdFileDirs.Rows[e.RowIndex].Cells[2].Value.ToString(), false))
+                    if ((bool)this.grdFileDirs.Rows[e.RowIndex].Cells[e.ColumnIndex].Value || this.grdFileDirs.Rows[e.RowIndex].Cells[ScanDirPathColIndex].Value == null || this.grdFileDirs.Rows[e.RowIndex].Cells[ScanDirPathColIndex].Value.ToString() == string.Empty || DataManager.Instance.CoreSettings.SetScanDirEnabled(this.grdFileDirs.Rows[e.RowIndex].Cells[ScanDirPathColIndex].Value.ToString(), false))
                         break;
                     MessageBox.Show("Directory not found!");
                     break;
-                case 2:
+                case ScanDirPathColIndex:
                     if (this.populatingControls)
                         break;
                     // Clearing a path removes the previously recorded directory; a null previous
@@ -1773,12 +1751,12 @@ namespace DorneRix.Akin.Forms
         /// </summary>
         private void grdFileDirs_CellEnter(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex != 2)
+            if (e.ColumnIndex != ScanDirPathColIndex)
                 return;
             if (this.grdFileDirs.Rows[e.RowIndex].Cells[e.ColumnIndex].Value != null)
                 this.prevDirPathVal = this.grdFileDirs.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
             else
-                this.prevDirPathVal = (string)null;
+                this.prevDirPathVal = null;
         }
 
         private void btnEvernoteSets_Click(object sender, EventArgs e)
@@ -2832,8 +2810,8 @@ namespace DorneRix.Akin.Forms
             this.Name = nameof(ScanItemsNew);
             this.StartPosition = FormStartPosition.CenterParent;
             this.Text = "Indexing & Scan Settings";
-            this.FormClosing += new FormClosingEventHandler(this.ScanForNewItemsForm_FormClosing);
-            this.Load += new EventHandler(this.ScanForNewItemsForm_Load);
+            this.FormClosing += new FormClosingEventHandler(this.ScanItemsNew_FormClosing);
+            this.Load += new EventHandler(this.ScanItemsNew_Load);
             this.panelFormBody.ResumeLayout(false);
             ((ISupportInitialize)this.pictureBox1).EndInit();
             this.panelHeader.ResumeLayout(false);
