@@ -1806,7 +1806,7 @@ namespace DorneRix.Akin.Forms
         /// </summary>
         private void InitializeComponent()
         {
-            this.components = (IContainer)new Container();
+            this.components = new Container();
             ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(ScanItemsNew));
             DataGridViewCellStyle gridViewCellStyle1 = new DataGridViewCellStyle();
             DataGridViewCellStyle gridViewCellStyle2 = new DataGridViewCellStyle();
@@ -1913,7 +1913,7 @@ namespace DorneRix.Akin.Forms
             this.panel2.SuspendLayout();
             this.panel4.SuspendLayout();
             this.SuspendLayout();
-            this.panelFormBody.Controls.Add((Control)this.panelMainContent);
+            this.panelFormBody.Controls.Add(this.panelMainContent);
             this.lblFormTitle.Location = new Point(379, 2);
             this.lblFormTitle.Text = "Indexing & Scan Settings";
             this.panelHeader.Font = new Font("Segoe UI", 11f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
@@ -1929,37 +1929,37 @@ namespace DorneRix.Akin.Forms
             this.label2.TabIndex = 51;
             this.label2.Text = "Indexing and Scan Settings";
             this.panelMainContent.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            this.panelMainContent.Controls.Add((Control)this.tabMain);
-            this.panelMainContent.Controls.Add((Control)this.label2);
+            this.panelMainContent.Controls.Add(this.tabMain);
+            this.panelMainContent.Controls.Add(this.label2);
             this.panelMainContent.Location = new Point(0, 6);
             this.panelMainContent.Name = "panelMainContent";
             this.panelMainContent.Size = new Size(1195, 820);
             this.panelMainContent.TabIndex = 52;
-            this.tabMain.Controls.Add((Control)this.tabPage1);
-            this.tabMain.Controls.Add((Control)this.tabPage2);
-            this.tabMain.Controls.Add((Control)this.tabPage3);
+            this.tabMain.Controls.Add(this.tabPage1);
+            this.tabMain.Controls.Add(this.tabPage2);
+            this.tabMain.Controls.Add(this.tabPage3);
             this.tabMain.Location = new Point(7, 33);
             this.tabMain.Name = "tabMain";
             this.tabMain.SelectedIndex = 0;
             this.tabMain.Size = new Size(682, 630);
             this.tabMain.TabIndex = 56;
-            this.tabPage1.Controls.Add((Control)this.panelStatus);
-            this.tabPage1.Controls.Add((Control)this.label3);
-            this.tabPage1.Controls.Add((Control)this.label9);
-            this.tabPage1.Controls.Add((Control)this.panel7);
-            this.tabPage1.Controls.Add((Control)this.panel9);
-            this.tabPage1.Controls.Add((Control)this.panel1);
-            this.tabPage1.Controls.Add((Control)this.panel2);
-            this.tabPage1.Controls.Add((Control)this.btnKeywordAutoRepair);
-            this.tabPage1.Controls.Add((Control)this.btnInterrupt);
-            this.tabPage1.Controls.Add((Control)this.panel8);
-            this.tabPage1.Controls.Add((Control)this.btnRunScan);
-            this.tabPage1.Controls.Add((Control)this.btnRebuild);
-            this.tabPage1.Controls.Add((Control)this.panel4);
-            this.tabPage1.Controls.Add((Control)this.chkUseTestFiles);
-            this.tabPage1.Controls.Add((Control)this.btnSelectAll);
-            this.tabPage1.Controls.Add((Control)this.btnClose);
-            this.tabPage1.Controls.Add((Control)this.btnUnselectAll);
+            this.tabPage1.Controls.Add(this.panelStatus);
+            this.tabPage1.Controls.Add(this.label3);
+            this.tabPage1.Controls.Add(this.label9);
+            this.tabPage1.Controls.Add(this.panel7);
+            this.tabPage1.Controls.Add(this.panel9);
+            this.tabPage1.Controls.Add(this.panel1);
+            this.tabPage1.Controls.Add(this.panel2);
+            this.tabPage1.Controls.Add(this.btnKeywordAutoRepair);
+            this.tabPage1.Controls.Add(this.btnInterrupt);
+            this.tabPage1.Controls.Add(this.panel8);
+            this.tabPage1.Controls.Add(this.btnRunScan);
+            this.tabPage1.Controls.Add(this.btnRebuild);
+            this.tabPage1.Controls.Add(this.panel4);
+            this.tabPage1.Controls.Add(this.chkUseTestFiles);
+            this.tabPage1.Controls.Add(this.btnSelectAll);
+            this.tabPage1.Controls.Add(this.btnClose);
+            this.tabPage1.Controls.Add(this.btnUnselectAll);
             this.tabPage1.Font = new Font("Segoe UI", 9.75f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
             this.tabPage1.Location = new Point(4, 26);
             this.tabPage1.Name = "tabPage1";
@@ -1968,17 +1968,17 @@ namespace DorneRix.Akin.Forms
             this.tabPage1.TabIndex = 0;
             this.tabPage1.Text = "General";
             this.tabPage1.UseVisualStyleBackColor = true;
-            this.tabPage2.Controls.Add((Control)this.label11);
-            this.tabPage2.Controls.Add((Control)this.chkFullRebuildScheduleEnabled);
-            this.tabPage2.Controls.Add((Control)this.dtpFullBuildTime);
-            this.tabPage2.Controls.Add((Control)this.label10);
-            this.tabPage2.Controls.Add((Control)this.cmbFullBuildFrequency);
-            this.tabPage2.Controls.Add((Control)this.dtpIncrementalTime);
-            this.tabPage2.Controls.Add((Control)this.label12);
-            this.tabPage2.Controls.Add((Control)this.cmbIncrementalFrequency);
-            this.tabPage2.Controls.Add((Control)this.label13);
-            this.tabPage2.Controls.Add((Control)this.panel12);
-            this.tabPage2.Controls.Add((Control)this.label14);
+            this.tabPage2.Controls.Add(this.label11);
+            this.tabPage2.Controls.Add(this.chkFullRebuildScheduleEnabled);
+            this.tabPage2.Controls.Add(this.dtpFullBuildTime);
+            this.tabPage2.Controls.Add(this.label10);
+            this.tabPage2.Controls.Add(this.cmbFullBuildFrequency);
+            this.tabPage2.Controls.Add(this.dtpIncrementalTime);
+            this.tabPage2.Controls.Add(this.label12);
+            this.tabPage2.Controls.Add(this.cmbIncrementalFrequency);
+            this.tabPage2.Controls.Add(this.label13);
+            this.tabPage2.Controls.Add(this.panel12);
+            this.tabPage2.Controls.Add(this.label14);
             this.tabPage2.Font = new Font("Segoe UI", 9.75f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
             this.tabPage2.Location = new Point(4, 26);
             this.tabPage2.Name = "tabPage2";
@@ -1987,8 +1987,8 @@ namespace DorneRix.Akin.Forms
             this.tabPage2.TabIndex = 1;
             this.tabPage2.Text = "Scheduling";
             this.tabPage2.UseVisualStyleBackColor = true;
-            this.panelStatus.Controls.Add((Control)this.lblProcessingTime);
-            this.panelStatus.Controls.Add((Control)this.lblScanStatus);
+            this.panelStatus.Controls.Add(this.lblProcessingTime);
+            this.panelStatus.Controls.Add(this.lblScanStatus);
             this.panelStatus.Location = new Point(-3, 435);
             this.panelStatus.Name = "panelStatus";
             this.panelStatus.Size = new Size(671, 66);
@@ -2020,10 +2020,10 @@ namespace DorneRix.Akin.Forms
             this.label9.Size = new Size(434, 67);
             this.label9.TabIndex = 70;
             this.label9.Text = componentResourceManager.GetString("label9.Text");
-            this.panel7.Controls.Add((Control)this.btnEvernoteSets);
-            this.panel7.Controls.Add((Control)this.panel11);
-            this.panel7.Controls.Add((Control)this.btnEvernote);
-            this.panel7.Controls.Add((Control)this.chkEvernote);
+            this.panel7.Controls.Add(this.btnEvernoteSets);
+            this.panel7.Controls.Add(this.panel11);
+            this.panel7.Controls.Add(this.btnEvernote);
+            this.panel7.Controls.Add(this.chkEvernote);
             this.panel7.Font = new Font("Segoe UI", 8.25f);
             this.panel7.Location = new Point(3, 228);
             this.panel7.Name = "panel7";
@@ -2078,12 +2078,12 @@ namespace DorneRix.Akin.Forms
             this.panel9.TabIndex = 67;
             this.panel1.BackColor = Color.Transparent;
             this.panel1.BackgroundImageLayout = ImageLayout.Stretch;
-            this.panel1.Controls.Add((Control)this.panelScanRunning);
-            this.panel1.Controls.Add((Control)this.grdFileDirs);
-            this.panel1.Controls.Add((Control)this.panel10);
-            this.panel1.Controls.Add((Control)this.lblTotalIndexed);
-            this.panel1.Controls.Add((Control)this.panel3);
-            this.panel1.Controls.Add((Control)this.label1);
+            this.panel1.Controls.Add(this.panelScanRunning);
+            this.panel1.Controls.Add(this.grdFileDirs);
+            this.panel1.Controls.Add(this.panel10);
+            this.panel1.Controls.Add(this.lblTotalIndexed);
+            this.panel1.Controls.Add(this.panel3);
+            this.panel1.Controls.Add(this.label1);
             this.panel1.Font = new Font("Segoe UI", 8.25f);
             this.panel1.Location = new Point(3, 30);
             this.panel1.Margin = new Padding(4);
@@ -2091,7 +2091,7 @@ namespace DorneRix.Akin.Forms
             this.panel1.Size = new Size(666, 196);
             this.panel1.TabIndex = 56;
             this.panelScanRunning.BackColor = Color.WhiteSmoke;
-            this.panelScanRunning.Controls.Add((Control)this.label4);
+            this.panelScanRunning.Controls.Add(this.label4);
             this.panelScanRunning.Location = new Point(4, 45);
             this.panelScanRunning.Name = "panelScanRunning";
             this.panelScanRunning.Size = new Size(661, 149);
@@ -2130,7 +2130,7 @@ namespace DorneRix.Akin.Forms
             this.grdFileDirs.CellValueChanged += new DataGridViewCellEventHandler(this.grdFileDirs_CellValueChanged);
             this.grdFileDirs.Leave += new EventHandler(this.grdFileDirs_Leave);
             this.ScanDir.HeaderText = "";
-            this.ScanDir.Image = (Image)Resources.ScanData;
+            this.ScanDir.Image = Resources.ScanData;
             this.ScanDir.Name = "ScanDir";
             this.ScanDir.Resizable = DataGridViewTriState.True;
             this.ScanDir.ToolTipText = "Run scan for this directory only";
@@ -2199,31 +2199,31 @@ namespace DorneRix.Akin.Forms
             this.label1.Text = "File Directories && Other";
             this.panel2.BackColor = Color.Transparent;
             this.panel2.BackgroundImageLayout = ImageLayout.Stretch;
-            this.panel2.Controls.Add((Control)this.btnEmailSets);
-            this.panel2.Controls.Add((Control)this.btnNotesSets);
-            this.panel2.Controls.Add((Control)this.btnTasksSets);
-            this.panel2.Controls.Add((Control)this.btnGlobalAddrSets);
-            this.panel2.Controls.Add((Control)this.btnCalSets);
-            this.panel2.Controls.Add((Control)this.btnContactsSets);
-            this.panel2.Controls.Add((Control)this.label7);
-            this.panel2.Controls.Add((Control)this.cmbOutlookAttempts);
-            this.panel2.Controls.Add((Control)this.label6);
-            this.panel2.Controls.Add((Control)this.cmbOutlookTimeout);
-            this.panel2.Controls.Add((Control)this.btnRebuildEmailCache);
-            this.panel2.Controls.Add((Control)this.btnScanEmail);
-            this.panel2.Controls.Add((Control)this.btnScanNotes);
-            this.panel2.Controls.Add((Control)this.btnScanTasks);
-            this.panel2.Controls.Add((Control)this.btnScanGAL);
-            this.panel2.Controls.Add((Control)this.btnScanCalendar);
-            this.panel2.Controls.Add((Control)this.btnScanContacts);
-            this.panel2.Controls.Add((Control)this.chkGlobalAddressListScan);
-            this.panel2.Controls.Add((Control)this.panel6);
-            this.panel2.Controls.Add((Control)this.chkOutlookCalendar);
-            this.panel2.Controls.Add((Control)this.chkOutlookNotes);
-            this.panel2.Controls.Add((Control)this.chkEmailScan);
-            this.panel2.Controls.Add((Control)this.chkContactsScan);
-            this.panel2.Controls.Add((Control)this.chkTasksScan);
-            this.panel2.Controls.Add((Control)this.label5);
+            this.panel2.Controls.Add(this.btnEmailSets);
+            this.panel2.Controls.Add(this.btnNotesSets);
+            this.panel2.Controls.Add(this.btnTasksSets);
+            this.panel2.Controls.Add(this.btnGlobalAddrSets);
+            this.panel2.Controls.Add(this.btnCalSets);
+            this.panel2.Controls.Add(this.btnContactsSets);
+            this.panel2.Controls.Add(this.label7);
+            this.panel2.Controls.Add(this.cmbOutlookAttempts);
+            this.panel2.Controls.Add(this.label6);
+            this.panel2.Controls.Add(this.cmbOutlookTimeout);
+            this.panel2.Controls.Add(this.btnRebuildEmailCache);
+            this.panel2.Controls.Add(this.btnScanEmail);
+            this.panel2.Controls.Add(this.btnScanNotes);
+            this.panel2.Controls.Add(this.btnScanTasks);
+            this.panel2.Controls.Add(this.btnScanGAL);
+            this.panel2.Controls.Add(this.btnScanCalendar);
+            this.panel2.Controls.Add(this.btnScanContacts);
+            this.panel2.Controls.Add(this.chkGlobalAddressListScan);
+            this.panel2.Controls.Add(this.panel6);
+            this.panel2.Controls.Add(this.chkOutlookCalendar);
+            this.panel2.Controls.Add(this.chkOutlookNotes);
+            this.panel2.Controls.Add(this.chkEmailScan);
+            this.panel2.Controls.Add(this.chkContactsScan);
+            this.panel2.Controls.Add(this.chkTasksScan);
+            this.panel2.Controls.Add(this.label5);
             this.panel2.Font = new Font("Segoe UI", 8.25f);
             this.panel2.Location = new Point(2, 325);
             this.panel2.Name = "panel2";
@@ -2313,11 +2313,11 @@ namespace DorneRix.Akin.Forms
             this.cmbOutlookAttempts.FormattingEnabled = true;
             this.cmbOutlookAttempts.Items.AddRange(new object[5]
             {
-              (object) "5",
-              (object) "7",
-              (object) "10",
-              (object) "12",
-              (object) "15"
+              "5",
+              "7",
+              "10",
+              "12",
+              "15"
             });
             this.cmbOutlookAttempts.Location = new Point(444, 21);
             this.cmbOutlookAttempts.Name = "cmbOutlookAttempts";
@@ -2337,12 +2337,12 @@ namespace DorneRix.Akin.Forms
             this.cmbOutlookTimeout.FormattingEnabled = true;
             this.cmbOutlookTimeout.Items.AddRange(new object[6]
             {
-              (object) "5",
-              (object) "7",
-              (object) "9",
-              (object) "12",
-              (object) "15",
-              (object) "20"
+              "5",
+              "7",
+              "9",
+              "12",
+              "15",
+              "20"
             });
             this.cmbOutlookTimeout.Location = new Point(285, 21);
             this.cmbOutlookTimeout.Name = "cmbOutlookTimeout";
@@ -2566,14 +2566,14 @@ namespace DorneRix.Akin.Forms
             this.btnRebuild.Click += new EventHandler(this.btnRebuild_Click);
             this.panel4.BackColor = Color.Transparent;
             this.panel4.BackgroundImageLayout = ImageLayout.Stretch;
-            this.panel4.Controls.Add((Control)this.btnScanFireFox);
-            this.panel4.Controls.Add((Control)this.btnScanChrome);
-            this.panel4.Controls.Add((Control)this.btnScanIExplorer);
-            this.panel4.Controls.Add((Control)this.panel5);
-            this.panel4.Controls.Add((Control)this.chkFirefoxScan);
-            this.panel4.Controls.Add((Control)this.chkChromeScan);
-            this.panel4.Controls.Add((Control)this.chkIEScan);
-            this.panel4.Controls.Add((Control)this.label8);
+            this.panel4.Controls.Add(this.btnScanFireFox);
+            this.panel4.Controls.Add(this.btnScanChrome);
+            this.panel4.Controls.Add(this.btnScanIExplorer);
+            this.panel4.Controls.Add(this.panel5);
+            this.panel4.Controls.Add(this.chkFirefoxScan);
+            this.panel4.Controls.Add(this.chkChromeScan);
+            this.panel4.Controls.Add(this.chkIEScan);
+            this.panel4.Controls.Add(this.label8);
             this.panel4.Font = new Font("Segoe UI", 8.25f);
             this.panel4.Location = new Point(2, 262);
             this.panel4.Name = "panel4";
@@ -2743,8 +2743,8 @@ namespace DorneRix.Akin.Forms
             this.cmbFullBuildFrequency.FormattingEnabled = true;
             this.cmbFullBuildFrequency.Items.AddRange(new object[2]
             {
-              (object) "Weekly",
-              (object) "Monthly"
+              "Weekly",
+              "Monthly"
             });
             this.cmbFullBuildFrequency.Location = new Point(6, 106);
             this.cmbFullBuildFrequency.Name = "cmbFullBuildFrequency";
@@ -2768,8 +2768,8 @@ namespace DorneRix.Akin.Forms
             this.cmbIncrementalFrequency.FormattingEnabled = true;
             this.cmbIncrementalFrequency.Items.AddRange(new object[2]
             {
-              (object) "Daily",
-              (object) "Weekly"
+              "Daily",
+              "Weekly"
             });
             this.cmbIncrementalFrequency.Location = new Point(6, 41);
             this.cmbIncrementalFrequency.Name = "cmbIncrementalFrequency";
