@@ -167,8 +167,8 @@ namespace DorneRix.Akin.CommonOperationsAndControls
         /// <param name="b3">not used</param>
         /// <param name="b4">not used</param>
         /// <param name="foreColor">colour of the row's text</param>
-        /// <param name="b6">whether the column headers are clickable; not used</param>
-        public void AddItemToListView(InfoObjectAkin item, bool b2, bool b3, bool b4, Color foreColor, bool b6)
+        /// <param name="columnHeadersClickable">whether the column headers are clickable; not used</param>
+        public void AddItemToListView(InfoObjectAkin item, bool b2, bool b3, bool b4, Color foreColor, bool columnHeadersClickable)
         {
             lstItems.Items.Add(CreateRow(item, foreColor));
         }
