@@ -1160,8 +1160,8 @@ namespace DorneRix.Akin.Forms
       this.Font = new System.Drawing.Font("Calisto MT", 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
       this.Name = "ScanItemsForm";
       this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-      this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.ScanForNewItemsForm_FormClosing);
-      this.Load += new System.EventHandler(this.ScanForNewItemsForm_Load);
+      this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.ScanItemsForm_FormClosing);
+      this.Load += new System.EventHandler(this.ScanItemsForm_Load);
       this.panelFormBody.ResumeLayout(false);
       this.panelMainContent.ResumeLayout(false);
       this.panelMainContent.PerformLayout();

@@ -673,7 +673,7 @@ namespace DorneRix.Akin.Forms
         /// Detaching both callbacks and the re-initialisation handler stops a scan that outlives the
         /// form from invoking onto a closed form. The main form's completion handler stays subscribed.
         /// </summary>
-        private void ScanForNewItemsForm_FormClosing(object sender, FormClosingEventArgs e)
+        private void ScanItemsForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             ScanManager.Instance.SuppressScan = false;
             if (ScanManager.Instance.ScanCompletedCallBack != null)

@@ -154,7 +154,7 @@ namespace DorneRix.Akin.Forms
     }
 
     // event handler
-    private void ScanForNewItemsForm_Load(object sender, EventArgs e)
+    private void ScanItemsForm_Load(object sender, EventArgs e)
     {
       this.CenterToScreen();
 
