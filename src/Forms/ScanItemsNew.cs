@@ -764,7 +764,7 @@ namespace DorneRix.Akin.Forms
             // is then refreshed so later steps skip it.
             if (ScanManager.Instance.ScanStatus.StatusType != ScanStatusTypes.None && this.lblScanStatus.IsHandleCreated)
             {
-                this.lblScanStatus?.Invoke((MethodInvoker)(() =>
+                this.lblScanStatus.Invoke((MethodInvoker)(() =>
                 {
                     this.btnRebuild.Enabled = false;
                     this.btnRunScan.Enabled = false;
@@ -780,10 +780,10 @@ namespace DorneRix.Akin.Forms
             {
                 if (!this.lblScanStatus.IsHandleCreated)
                     return;
-                this.lblScanStatus?.Invoke((MethodInvoker)(() => this.lblScanStatus.Text = progress.UpdateMessage));
+                this.lblScanStatus.Invoke((MethodInvoker)(() => this.lblScanStatus.Text = progress.UpdateMessage));
                 if (this.progressBar1.IsDisposed)
                     return;
-                this.progressBar1?.Invoke((MethodInvoker)(() =>
+                this.progressBar1.Invoke((MethodInvoker)(() =>
                 {
                     // progress.Cancelled is read again when the delegate runs on the UI thread, so
                     // it can differ from the outer check.
@@ -829,7 +829,7 @@ namespace DorneRix.Akin.Forms
                 // last value.
                 if (!this.progressBar1.IsHandleCreated)
                     return;
-                this.progressBar1?.Invoke((MethodInvoker)(() =>
+                this.progressBar1.Invoke((MethodInvoker)(() =>
                 {
                     if (string.IsNullOrEmpty(progress.ProcessingTime))
                         return;
