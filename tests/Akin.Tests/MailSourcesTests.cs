@@ -4,6 +4,7 @@ using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.ServiceModel.Configuration;
 using System.Threading;
 using System.Threading.Tasks;
@@ -51,10 +52,14 @@ namespace DorneRix.Akin.Tests
                 Assert.Equal(InfoObjectTypes.Person, contact.ObjectType);
                 InfoObjectAkin email = DataManager.Instance.GetOutlookItemBasedOnEntryId("email/1.txt");
                 Assert.Contains(email.InfoObjectId, SearchIndexManager.SearchContentIndex("forecast", null, null, 0, 10, false).Select(hit => hit.DocId));
+
+                // The stand-in is ended before the program, as its Ctrl+C ends it: a call of its polling that
+                // waited for the program's thread as that thread ended would never be answered.
+                typeof(Stubs.MailClient.Program).GetField("stopping", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, true);
+                Assert.True(WaitFor(() => mailClient.IsCompleted));
             }, "/NOSCAN");
 
-            // The stand-in ends once the program's service is gone.
-            Assert.True(mailClient.Wait(TimeSpan.FromSeconds(10)));
+            Assert.Equal(0, mailClient.Result);
             Directory.Delete(store, true);
         }
 
